@@ -1,0 +1,37 @@
+namespace Assets.Scripts.Scenes.Components.LevelEnd
+{
+    using strange.extensions.context.impl;
+
+    /// <summary>
+    /// Level end screen context with no bindings beyond the base ones.
+    /// </summary>
+    public class LevelEndContext : UiContextBase
+    {
+        public LevelEndContext() : base(false){}
+
+        public override void MapBindings()
+        {
+            base.MapBindings();
+            Classes();
+            SingletonSignals();
+            Commands();
+            Mediators();
+        }
+
+        private void Classes()
+        {
+        }
+
+        private void SingletonSignals()
+        {
+        }
+
+        private void Commands()
+        {
+        }
+
+        private void Mediators()
+        {
+        }
+    }
+}

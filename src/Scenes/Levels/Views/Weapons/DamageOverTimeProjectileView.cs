@@ -1,0 +1,13 @@
+using Assets.Scripts.IOToolkit.Views;
+using UnityEngine;
+using UnityEngine.Analytics;
+
+namespace Assets.Scripts.Scenes.Levels.Views.Weapons
+{
+    /// <summary>
+    /// Marker base type for projectiles that stay alive and keep dealing damage, such as lasers.
+    /// </summary>
+    public class DamageOverTimeProjectileView : ProjectileView
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace Assets.Scripts.System.Behaviours
+{
+    public class StateMachineEnableColliderOnExitBehaviour : StateMachineBehaviour
+    {
+        public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+        {
+            // Needs a Collider2D on the animator's GameObject.
+            animator.gameObject.GetComponent<Collider2D>().enabled = true;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Assets.Scripts.System.Features.Perks.Observable;
+
+namespace Assets.Scripts.System.Features.Perks.Objects
+{
+    public class SpacecraftIfHealth10FireRateTo30Perk : SpacecraftHealthToFireratePerk
+    {
+        /// <summary>
+        /// Passes 0.2 and 0.3 to the health-to-fire-rate base. Level 0, single stack.
+        /// </summary>
+        public SpacecraftIfHealth10FireRateTo30Perk() : base(new PerkAvailabilityConfiguration
+        {
+            Level = 0,
+        }, 0.2f, 0.3f)
+        {
+            Rarity = FeatureRarity.Common;
+            MaxActiveCount = 1;
+        }
+    }
+}

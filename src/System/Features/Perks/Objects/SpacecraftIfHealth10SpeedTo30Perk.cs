@@ -1,0 +1,20 @@
+using Assets.Scripts.System.Features.Perks.Observable;
+
+
+namespace Assets.Scripts.System.Features.Perks.Objects
+{
+    public class SpacecraftIfHealth10SpeedTo30Perk : SpacecraftHealthToSpeedPerk
+    {
+        /// <summary>
+        /// Passes 0.2 and 0.3 to the health-to-speed base. Level 0, single stack.
+        /// </summary>
+        public SpacecraftIfHealth10SpeedTo30Perk() : base(new PerkAvailabilityConfiguration
+        {
+            Level = 0,
+        }, 0.2f, 0.3f)
+        {
+            Rarity = FeatureRarity.Common;
+            MaxActiveCount = 1;
+        }
+    }
+}

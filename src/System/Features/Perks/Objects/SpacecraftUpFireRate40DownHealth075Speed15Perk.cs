@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using Assets.Scripts.System.Features.Configs;
+using Assets.Scripts.System.Features.Perks.OneTime;
+
+namespace Assets.Scripts.System.Features.Perks.Objects
+{
+    /// <summary>
+    /// Second trade-off tier for fire rate: -0.075 health, 0.4 fire rate and -0.15 speed. It needs
+    /// any one of the same four first-tier perks.
+    /// </summary>
+    public class SpacecraftUpFireRate40DownHealth075Speed15Perk : SpacecraftStatsPerk
+    {
+        public SpacecraftUpFireRate40DownHealth075Speed15Perk() : base(
+            new PerkAvailabilityConfiguration
+            {
+                Level = 20,
+                BlockingDependencies = new MultiplePerkDependencyConfiguration
+                {
+                    Mode = MultiplePerkDependencyConfiguration.LogicMode.Or,
+                    ProbabilityMultiplier = 3,
+                    PerkDependencies = new List<PerkDependenciesConfiguration>
+                    {
+                        new PerkDependenciesConfiguration { DependencyType = typeof(SpacecraftUpDamage40DownHealth075Perk) },
+                        new PerkDependenciesConfiguration { DependencyType = typeof(SpacecraftUpDamage40DownSpeed20Perk) },
+                        new PerkDependenciesConfiguration { DependencyType = typeof(SpacecraftUpFireRate40DownSpeed30Perk) },
+                        new PerkDependenciesConfiguration { DependencyType = typeof(SpacecraftUpFireRate40DownHealth075Perk) },
+                    },
+                },
+            }, -0.075f, 0.4f, -0.15f, 0)
+        {
+            Rarity = FeatureRarity.Uncommon;
+        }
+    }
+}

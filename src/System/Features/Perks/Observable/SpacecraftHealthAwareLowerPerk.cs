@@ -1,0 +1,24 @@
+using Assets.Scripts.System.Features.Configs;
+using Assets.Scripts.System.Models.Spacecraft;
+
+namespace Assets.Scripts.System.Features.Perks.Observable
+{
+    /// <summary>
+    /// The effect holds only while health is below HealthPercentage of max health.
+    /// </summary>
+    public abstract class SpacecraftHealthAwareLowerPerk<T, TargetType> : SpacecraftHealthAwarePerk<T, TargetType>
+        where T : class
+        where TargetType : ObservableFeatureConfig
+    {
+        protected SpacecraftHealthAwareLowerPerk(PerkAvailabilityConfiguration perkAvailabilityConfiguration, float healthPercentage) : base(perkAvailabilityConfiguration, healthPercentage)
+        {
+        }
+
+        protected override bool CheckCondition(string propertyName)
+        {
+            // Any other property, or health at or above the threshold, counts as not met; at 0.3
+            // with max 100, health 30 is not met.
+            return propertyName != "Health" || Source.Health >= (Source.MaxHealth * HealthPercentage);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using Assets.Scripts.System.Features.Configs;
+
+namespace Assets.Scripts.System.Features.Perks.Observable
+{
+    /// <summary>
+    /// Applies an effect once when a health condition holds and removes it once when it stops
+    /// holding; CheckCondition returning true means "not met".
+    /// </summary>
+    public abstract class SpacecraftHealthAwarePerk<T, TargetType> : SpacecraftObservablePerk<T, TargetType>
+        where T : class
+        where TargetType : ObservableFeatureConfig
+    {
+        protected readonly float HealthPercentage;
+
+        protected SpacecraftHealthAwarePerk(PerkAvailabilityConfiguration perkAvailabilityConfiguration, float healthPercentage) : base(perkAvailabilityConfiguration)
+        {
+            HealthPercentage = healthPercentage;
+        }
+
+        public override Type ConfigType => typeof(TargetType);
+
+        protected override void SourceChanged(string propertyName)
+        {
+            // A true result also comes from non-Health property changes, so unrelated changes can
+            // unapply the effect.
+            if (CheckCondition(propertyName))
+            {
+                if (IsActive)
+                {
+                    IsActive = false;
+                    UnApply();
+                }
+
+                return;
+            }
+
+            // IsActive guards against applying the same effect twice.
+            if (IsActive)
+            {
+                return;
+            }
+
+            Apply();
+
+            IsActive = true;
+        }
+
+        protected abstract bool CheckCondition(string propertyName);
+
+        protected abstract void Apply();
+
+        protected abstract void UnApply();
+    }
+}

@@ -1,0 +1,20 @@
+using Assets.Scripts.System.Models;
+
+namespace Assets.Scripts.System.Level.FormationFactories
+{
+	public class MinionStaircaseFormationEasy : StaircaseFormationBase
+	{
+		/// <summary>
+		/// Seven simple minions in a staircase line that fire with the level-one configuration.
+		/// </summary>
+		public MinionStaircaseFormationEasy() : base(-1, new StaircaseFormationConfiguration
+		{
+			NumberOfShips = 7,
+			EnemyModel = EnemyModel.Simple,
+			EnemySubModel = EnemySubModel.Minion,
+			EnemyFiringConfiguration = Model.FormationConfiguration.LevelOneFiringConfig
+		})
+		{
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using Assets.Scripts.System.Level.FormationsSpawner;
+using Assets.Scripts.System.Level.Services;
+
+namespace Assets.Scripts.System.Level.FormationFactories.Objects.L3
+{
+    /// <summary>
+    /// Classic ships are repeated with a few micro kamikazes, and 6 and 5 are passed to the base.
+    /// </summary>
+    public class ClassicWithKamikazesKeepComingFormation : MultiMotherFormationSpawnerBase<ClassicSpacecraftFormation, MicroOnlyKamikazesFormationFew>
+    {
+        public ClassicWithKamikazesKeepComingFormation() : base(6, 5)
+        {
+        }
+    }
+}

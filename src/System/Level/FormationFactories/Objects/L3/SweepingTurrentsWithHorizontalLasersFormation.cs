@@ -1,0 +1,17 @@
+using Assets.Scripts.System.Level.FormationsSpawner;
+using Assets.Scripts.System.Level.Services;
+
+namespace Assets.Scripts.System.Level.FormationFactories.Objects.L3
+{
+    /// <summary>
+    /// Sweeping corner turrets with a central attracter are combined with top-right horizontal
+    /// lasers.
+    /// </summary>
+    public class SweepingTurrentsWithHorizontalLasersFormation : MultiMotherFormationSpawnerBase<Sweeping2Cannons2TurretsOnRightCornersAndAttracterInCenterEasy, HorizontalLaser3ElementsTopRightFormation>
+    {
+        
+        public SweepingTurrentsWithHorizontalLasersFormation() : base(4,5)
+        {
+        }
+    }
+}
