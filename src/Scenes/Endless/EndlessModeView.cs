@@ -9,7 +9,6 @@ namespace Assets.Scripts.Scenes.Endless
 
     using IOToolkit.Resources;
 
-    using UI.Views.LevelMenu;
 
     using UnityEngine;
 

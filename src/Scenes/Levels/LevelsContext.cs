@@ -1,5 +1,4 @@
 using System.Collections;
-using Assets.Scripts.IOToolkit.Contexts;
 using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.Scenes.Components.MainData;
 using Assets.Scripts.Scenes.Levels.Commands;

@@ -9,7 +9,6 @@ using Assets.Scripts.Unity.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AttributeInjector;
 
 namespace Assets.Scripts.System.Controllers
 {

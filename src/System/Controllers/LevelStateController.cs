@@ -1,16 +1,11 @@
 namespace Assets.Scripts.System.Controllers {
-    using Assets.Scripts.Extensions;
     using Assets.Scripts.IOToolkit.ComponentModel;
-    using Assets.Scripts.Levels.Controllers;
     using Assets.Scripts.Scenes.Levels.Models;
     using Assets.Scripts.System.Common;
-    using Assets.Scripts.System.Entities.Controllers;
-    using Assets.Scripts.System.Models.Configuration;
     using Assets.Scripts.System.Models.Levels;
     using Assets.Scripts.System.Models.Spacecraft;
     using Assets.Scripts.System.Models.Waves;
     using Assets.Scripts.System.Slam;
-    using Assets.Scripts.System.Slam.Models;
     using global::System;
     using global::System.Collections.Generic;
     using global::System.Linq;

@@ -18,7 +18,6 @@ namespace Assets.Scripts.System.Controllers
     using Assets.Scripts.System.Models.Spacecraft;
     using Assets.Scripts.System.Models.Waves;
     using Assets.Scripts.System.Slam;
-    using Assets.Scripts.System.Slam.Events;
 
     using UnityEngine;
 

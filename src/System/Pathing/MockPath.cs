@@ -1,6 +1,4 @@
-using Assets.Scripts.Unity.Player;
 using UnityEngine;
-using UnityEngine.UI.Extensions;
 
 namespace Assets.Scripts.System.Pathing
 {

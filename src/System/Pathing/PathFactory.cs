@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.Unity.Helpers;
-using UnityEngine.Assertions;
 
 namespace Assets.Scripts.System.Pathing
 {

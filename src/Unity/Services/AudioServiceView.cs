@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Scenes.Levels.Views;
-using Assets.Scripts.Services.Configuration;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Audio;

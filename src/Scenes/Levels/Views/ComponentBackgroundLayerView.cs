@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.System.Models.Visuals;
 using Assets.Scripts.Unity.Helpers;
 using UnityEngine;
 

@@ -1,6 +1,4 @@
-using Assets.Scripts.Context;
 using Assets.Scripts.System.Controllers;
-using Assets.Scripts.System.Models.Visuals;
 using Assets.Scripts.Unity.Helpers;
 using UnityEngine;
 using Random = UnityEngine.Random;

@@ -5,7 +5,6 @@ using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
 using Assets.Scripts.System.Modules.Perk;
-using Assets.Scripts.System.Modules.StateManagement;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Services;
 using Assets.Scripts.System.Storage;

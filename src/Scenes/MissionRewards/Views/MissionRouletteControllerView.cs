@@ -1,19 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Assets.Scripts.IOToolkit.Attributes;
 using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.System.Controllers;
-using Assets.Scripts.System.Slam.Controllers;
 using Assets.Scripts.System.Slam.Milestones;
 using Assets.Scripts.System.Slam.Model;
 using Assets.Scripts.System.ViewModels;
-using Assets.Scripts.System.ViewModels.Implementation;
 using Assets.Scripts.Unity.Helpers;
 using Assets.Scripts.Scenes.Components.Ui;
 using Assets.Scripts.Scenes.Components.LevelEnd.Views.Components;
 using Assets.Scripts.Scenes.Components.Ui.Primitives;
-using Assets.Scripts.Scenes.Components.LevelEnd.Views.Controllers;
 using Assets.Scripts.Scenes.MissionRewards.ViewModels;
 
 namespace Assets.Scripts.Scenes.MissionRewards.Views

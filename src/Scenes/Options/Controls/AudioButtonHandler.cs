@@ -4,8 +4,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Assets.Scripts.IOToolkit.Input;
 using Assets.Scripts.IOToolkit.Views;
-using Assets.Scripts.System.Consoles;
-using Assets.Scripts.System.Analytics.Reports;
 using Assets.Scripts.System.Services;
 using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;
 

@@ -3,15 +3,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.IOToolkit.Resources;
 using Assets.Scripts.IOToolkit.Views;
-using Assets.Scripts.New.PlayerSpaceship.Services;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Services;
-using Assets.Scripts.System.Games;
-using Assets.Scripts.System.UI.Animation;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.Scenes.Components.Ui;
-using Assets.Scripts.Scenes.Components.LevelEnd.Views.Controllers;
-using Assets.Scripts.Scenes.HomeMenu.Service;
 
 
 namespace Assets.Scripts.Scenes.Options.Controls

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Services;
-using Assets.Scripts.Scenes.Components.LevelEnd.Views.Controllers;
 using Assets.Scripts.Scenes.Components.Ui;
 using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;
 using Assets.Scripts.IOToolkit.Views;

@@ -1,4 +1,3 @@
-using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Ui;
 using Assets.Scripts.System.Services;
 using Assets.Scripts.System.ViewModels;
 using UnityEngine;

@@ -1,6 +1,6 @@
 namespace Assets.Scripts.Scenes.StellarNet.Views
 {
-    using System.Linq;
+    using global::System.Linq;
     using Assets.Scripts.Scenes.Components.Ui.Primitives;
     using Assets.Scripts.Scenes.StellarNet.Controls;
     using Assets.Scripts.Scenes.StellarNet.Models;

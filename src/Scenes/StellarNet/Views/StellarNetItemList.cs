@@ -1,7 +1,7 @@
 namespace Assets.Scripts.Scenes.StellarNet.Views
 {
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
     using Assets.Scripts.IOToolkit.Views;
     using Assets.Scripts.Scenes.Components.Ui.Primitives;
     using Assets.Scripts.Scenes.StellarNet.Controls;

@@ -1,6 +1,6 @@
 namespace Assets.Scripts.Scenes.Tutorial.Views
 {
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using Assets.Scripts.IOToolkit.Views;
     using Assets.Scripts.Scenes.Components.Ui.Primitives;
     using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;

@@ -1,4 +1,3 @@
-using Assets.Scripts.IOToolkit.Extensions.Serialization;
 using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.Unity.Helpers;

@@ -3,7 +3,6 @@ using Assets.Scripts.System.Factories.Configurators.Model;
 using Assets.Scripts.System.Factories.Weapons.Patterns;
 using Assets.Scripts.System.Models.Weapons;
 using Assets.Scripts.System.Modules.Weapons;
-using Assets.Scripts.System.Weapons;
 using Assets.Scripts.Scenes.Levels.Views.Weapons;
 using UnityEngine;
 using WeaponController = Assets.Scripts.System.Controllers.WeaponController;

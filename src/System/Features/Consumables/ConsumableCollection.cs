@@ -1,5 +1,4 @@
 using Assets.Scripts.System.Common;
-using Assets.Scripts.System.Common.Attributes;
 
 namespace Assets.Scripts.System.Features.Consumables
 {

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using AssemblyCSharp.Assets.Scripts.System.Controllers;
-using AssemblyCSharp.Assets.Scripts.Unity.Helpers;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;

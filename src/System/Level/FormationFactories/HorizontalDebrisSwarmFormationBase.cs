@@ -1,7 +1,6 @@
 using System;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Level.Model;
-using Assets.Scripts.System.Level.Model.FormationComponent;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Pathing;

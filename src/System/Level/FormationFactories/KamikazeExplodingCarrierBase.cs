@@ -5,7 +5,6 @@ using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Pathing;
-using Assets.Scripts.System.Services.Level.Generation;
 using UnityEngine;
 
 namespace Assets.Scripts.System.Level.FormationFactories

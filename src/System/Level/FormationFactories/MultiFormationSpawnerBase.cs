@@ -1,6 +1,5 @@
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
-using Assets.Scripts.System.Services.Level.Generation;
 
 namespace Assets.Scripts.System.Level.FormationFactories
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Assets.Scripts.System.Services.Level.Generation;
 
 namespace Assets.Scripts.System.Level.FormationFactories
 {

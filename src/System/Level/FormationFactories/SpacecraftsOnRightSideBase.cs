@@ -1,6 +1,5 @@
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
-using Assets.Scripts.System.Models.Enemies;
 using Assets.Scripts.System.Pathing;
 
 namespace Assets.Scripts.System.Level.FormationFactories

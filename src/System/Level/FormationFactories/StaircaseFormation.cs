@@ -4,7 +4,6 @@ using Assets.Scripts.System.Helpers;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
-using Assets.Scripts.System.Models.Enemies;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Pathing;
 using Assets.Scripts.Unity.Helpers;

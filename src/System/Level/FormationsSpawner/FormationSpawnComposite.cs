@@ -2,8 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.System.Helpers;
-using Assets.Scripts.System.Models.Factories.SpawnComponentsFactories;
-using Assets.Scripts.System.Models.Interfaces.Spawn;
 using Assets.Scripts.System.Models.Spacecraft;
 using UnityEngine;
 

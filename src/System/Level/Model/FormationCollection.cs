@@ -1,5 +1,4 @@
 using Assets.Scripts.System.Level.FormationFactories;
-using Assets.Scripts.System.Level.FormationSets;
 
 namespace Assets.Scripts.System.Level.Model
 {

@@ -1,6 +1,5 @@
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Modules.Weapons;
-using Assets.Scripts.System.Models.Interfaces;
 
 
 namespace Assets.Scripts.System.Level.Model

@@ -1,4 +1,3 @@
-using Assets.Scripts.System.Models.Perks;
 
 namespace Assets.Scripts.System.Models.Weapons
 {

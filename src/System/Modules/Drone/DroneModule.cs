@@ -7,7 +7,6 @@ using Assets.Scripts.System.Modules.Weapons;
 using System.Linq;
 using Assets.Scripts.System.Features.Perks;
 using Assets.Scripts.System.Helpers;
-using Assets.Scripts.System.Services.Pools;
 using UnityEngine;
 using static Assets.Scripts.System.Models.SpacecraftType;
 

@@ -1,4 +1,3 @@
-using Assets.Scripts.System.Behaviours.Status;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Perks;
@@ -6,7 +5,6 @@ using Assets.Scripts.System.Models.Levels;
 using Assets.Scripts.System.Services;
 using Assets.Scripts.Unity.Helpers;
 using Assets.Scripts.Unity.Services;
-using Unity.Linq;
 using UnityEngine;
 
 namespace Assets.Scripts.System.Modules.Navigation

@@ -1,7 +1,5 @@
 using System.Collections;
-using Scenes.Levels.Mathematics;
 using Assets.Scripts.System.Controllers;
-using Assets.Scripts.System.Extensions;
 using Assets.Scripts.System.Factories;
 using Assets.Scripts.System.Level;
 using Assets.Scripts.System.Models;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Assets.Scripts.IOToolkit.ComponentModel;
-using Assets.Scripts.System.Models.Enemies;
 using Assets.Scripts.System.Models.Levels;
 using Assets.Scripts.System.Slam.Model;
 

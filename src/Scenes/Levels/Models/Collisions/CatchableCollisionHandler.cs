@@ -1,5 +1,4 @@
 using Assets.Scripts.Scenes.Endless;
-using Assets.Scripts.Scenes.Levels.Models.Script;
 using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.System.Collisions;
 

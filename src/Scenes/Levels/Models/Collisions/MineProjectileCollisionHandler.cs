@@ -1,4 +1,3 @@
-using Assets.Scripts.Scenes.Levels.Models.Script;
 using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.Scenes.Levels.Views.Weapons;
 using Assets.Scripts.System.Collisions;

@@ -1,4 +1,3 @@
-using Assets.Scripts.Scenes.Levels.Models.Script;
 using Assets.Scripts.Scenes.Levels.Models.Signals;
 using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.System.Collisions;

@@ -1,6 +1,5 @@
 using Assets.Scripts.Scenes.Components.Elements;
 using Assets.Scripts.Scenes.Endless;
-using Assets.Scripts.Scenes.Levels.Models.Script;
 using Assets.Scripts.System.Collisions;
 
 namespace Assets.Scripts.Scenes.Levels.Models.Collisions

@@ -1,6 +1,5 @@
 using System.Linq;
 using Assets.Scripts.Scenes.Components.Elements;
-using Assets.Scripts.Scenes.Levels.Models.Script;
 using Assets.Scripts.Scenes.Levels.Views.Weapons;
 using Assets.Scripts.System.Collisions;
 using Assets.Scripts.System.Models;

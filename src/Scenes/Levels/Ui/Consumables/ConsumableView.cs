@@ -5,7 +5,6 @@ using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Consumables;
 using Assets.Scripts.System.Helpers;
 using Assets.Scripts.System.Models.Levels;
-using Assets.Scripts.System.Models.Resources;
 using Assets.Scripts.System.Resources;
 using Assets.Scripts.System.Services;
 using Assets.Scripts.System.ViewModels;

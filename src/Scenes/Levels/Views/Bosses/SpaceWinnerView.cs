@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Assets.Scripts.Context;
 using Assets.Scripts.Scenes.Levels.Models.Signals;
 using Assets.Scripts.System.Behaviours;
 using Assets.Scripts.System.Controllers;

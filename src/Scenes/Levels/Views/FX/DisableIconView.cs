@@ -1,4 +1,3 @@
-using Assets.Scripts.Context.Levels.Controllers.Signals;
 using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.System.Factories.Configurators.Model;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System;
 using Assets.External.Misc;
-using Assets.Scripts.Context;
 using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Factories;

@@ -1,6 +1,5 @@
 using Assets.Scripts.IOToolkit.Views;
 using UnityEngine;
-using UnityEngine.Analytics;
 
 namespace Assets.Scripts.Scenes.Levels.Views.Weapons
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Analytics;
 
 namespace Assets.Scripts.Scenes.Levels.Views.Weapons
 {

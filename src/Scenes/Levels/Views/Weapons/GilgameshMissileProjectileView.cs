@@ -1,7 +1,6 @@
 using Assets.Scripts.System.Behaviours;
 using Assets.Scripts.System.Models.Weapons;
 using UnityEngine;
-using UnityEngine.Analytics;
 
 namespace Assets.Scripts.Scenes.Levels.Views.Weapons
 {

@@ -4,7 +4,6 @@ using Assets.Scripts.System.Models.Weapons;
 using Assets.Scripts.Unity.Helpers;
 using Assets.Scripts.Unity.Services;
 using UnityEngine;
-using UnityEngine.Analytics;
 
 namespace Assets.Scripts.Scenes.Levels.Views.Weapons
 {

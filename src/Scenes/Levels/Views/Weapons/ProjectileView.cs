@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.Analytics;
 
 namespace Assets.Scripts.Scenes.Levels.Views.Weapons
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Assets.Scripts.Scenes.Components.Elements;
 using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.System.Common;
-using Assets.Scripts.System.Common.Attributes;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Configs;
 using Assets.Scripts.System.Models.Weapons;

@@ -1,6 +1,5 @@
 using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.System.Features.Perks;
-using Assets.Scripts.System.Modules.Spacecraft;
 using UnityEngine;
 
 namespace Assets.Scripts.System.Features.Consumables.Generic

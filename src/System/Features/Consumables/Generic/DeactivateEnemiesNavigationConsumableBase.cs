@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.System.Common;
-using Assets.Scripts.System.Common.Attributes;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Configs;
 using Assets.Scripts.System.Features.Perks;

@@ -1,6 +1,5 @@
 using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.System.Common;
-using Assets.Scripts.System.Common.Attributes;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Configs;
 using Assets.Scripts.System.Features.Perks;

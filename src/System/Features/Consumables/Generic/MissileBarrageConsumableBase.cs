@@ -1,5 +1,4 @@
 using Assets.Scripts.System.Common;
-using Assets.Scripts.System.Common.Attributes;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Configs;
 using Assets.Scripts.System.Models;

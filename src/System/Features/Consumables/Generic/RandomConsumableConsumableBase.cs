@@ -1,4 +1,3 @@
-using Assets.Scripts.System.Common.Attributes;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Configs;
 using Assets.Scripts.System.Models.Weapons;

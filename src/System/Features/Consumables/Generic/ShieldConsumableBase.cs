@@ -1,7 +1,6 @@
 using System;
 using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.System.Common;
-using Assets.Scripts.System.Common.Attributes;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Factories.Configurators.Model;
 using Assets.Scripts.System.Features.Configs;

@@ -1,12 +1,10 @@
 using System.Linq;
 using Assets.Scripts.Scenes.Levels.Common;
 using Assets.Scripts.System.Common;
-using Assets.Scripts.System.Common.Attributes;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Configs;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.Scenes.Levels.Models;
-using Assets.Scripts.System.Factories.Sound.Models;
 using Assets.Scripts.System.Services;
 using Assets.Scripts.System.Models.Spacecraft;
 

@@ -1,4 +1,3 @@
-using Assets.Scripts.Scenes.Levels.Utilities;
 using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.Scenes.Levels.Views.FX;
 using Assets.Scripts.System.Controllers;

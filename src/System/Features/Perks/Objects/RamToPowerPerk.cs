@@ -1,7 +1,6 @@
 using System.Linq;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Configs;
-using Zenject;
 
 namespace Assets.Scripts.System.Features.Perks.Objects
 {

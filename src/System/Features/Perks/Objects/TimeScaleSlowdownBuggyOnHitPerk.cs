@@ -1,4 +1,3 @@
-using Assets.Scripts.System.Controllers.Events;
 using Assets.Scripts.System.Features.Perks.OneTime;
 using Assets.Scripts.Unity.Helpers;
 using UnityEngine;

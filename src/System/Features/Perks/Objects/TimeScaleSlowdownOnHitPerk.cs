@@ -1,5 +1,4 @@
 using Assets.Scripts.System.Features.Perks.OneTime;
-using Assets.Scripts.System.Controllers.Events;
 using Assets.Scripts.Unity.Helpers;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using Assets.Scripts.System.Behaviours;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
-using Assets.Scripts.System.Models.Weapons.Bullets;
 using Assets.Scripts.System.Modules;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Services;

@@ -1,6 +1,5 @@
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
-using Assets.Scripts.System.Models.Weapons.Categories;
 using Assets.Scripts.System.Services;
 using Assets.Scripts.Unity.Services;
 

@@ -1,8 +1,5 @@
-using Assets.Scripts.Scenes.Levels.Models.Bosses.Handlers;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
-using Assets.Scripts.System.Models.Weapons.Categories;
-using Assets.Scripts.System.Models.Weapons.Weapons;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Services;
 using Assets.Scripts.Unity.Services;

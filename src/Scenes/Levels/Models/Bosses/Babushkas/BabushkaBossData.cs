@@ -6,13 +6,10 @@ using Assets.Scripts.System.Helpers;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
-using Assets.Scripts.System.Models.Weapons.Categories;
 using Assets.Scripts.System.Modules;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Pathing;
-using Assets.Scripts.System.Providers;
 using Assets.Scripts.System.Services;
-using Assets.Scripts.System.Utils;
 using UnityEngine;
 using SpacecraftLoader = Assets.Scripts.Unity.Providers.SpacecraftLoader;
 

@@ -1,7 +1,6 @@
 using Assets.Scripts.Scenes.Levels.Models.Bosses.Babushka;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
-using Assets.Scripts.System.Models.Weapons.Categories;
 using Assets.Scripts.System.Services;
 using Assets.Scripts.Unity.Services;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.Scenes.Levels.Models.Script;
 using Assets.Scripts.System.Level;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Spacecraft;

@@ -1,4 +1,3 @@
-using Assets.Scripts.System.Common.Attributes.Weapon;
 using Assets.Scripts.System.Models.Weapons;
 
 namespace Assets.Scripts.System.Factories.Weapons.Patterns.PropertyBuilders

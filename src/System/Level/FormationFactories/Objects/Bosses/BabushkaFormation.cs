@@ -3,7 +3,6 @@ using System.Linq;
 using Assets.Scripts.Scenes.Levels.Models.Bosses.Babushka;
 using Assets.Scripts.Scenes.Levels.Models.Bosses.Babushkas;
 using Assets.Scripts.System.Controllers;
-using Assets.Scripts.System.Extensions;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Bosses;

@@ -2,7 +2,6 @@ using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Bosses;
-using Assets.Scripts.System.Models.Loot;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
 using Assets.Scripts.System.Modules.Weapons;

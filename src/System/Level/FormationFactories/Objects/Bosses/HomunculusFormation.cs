@@ -9,7 +9,6 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
     using Assets.Scripts.System.Models.Spacecraft;
     using Assets.Scripts.System.Models.Weapons;
     using Assets.Scripts.System.Modules.Weapons;
-    using Assets.Scripts.Unity.Extensors;
     using global::System.Collections.Generic;
     using UnityEngine;
     /// <summary>

@@ -10,8 +10,6 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
     using Assets.Scripts.System.Models.Spacecraft;
     using Assets.Scripts.System.Models.Weapons;
     using Assets.Scripts.System.Modules.Weapons;
-    using Assets.Scripts.System.SpacecraftViews;
-    using Assets.Scripts.Unity.Extensors;
     using Assets.Scripts.Unity.Helpers;
     using global::System;
     using global::System.Collections.Generic;

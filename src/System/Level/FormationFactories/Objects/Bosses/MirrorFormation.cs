@@ -8,7 +8,6 @@ using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Pathing;
 using UnityEngine;
-using Zenject;
 
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
 {

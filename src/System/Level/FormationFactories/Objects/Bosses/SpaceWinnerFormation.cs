@@ -1,4 +1,3 @@
-using Assets.Scripts.System.Extensions;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Bosses;

@@ -1,15 +1,9 @@
-using Assets.Scripts.System.Environment;
-using Assets.Scripts.System.Extensions;
 using Assets.Scripts.System.Factories;
 using Assets.Scripts.System.Level.Model;
-using Assets.Scripts.System.MathHelpers;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Spacecraft;
-using Assets.Scripts.System.Models.Spacecraft.ScriptableObjects;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Pathing;
-using Assets.Scripts.System.Pathing.Linear;
-using Assets.Scripts.Unity.Compositions;
 using Assets.Scripts.Unity.Helpers;
 using strange.extensions.context.api;
 using UnityEngine;

@@ -2,7 +2,6 @@ using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Modules.Weapons;
 using strange.extensions.context.api;
 using Assets.Scripts.System.Models;
-using Assets.Scripts.System.Models.Scenes;
 using Assets.Scripts.System.Pathing;
 
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Assets.Scripts.System.Extensions;
 using Assets.Scripts.System.Factories;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
@@ -8,7 +7,6 @@ using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Pathing;
-using Assets.Scripts.Unity.Compositions;
 
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Scripts.System.Environment;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Pathing;

@@ -1,4 +1,3 @@
-using Assets.Scripts.System.Environment;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Pathing;
 

@@ -3,7 +3,6 @@ using System.Linq;
 using Assets.Scripts.System.Level.FormationFactories.Objects.L1;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
-using Assets.Scripts.System.Level.Services;
 using Assets.Scripts.System.Models.Spacecraft;
 
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2

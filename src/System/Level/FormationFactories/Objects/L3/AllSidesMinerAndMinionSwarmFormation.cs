@@ -8,7 +8,6 @@ using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Pathing;
 using Assets.Scripts.Unity.Helpers;
-using NonStandard.Extension;
 using Random = System.Random;
 
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L3

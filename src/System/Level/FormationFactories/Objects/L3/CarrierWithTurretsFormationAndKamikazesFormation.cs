@@ -1,6 +1,5 @@
 using Assets.Scripts.System.Level.FormationFactories.Objects.L5;
 using Assets.Scripts.System.Level.FormationsSpawner;
-using Assets.Scripts.System.Level.Services;
 using Assets.Scripts.System.Models;
 
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L3

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Assets.Scripts.System.Level.FormationFactories.Objects.L1;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
-using Assets.Scripts.System.Level.Services;
 
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L3
 {

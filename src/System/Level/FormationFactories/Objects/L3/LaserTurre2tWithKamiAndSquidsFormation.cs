@@ -1,6 +1,5 @@
 using Assets.Scripts.System.Level.FormationFactories.Objects.L1;
 using Assets.Scripts.System.Level.FormationsSpawner;
-using Assets.Scripts.System.Level.Services;
 using JetBrains.Annotations;
 
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L3

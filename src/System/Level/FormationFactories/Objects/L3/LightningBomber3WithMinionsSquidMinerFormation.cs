@@ -3,7 +3,6 @@ using Assets.Scripts.System.Level.FormationFactories.Objects.L6;
 using Assets.Scripts.System.Level.FormationFactories.Objects.L7;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
-using Assets.Scripts.System.Level.Services;
 using Assets.Scripts.System.Models;
 
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L3

@@ -3,7 +3,6 @@ using Assets.Scripts.System.Level.FormationFactories.Aggregators;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
-using NonStandard.Extension;
 using Assets.Scripts.System.Pathing;
 
 

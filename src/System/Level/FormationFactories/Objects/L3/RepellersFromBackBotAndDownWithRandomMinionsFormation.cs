@@ -1,5 +1,4 @@
 using Assets.Scripts.System.Level.FormationsSpawner;
-using Assets.Scripts.System.Level.Services;
 
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L3
 {

@@ -2,7 +2,6 @@ using Assets.Scripts.System.Level.FormationFactories.Aggregators;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
-using Assets.Scripts.Unity.Spawnables.Level.Visual;
 using UnityEngine;
 
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L4

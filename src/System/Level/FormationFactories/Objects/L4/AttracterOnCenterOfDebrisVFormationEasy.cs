@@ -3,7 +3,6 @@ using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Modules.Weapons;
-using NonStandard.Extension;
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L4
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using Assets.Scripts.System.Level.FormationFactories.Aggregators;
-using Assets.Scripts.System.Level.FormationFactories.Attachments;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;

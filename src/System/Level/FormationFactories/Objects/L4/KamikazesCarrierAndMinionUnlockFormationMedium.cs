@@ -5,7 +5,6 @@ using Assets.Scripts.System.Level.FormationFactories.Objects.L1;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
-using NonStandard.Extension;
 using Random = System.Random;
 namespace Assets.Scripts.System.Level.FormationFactories.Objects.L4
 {

@@ -3,7 +3,6 @@ using Assets.Scripts.System.Level.FormationFactories.Aggregators;
 using Assets.Scripts.System.Level.FormationFactories.Objects.L3;
 using Assets.Scripts.System.Level.FormationFactories.Objects.L4;
 using Assets.Scripts.System.Level.Model;
-using Assets.Scripts.System.Models.Locator;
 using Assets.Scripts.System.Models.Spacecraft;
 using UnityEngine;
 using Vector3 = UnityEngine.Vector3;

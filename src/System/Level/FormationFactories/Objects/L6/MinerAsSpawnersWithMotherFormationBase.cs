@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Assets.Scripts.System.Level.FormationFactories.Aggregators;
 using Assets.Scripts.System.Level.FormationFactories.Objects.L4;
 using Assets.Scripts.System.Level.Model;
-using Assets.Scripts.System.Models.Locator;
 using Assets.Scripts.System.Models.Spacecraft;
 using UnityEngine;
 

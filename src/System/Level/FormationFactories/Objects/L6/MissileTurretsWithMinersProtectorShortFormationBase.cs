@@ -7,8 +7,6 @@ using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Pathing;
 using Assets.Scripts.System.Models;
-using Assets.Scripts.System.Models.EnemyDetails.Carrier;
-using Assets.Scripts.System.Models.Locator;
 using Random = UnityEngine.Random;
 using Vector3 = UnityEngine.Vector3;
 

@@ -5,7 +5,6 @@ using Assets.Scripts.System.Level.FormationFactories.Objects.L5;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
-using Assets.Scripts.System.Models.Locator;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Pathing;

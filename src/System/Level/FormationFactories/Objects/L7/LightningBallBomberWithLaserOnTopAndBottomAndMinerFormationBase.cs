@@ -5,7 +5,6 @@ using Assets.Scripts.System.Level.FormationFactories.Objects.L6;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Models;
-using Assets.Scripts.System.Models.EnemyDetails.Carrier;
 using Assets.Scripts.System.Models.Spacecraft;
 using Random = UnityEngine.Random;
 using Vector2 = UnityEngine.Vector2;
