@@ -1,0 +1,64 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+namespace Assets.Scripts.System.Helpers
+{
+    /// <summary>
+    /// Runs coroutines for code that is no MonoBehaviour, on a hidden object that outlives scene
+    /// loads.
+    /// </summary>
+    public static class Coroutiner
+    {
+        private static CoroutineRunner _runner;
+
+        public static Coroutine StartCoroutine(IEnumerator routine)
+        {
+            return Runner.StartCoroutine(routine);
+        }
+
+        /// <summary>
+        /// Starts the routine after the given seconds.
+        /// </summary>
+        public static Coroutine StartCoroutine(IEnumerator routine, float delay)
+        {
+            return Runner.StartCoroutine(Delayed(routine, delay));
+        }
+
+        public static Coroutine CallAfter(Action action, float delay)
+        {
+            return Runner.StartCoroutine(Delayed(Call(action), delay));
+        }
+
+        private static CoroutineRunner Runner
+        {
+            get
+            {
+                if (_runner == null)
+                {
+                    var holder = new GameObject("Coroutiner");
+                    UnityEngine.Object.DontDestroyOnLoad(holder);
+                    _runner = holder.AddComponent<CoroutineRunner>();
+                }
+
+                return _runner;
+            }
+        }
+
+        private static IEnumerator Delayed(IEnumerator routine, float delay)
+        {
+            yield return new WaitForSeconds(delay);
+            yield return routine;
+        }
+
+        private static IEnumerator Call(Action action)
+        {
+            action();
+            yield break;
+        }
+
+        private class CoroutineRunner : MonoBehaviour
+        {
+        }
+    }
+}
