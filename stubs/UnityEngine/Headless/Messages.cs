@@ -1,0 +1,60 @@
+// Stand-in for the Unity engine: finds and calls MonoBehaviour message methods by name (private ones too), as Unity does.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine.Headless
+{
+    internal static class Messages
+    {
+        private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        private static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> cache = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
+
+        internal static MethodInfo Find(Type type, string name)
+        {
+            var key = new KeyValuePair<Type, string>(type, name);
+            MethodInfo found;
+            if (cache.TryGetValue(key, out found)) return found;
+            for (var t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
+            {
+                foreach (var m in t.GetMethods(Flags))
+                {
+                    if (m.Name == name && !m.IsGenericMethodDefinition && m.GetParameters().Length <= 1)
+                    {
+                        found = m;
+                        break;
+                    }
+                }
+            }
+            cache[key] = found;
+            return found;
+        }
+
+        internal static bool Has(object target, string name)
+        {
+            return Find(target.GetType(), name) != null;
+        }
+
+        // Calls the named method if the target has it; an exception is logged, as Unity does, and the frame goes on.
+        internal static object Call(object target, string name, object arg = null, bool hasArg = false)
+        {
+            var method = Find(target.GetType(), name);
+            if (method == null) return null;
+            var parameters = method.GetParameters();
+            try
+            {
+                return method.Invoke(target, parameters.Length == 0 ? null : new[] { hasArg || arg != null ? arg : DefaultOf(parameters[0].ParameterType) });
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException ?? e);
+                return null;
+            }
+        }
+
+        private static object DefaultOf(Type type)
+        {
+            return type.IsValueType ? Activator.CreateInstance(type) : null;
+        }
+    }
+}

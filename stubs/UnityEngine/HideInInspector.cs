@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine (UnityEngine.HideInInspector): a plain headless replacement, not the engine.
+using System;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class HideInInspector : Attribute
+    {
+    }
+}

@@ -1,0 +1,125 @@
+// Stand-in for the Unity engine (UnityEngine.Input): a plain headless replacement, not the engine.
+// The host sets keys, buttons and axes through UnityEngine.Headless.Player; a frame sees their edges.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public sealed class Input
+    {
+        private static readonly HashSet<string> held = new HashSet<string>();
+        private static readonly HashSet<string> heldLastFrame = new HashSet<string>();
+        private static readonly HashSet<string> heldThisFrame = new HashSet<string>();
+        private static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+
+        public static bool anyKey
+        {
+            get { return heldThisFrame.Count > 0; }
+        }
+
+        public static bool anyKeyDown
+        {
+            get { return heldThisFrame.Any(k => !heldLastFrame.Contains(k)); }
+        }
+
+        public static bool GetKey(KeyCode key)
+        {
+            return heldThisFrame.Contains(Key(key));
+        }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return Down(Key(key));
+        }
+
+        public static bool GetKeyUp(KeyCode key)
+        {
+            return Up(Key(key));
+        }
+
+        public static bool GetButton(string buttonName)
+        {
+            return heldThisFrame.Contains(Button(buttonName));
+        }
+
+        public static bool GetButtonDown(string buttonName)
+        {
+            return Down(Button(buttonName));
+        }
+
+        public static bool GetButtonUp(string buttonName)
+        {
+            return Up(Button(buttonName));
+        }
+
+        public static float GetAxis(string axisName)
+        {
+            float value;
+            return axes.TryGetValue(axisName, out value) ? value : 0f;
+        }
+
+        public static float GetAxisRaw(string axisName)
+        {
+            var value = GetAxis(axisName);
+            return value > 0f ? 1f : value < 0f ? -1f : 0f;
+        }
+
+        private static bool Down(string id)
+        {
+            return heldThisFrame.Contains(id) && !heldLastFrame.Contains(id);
+        }
+
+        private static bool Up(string id)
+        {
+            return !heldThisFrame.Contains(id) && heldLastFrame.Contains(id);
+        }
+
+        private static string Key(KeyCode key)
+        {
+            return "key:" + key;
+        }
+
+        private static string Button(string name)
+        {
+            return "button:" + name;
+        }
+
+        internal static void SetKey(KeyCode key, bool down)
+        {
+            Set(Key(key), down);
+        }
+
+        internal static void SetButton(string name, bool down)
+        {
+            Set(Button(name), down);
+        }
+
+        internal static void SetAxis(string name, float value)
+        {
+            axes[name] = value;
+        }
+
+        private static void Set(string id, bool down)
+        {
+            if (down) held.Add(id);
+            else held.Remove(id);
+        }
+
+        // Called at the start of each frame: what the host holds now becomes this frame's state.
+        internal static void BeginFrame()
+        {
+            heldLastFrame.Clear();
+            heldLastFrame.UnionWith(heldThisFrame);
+            heldThisFrame.Clear();
+            heldThisFrame.UnionWith(held);
+        }
+
+        internal static void Reset()
+        {
+            held.Clear();
+            heldLastFrame.Clear();
+            heldThisFrame.Clear();
+            axes.Clear();
+        }
+    }
+}

@@ -1,0 +1,40 @@
+// Stand-in for the Unity engine (UnityEngine.Random): a plain headless replacement, not the engine.
+namespace UnityEngine
+{
+    public sealed class Random
+    {
+        private static System.Random generator = new System.Random(0);
+
+        public static void InitState(int seed)
+        {
+            generator = new System.Random(seed);
+        }
+
+        public static float value
+        {
+            get { return (float)generator.NextDouble(); }
+        }
+
+        // Both ends included, as Unity's float Range.
+        public static float Range(float min, float max)
+        {
+            return min + (max - min) * (float)(generator.Next(0, 16777217) / 16777216.0);
+        }
+
+        // max excluded, as Unity's int Range.
+        public static int Range(int min, int max)
+        {
+            return max <= min ? min : generator.Next(min, max);
+        }
+
+        public static Vector2 insideUnitCircle
+        {
+            get
+            {
+                var angle = (float)(generator.NextDouble() * 2.0 * System.Math.PI);
+                var radius = (float)System.Math.Sqrt(generator.NextDouble());
+                return new Vector2(Mathf.Cos(angle) * radius, Mathf.Sin(angle) * radius);
+            }
+        }
+    }
+}
