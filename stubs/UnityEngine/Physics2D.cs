@@ -1,14 +1,219 @@
 // Stand-in for the Unity engine (UnityEngine.Physics2D): plain 2D physics by bounds, headless.
+// Each fixed step moves the bodies, applies point effectors, then finds the overlapping pairs of active
+// colliders and sends OnTriggerEnter2D/Stay2D/Exit2D (or OnCollisionEnter2D/Stay2D/Exit2D when neither
+// is a trigger and one has a Rigidbody2D) to the scripts on both objects and on their bodies' objects.
+using System.Collections.Generic;
+using System.Linq;
+
 namespace UnityEngine
 {
     public class Physics2D
     {
+        private static Dictionary<long, Contact> contacts = new Dictionary<long, Contact>();
+
+        private sealed class Contact
+        {
+            public Collider2D A;
+            public Collider2D B;
+            public bool Trigger;
+        }
+
+        public static bool queriesHitTriggers { get; set; } = true;
+
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
+        {
+            return Raycast(origin, direction, float.PositiveInfinity, -5);
+        }
+
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
+        {
+            return Raycast(origin, direction, distance, -5);
+        }
+
+        // The nearest collider on the masked layers that the ray meets within distance (box test by bounds).
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
+        {
+            var dir = direction.normalized;
+            var best = new RaycastHit2D { distance = float.PositiveInfinity };
+            foreach (var c in ActiveColliders())
+            {
+                if ((layerMask & (1 << c.gameObject.layer)) == 0 || (c.isTrigger && !queriesHitTriggers)) continue;
+                float t;
+                Vector2 normal;
+                if (!RayHits(c, origin, dir, out t, out normal) || t > distance || t >= best.distance) continue;
+                best = new RaycastHit2D { collider = c, distance = t, point = origin + dir * t, normal = normal };
+            }
+            if (best.collider == null) best.distance = 0f;
+            return best;
+        }
+
         internal static void Simulate(float step)
         {
+            var colliders = ActiveColliders();
+            var bodies = Headless.Runtime.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody2D>()).ToList();
+            foreach (var body in bodies) body.Integrate(step);
+            foreach (var effector in colliders.Select(c => c.GetComponent<PointEffector2D>()).Where(e => e != null && e.isActiveAndEnabled).Distinct().ToList())
+            {
+                var area = effector.GetComponents<Collider2D>().Where(c => c.enabled && c.usedByEffector).ToList();
+                foreach (var body in bodies)
+                {
+                    if (body.gameObject == effector.gameObject || (effector.useColliderMask && (effector.colliderMask & (1 << body.gameObject.layer)) == 0)) continue;
+                    var touching = body.GetComponentsInChildren<Collider2D>().Any(c => c.enabled && area.Any(a => Overlap(a, c)));
+                    if (touching) effector.Apply(body, step);
+                }
+            }
+
+            var now = new Dictionary<long, Contact>();
+            for (var i = 0; i < colliders.Count; i++)
+            {
+                for (var j = i + 1; j < colliders.Count; j++)
+                {
+                    var a = colliders[i];
+                    var b = colliders[j];
+                    if (a.gameObject == b.gameObject || a.usedByEffector || b.usedByEffector) continue;
+                    var ra = a.attachedRigidbody;
+                    var rb = b.attachedRigidbody;
+                    if (ra != null && ra == rb) continue;
+                    var trigger = a.isTrigger || b.isTrigger;
+                    if (!trigger && ra == null && rb == null) continue;
+                    if (!Overlap(a, b)) continue;
+                    now[Key(a, b)] = new Contact { A = a, B = b, Trigger = trigger };
+                }
+            }
+            var previous = contacts;
+            contacts = now;
+            foreach (var pair in now)
+            {
+                Contact old;
+                var stay = previous.TryGetValue(pair.Key, out old) && old.Trigger == pair.Value.Trigger;
+                Send(pair.Value, stay ? "Stay2D" : "Enter2D");
+            }
+            foreach (var pair in previous)
+            {
+                if (!now.ContainsKey(pair.Key)) Send(pair.Value, "Exit2D");
+            }
+        }
+
+        private static List<Collider2D> ActiveColliders()
+        {
+            return Headless.Runtime.objects.Where(o => o.activeInHierarchy)
+                .SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled && !c.destroyed).ToList();
+        }
+
+        private static long Key(Collider2D a, Collider2D b)
+        {
+            long x = a.GetInstanceID();
+            long y = b.GetInstanceID();
+            return x < y ? (x << 32) | (uint)y : (y << 32) | (uint)x;
+        }
+
+        private static void Send(Contact contact, string suffix)
+        {
+            if (contact.Trigger)
+            {
+                Deliver(contact.A, "OnTrigger" + suffix, contact.B);
+                Deliver(contact.B, "OnTrigger" + suffix, contact.A);
+                return;
+            }
+            var velocityA = contact.A.attachedRigidbody != null ? contact.A.attachedRigidbody.velocity : Vector2.zero;
+            var velocityB = contact.B.attachedRigidbody != null ? contact.B.attachedRigidbody.velocity : Vector2.zero;
+            Deliver(contact.A, "OnCollision" + suffix, new Collision2D { collider = contact.B, otherCollider = contact.A, relativeVelocity = velocityB - velocityA });
+            Deliver(contact.B, "OnCollision" + suffix, new Collision2D { collider = contact.A, otherCollider = contact.B, relativeVelocity = velocityA - velocityB });
+        }
+
+        private static void Deliver(Collider2D self, string message, object other)
+        {
+            if (self.destroyed || self.gameObject == null || self.gameObject.destroyed) return;
+            var targets = new List<GameObject> { self.gameObject };
+            var body = self.attachedRigidbody;
+            if (body != null && body.gameObject != self.gameObject) targets.Add(body.gameObject);
+            foreach (var go in targets)
+            {
+                foreach (var c in go.components.ToArray())
+                {
+                    var mb = c as MonoBehaviour;
+                    if (mb != null && !mb.destroyed) Headless.Messages.Call(mb, message, other, true);
+                }
+            }
+        }
+
+        internal static bool Overlap(Collider2D a, Collider2D b)
+        {
+            var ca = a as CircleCollider2D;
+            var cb = b as CircleCollider2D;
+            if (ca != null && cb != null)
+            {
+                var r = ca.WorldRadius + cb.WorldRadius;
+                return (ca.WorldCenter - cb.WorldCenter).sqrMagnitude < r * r;
+            }
+            if (ca != null || cb != null)
+            {
+                var circle = ca ?? cb;
+                var box = (ca != null ? b : a).bounds;
+                var center = circle.WorldCenter;
+                var closest = new Vector2(Mathf.Clamp(center.x, box.min.x, box.max.x), Mathf.Clamp(center.y, box.min.y, box.max.y));
+                return (closest - center).sqrMagnitude < circle.WorldRadius * circle.WorldRadius;
+            }
+            var p = a.bounds;
+            var q = b.bounds;
+            return p.min.x < q.max.x && q.min.x < p.max.x && p.min.y < q.max.y && q.min.y < p.max.y;
+        }
+
+        private static bool RayHits(Collider2D c, Vector2 origin, Vector2 dir, out float t, out Vector2 normal)
+        {
+            normal = -dir;
+            var circle = c as CircleCollider2D;
+            if (circle != null)
+            {
+                var m = origin - circle.WorldCenter;
+                var r = circle.WorldRadius;
+                var b = Vector2.Dot(m, dir);
+                var k = m.sqrMagnitude - r * r;
+                t = 0f;
+                if (k <= 0f) return true;
+                if (b > 0f) return false;
+                var disc = b * b - k;
+                if (disc < 0f) return false;
+                t = -b - Mathf.Sqrt(disc);
+                normal = (origin + dir * t - circle.WorldCenter).normalized;
+                return true;
+            }
+            var bounds = c.bounds;
+            var tMin = 0f;
+            var tMax = float.PositiveInfinity;
+            for (var axis = 0; axis < 2; axis++)
+            {
+                var o = axis == 0 ? origin.x : origin.y;
+                var d = axis == 0 ? dir.x : dir.y;
+                var lo = axis == 0 ? bounds.min.x : bounds.min.y;
+                var hi = axis == 0 ? bounds.max.x : bounds.max.y;
+                if (Mathf.Abs(d) < 1E-08f)
+                {
+                    if (o < lo || o > hi)
+                    {
+                        t = 0f;
+                        return false;
+                    }
+                    continue;
+                }
+                var t1 = (lo - o) / d;
+                var t2 = (hi - o) / d;
+                var near = Mathf.Min(t1, t2);
+                if (near > tMin)
+                {
+                    tMin = near;
+                    normal = axis == 0 ? new Vector2(-Mathf.Sign(d), 0f) : new Vector2(0f, -Mathf.Sign(d));
+                }
+                tMax = Mathf.Min(tMax, Mathf.Max(t1, t2));
+            }
+            t = tMin;
+            return tMin <= tMax;
         }
 
         internal static void Reset()
         {
+            contacts = new Dictionary<long, Contact>();
+            queriesHitTriggers = true;
         }
     }
 }

@@ -1,0 +1,167 @@
+// Stand-in for the Unity engine (UnityEngine.AssetBundle): reads placeholder bundles. A bundle is a text
+// file under streamingAssetsPath that lists the asset names the scripts load, one a line; a prefab name
+// is followed by ':' and the full names of the component types it must hold, comma separated:
+//     assets/content/ships/hero.prefab: Assets.Scripts.Scenes.Levels.Views.SpacecraftView, UnityEngine.Rigidbody2D
+//     assets/content/sprites/hero.png
+// Loading a listed name gives a blank placeholder of the asked type (art is blank); an unlisted name, null.
+// Blank lines and lines starting with '#' are skipped.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public sealed class AssetBundle : Object
+    {
+        private readonly Dictionary<string, string[]> assets = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+
+        private AssetBundle()
+        {
+        }
+
+        public static AssetBundle LoadFromFile(string path)
+        {
+            if (!File.Exists(path))
+            {
+                Debug.LogError("Unable to open archive file: " + path);
+                return null;
+            }
+            var bundle = new AssetBundle { name = Path.GetFileName(path) };
+            foreach (var raw in File.ReadAllLines(path))
+            {
+                var line = raw.Trim();
+                if (line.Length == 0 || line.StartsWith("#")) continue;
+                var colon = line.IndexOf(':');
+                var assetName = (colon < 0 ? line : line.Substring(0, colon)).Trim();
+                var types = colon < 0 ? null : line.Substring(colon + 1).Split(',').Select(t => t.Trim()).Where(t => t.Length > 0).ToArray();
+                bundle.assets[assetName] = types;
+            }
+            return bundle;
+        }
+
+        public string[] GetAllAssetNames()
+        {
+            return assets.Keys.Select(k => k.ToLowerInvariant()).ToArray();
+        }
+
+        public T LoadAsset<T>(string name) where T : Object
+        {
+            return LoadAsset(name, typeof(T)) as T;
+        }
+
+        public Object LoadAsset(string name, Type type)
+        {
+            var key = Find(name);
+            if (key == null) return null;
+            var prefab = assets[key] != null || key.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase);
+            if (type == typeof(Object)) type = prefab ? typeof(GameObject) : ByExtension(key);
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                if (!prefab) return null;
+                var go = (GameObject)Cached(key, typeof(GameObject), () => MakePrefab(key));
+                return type == typeof(GameObject) ? go : (Object)go.GetComponent(type);
+            }
+            if (type == null || type.IsAbstract) return null;
+            return Cached(key, type, () => Headless.Placeholders.Make(type, Path.GetFileNameWithoutExtension(key), null, null, null));
+        }
+
+        public T[] LoadAssetWithSubAssets<T>(string name) where T : Object
+        {
+            var asset = LoadAsset<T>(name);
+            return asset == null ? new T[0] : new[] { asset };
+        }
+
+        public Object[] LoadAllAssets()
+        {
+            return assets.Keys.ToList().Select(k => LoadAsset(k, typeof(Object))).Where(o => o != null).ToArray();
+        }
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects)
+            {
+                foreach (var o in loaded.Values) Headless.Runtime.DestroyNow(o);
+            }
+            loaded.Clear();
+            destroyed = true;
+        }
+
+        private string Find(string name)
+        {
+            if (assets.ContainsKey(name)) return assets.Keys.First(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase));
+            return assets.Keys.FirstOrDefault(k => string.Equals(Path.GetFileNameWithoutExtension(k), name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        private Object Cached(string key, Type type, Func<Object> make)
+        {
+            var id = key + "|" + type.FullName;
+            Object asset;
+            if (loaded.TryGetValue(id, out asset) && asset) return asset;
+            asset = make();
+            if (asset != null) loaded[id] = asset;
+            return asset;
+        }
+
+        // A prefab asset: a GameObject holding the listed components; it takes no part in frames until instantiated.
+        private GameObject MakePrefab(string key)
+        {
+            Headless.Runtime.creatingAsset++;
+            try
+            {
+                var go = new GameObject(Path.GetFileNameWithoutExtension(key));
+                foreach (var typeName in assets[key] ?? new string[0])
+                {
+                    var type = FindType(typeName);
+                    if (type == null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
+                    {
+                        Debug.LogWarning("Bundle " + name + ": no component type " + typeName + " for " + key);
+                        continue;
+                    }
+                    if (go.GetComponent(type) == null || type == typeof(Transform)) go.AddComponent(type);
+                }
+                Headless.Placeholders.Fill(new List<GameObject> { go });
+                return go;
+            }
+            finally
+            {
+                Headless.Runtime.creatingAsset--;
+            }
+        }
+
+        private static Type FindType(string fullName)
+        {
+            return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(fullName)).FirstOrDefault(t => t != null);
+        }
+
+        private static Type ByExtension(string key)
+        {
+            switch (Path.GetExtension(key).ToLowerInvariant())
+            {
+                case ".txt":
+                case ".json":
+                case ".bytes":
+                case ".xml":
+                case ".csv":
+                    return typeof(TextAsset);
+                case ".png":
+                case ".jpg":
+                    return FindType("UnityEngine.Sprite");
+                case ".wav":
+                case ".ogg":
+                case ".mp3":
+                    return FindType("UnityEngine.AudioClip");
+                case ".mat":
+                    return FindType("UnityEngine.Material");
+                case ".controller":
+                case ".overridecontroller":
+                    return FindType("UnityEngine.RuntimeAnimatorController");
+                case ".asset":
+                    return typeof(ScriptableObject);
+                default:
+                    return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+// Stand-in for the Unity engine (UnityEngine.Collision2D): a plain headless replacement, not the engine.
+namespace UnityEngine
+{
+    public class Collision2D
+    {
+        public Collider2D collider { get; internal set; }
+        public Collider2D otherCollider { get; internal set; }
+        public Vector2 relativeVelocity { get; internal set; }
+
+        public Rigidbody2D rigidbody
+        {
+            get { return collider.attachedRigidbody; }
+        }
+
+        public Rigidbody2D otherRigidbody
+        {
+            get { return otherCollider.attachedRigidbody; }
+        }
+
+        public GameObject gameObject
+        {
+            get { return collider.gameObject; }
+        }
+
+        public Transform transform
+        {
+            get { return collider.transform; }
+        }
+    }
+}

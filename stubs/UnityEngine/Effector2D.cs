@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine (UnityEngine.Effector2D): a plain headless replacement, not the engine.
+namespace UnityEngine
+{
+    public class Effector2D : Behaviour
+    {
+        public bool useColliderMask { get; set; } = true;
+        public int colliderMask { get; set; } = -1;
+    }
+}
