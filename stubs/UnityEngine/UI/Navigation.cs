@@ -1,0 +1,19 @@
+// Stand-in for the Unity engine (UnityEngine.UI.Navigation): a plain headless replacement, not the engine.
+namespace UnityEngine.UI
+{
+    public struct Navigation
+    {
+        public enum Mode
+        {
+            None = 0,
+            Horizontal = 1,
+            Vertical = 2,
+            Automatic = 3,
+            Explicit = 4,
+        }
+
+        public Mode mode { get; set; }
+        public Selectable selectOnUp { get; set; }
+        public Selectable selectOnDown { get; set; }
+    }
+}
