@@ -22,8 +22,9 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName, object value)
         {
-            var routine = (IEnumerator)Headless.Messages.Call(this, methodName, value, value != null);
-            return StartCoroutine(routine);
+            var coroutine = StartCoroutine((IEnumerator)Headless.Messages.Call(this, methodName, value, value != null));
+            if (coroutine != null) coroutine.MethodName = methodName;
+            return coroutine;
         }
 
         public void StopCoroutine(Coroutine routine)

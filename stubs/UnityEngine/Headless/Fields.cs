@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 
+#pragma warning disable SYSLIB0050 // Unity's [Serializable]/[NonSerialized] rules read the metadata flags.
+
 namespace UnityEngine.Headless
 {
     internal static class Fields
@@ -19,7 +21,7 @@ namespace UnityEngine.Headless
             for (var t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component)
                  && t != typeof(Transform) && t != typeof(Object) && t != typeof(object); t = t.BaseType)
             {
-                var engineState = t.Assembly == typeof(Object).Assembly && !typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsSerializable;
+                var engineState = t.Assembly == typeof(Object).Assembly && !typeof(MonoBehaviour).IsAssignableFrom(t) && !IsSerializableClass(t);
                 foreach (var f in t.GetFields(Flags))
                 {
                     if (f.IsInitOnly || f.IsLiteral) continue;
@@ -33,7 +35,7 @@ namespace UnityEngine.Headless
 
         internal static bool IsSerialized(FieldInfo f)
         {
-            if (f.IsStatic || f.IsInitOnly || f.IsNotSerialized) return false;
+            if (f.IsStatic || f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
             if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) return false;
             return IsSerializableType(f.FieldType);
         }
@@ -45,7 +47,12 @@ namespace UnityEngine.Headless
             if (type.IsPrimitive || type.IsEnum || type == typeof(string)) return true;
             if (typeof(Object).IsAssignableFrom(type)) return true;
             if (typeof(Delegate).IsAssignableFrom(type) || type.IsGenericType || type.IsAbstract || type.IsInterface) return false;
-            return type.IsSerializable;
+            return IsSerializableClass(type);
+        }
+
+        private static bool IsSerializableClass(Type type)
+        {
+            return (type.Attributes & TypeAttributes.Serializable) != 0;
         }
 
         internal static bool IsList(Type type)
@@ -57,7 +64,7 @@ namespace UnityEngine.Headless
         internal static bool IsByValueClass(Type type)
         {
             return type.IsClass && !type.IsArray && type != typeof(string) && !typeof(Object).IsAssignableFrom(type)
-                   && !typeof(Delegate).IsAssignableFrom(type) && !type.IsAbstract && type.IsSerializable && !IsList(type)
+                   && !typeof(Delegate).IsAssignableFrom(type) && !type.IsAbstract && IsSerializableClass(type) && !IsList(type)
                    && !type.IsGenericType && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
         }
     }

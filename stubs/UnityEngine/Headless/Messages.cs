@@ -10,35 +10,30 @@ namespace UnityEngine.Headless
         private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> cache = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
 
-        internal static MethodInfo Find(Type type, string name)
+        // The most derived method of that name, preferring the given parameter count (0 or 1).
+        internal static MethodInfo Find(Type type, string name, int preferredArgs = 0)
         {
-            var key = new KeyValuePair<Type, string>(type, name);
+            var key = new KeyValuePair<Type, string>(type, name + "/" + preferredArgs);
             MethodInfo found;
             if (cache.TryGetValue(key, out found)) return found;
             for (var t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
             {
                 foreach (var m in t.GetMethods(Flags))
                 {
-                    if (m.Name == name && !m.IsGenericMethodDefinition && m.GetParameters().Length <= 1)
-                    {
-                        found = m;
-                        break;
-                    }
+                    if (m.Name != name || m.IsGenericMethodDefinition) continue;
+                    var count = m.GetParameters().Length;
+                    if (count == preferredArgs) found = m;
+                    else if (count <= 1 && found == null) found = m;
                 }
             }
             cache[key] = found;
             return found;
         }
 
-        internal static bool Has(object target, string name)
-        {
-            return Find(target.GetType(), name) != null;
-        }
-
         // Calls the named method if the target has it; an exception is logged, as Unity does, and the frame goes on.
         internal static object Call(object target, string name, object arg = null, bool hasArg = false)
         {
-            var method = Find(target.GetType(), name);
+            var method = Find(target.GetType(), name, hasArg || arg != null ? 1 : 0);
             if (method == null) return null;
             var parameters = method.GetParameters();
             try
