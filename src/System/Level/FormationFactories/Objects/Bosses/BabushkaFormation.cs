@@ -70,7 +70,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
 
         public IFormationSpawner Create(LevelGenerationOptions options)
         {
-            return this.GenerateBossData(options);
+            return this.GenerateBossData(options, null);
         }
 
         /// <summary>
@@ -123,12 +123,12 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
                             new BabushkaSickleStage0WeaponsModuleState(
                                 loadout: new Loadout(WeaponController.GetNewWeapon(_bossData.Stage0Ranged), 1),
                                 slots: _bossData.Stage0RangedSlots,
-                                idleDurationAfterStage: idleDuration),
+                                idleDuration: idleDuration),
                             //LASER
                             new BabushkaLaserStage0WeaponsModuleState(
                                 loadout: new Loadout(WeaponController.GetNewWeapon(_bossData.Stage0Laser), 1),
                                 slots: _bossData.Stage0LaserSlots,
-                                idleDurationAfterStage: idleDuration)
+                                idleDuration: idleDuration)
                         };
                     }
                     break;
@@ -141,12 +141,12 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
                             new BabushkaLaserStage1WeaponsModuleState(
                                 loadout: new Loadout(WeaponController.GetNewWeapon(_bossData.Stage1Laser), 2),
                                 slots: _bossData.Stage1LaserSlots,
-                                idleDurationAfterStage: idleDuration),
+                                idleDuration: idleDuration),
                             //SICKLE
                             new BabushkaSickleStage1WeaponsModuleState(
                                 loadout: new Loadout(WeaponController.GetNewWeapon(_bossData.Stage1Ranged), 1),
                                 slots: _bossData.Stage1RangedSlots,
-                                idleDurationAfterStage: idleDuration)
+                                idleDuration: idleDuration)
                         };
                     }
                     break;
@@ -159,17 +159,17 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
                             new BabushkaHammerStage2WeaponsModuleState(
                                 loadout: new Loadout(WeaponController.GetNewWeapon(_bossData.Stage2Burst), _bossData.Stage2BurstCount),
                                 slots: _bossData.GetBurstSlotsStage2(),
-                                idleDurationAfterStage: idleDuration),
+                                idleDuration: idleDuration),
                             //SICKLE
                             new BabushkaSickleStage2WeaponsModuleState(
                                 loadout: new Loadout(WeaponController.GetNewWeapon(_bossData.Stage2Ranged), 1),
                                 slots: _bossData.Stage2RangedSlots,
-                                idleDurationAfterStage: idleDuration),
+                                idleDuration: idleDuration),
                             //LASER
                             new BabushkaLaserStage2WeaponsModuleState(
                                 loadout: new Loadout(WeaponController.GetNewWeapon(_bossData.Stage1Laser), 1),
                                 slots: _bossData.Stage2LaserSlots,
-                                idleDurationAfterStage: idleDuration)
+                                idleDuration: idleDuration)
                         };
                     }
                     break;
@@ -183,12 +183,12 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
                             new BabushkaLaserStage3WeaponsModuleState(
                                 loadout: new Loadout(WeaponController.GetNewWeapon(_bossData.Stage1Laser), 1),
                                 slots: _bossData.Stage3LaserSlots,
-                                idleDurationAfterStage: idleDuration),
+                                idleDuration: idleDuration),
                             //HAMMER
                             new BabushkaHammerStage3WeaponsModuleState(
                                 loadout: new Loadout(WeaponController.GetNewWeapon(_bossData.Stage3Burst), _bossData.Stage3BurstCount),
                                 slots: _bossData.GetBurstSlotsStage3(),
-                                idleDurationAfterStage: idleDuration)
+                                idleDuration: idleDuration)
                         };
                     }
                     break;
@@ -198,7 +198,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
                     {
                         babushka.WeaponModuleActiveStates = new List<BabushkaWeaponsModuleState>
                         {
-                            new BabushkaMockWeaponsModuleState(new Loadout(), new Slots(), idleDurationAfterStage: idleDuration)
+                            new BabushkaMockWeaponsModuleState(new Loadout(), new Slots(), idleDuration: idleDuration)
                         };
                     }
                     break;

@@ -24,7 +24,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
         public int MinLevel { get; } = 1;
         public IFormationSpawner Create(LevelGenerationOptions options)
         {
-            return this.GenerateBossData(options);
+            return this.GenerateBossData(options, null);
         }
         public string BossName => "Bally";
         public string BossId => "Bally";
@@ -37,7 +37,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
                 IsLostSpacecraft = isLostForm,
                 EnemyConfiguration = new EnemyConfiguration()
                 {
-                    Path = new VerticalStrafingPath(new Vector3(15, 0), minSpeed: 0.8f, maxSpeed: 0.75f)
+                    Path = new VerticalStrafingPath(new Vector3(15, 0), 0.8f, 0.75f)
                 },
                 Slots = new Slots(new[]
                 {

@@ -32,7 +32,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
         public int MinLevel { get { return 2; } }
         public IFormationSpawner Create(LevelGenerationOptions options)
         {
-            return BossFormationHelpers.GenerateBossData(this, options);
+            return BossFormationHelpers.GenerateBossData(this, options, null);
         }
 
         public IFormationSpawner GenerateVeryEasy(LevelGenerationOptions options, FormationAutoConfigOptions config)

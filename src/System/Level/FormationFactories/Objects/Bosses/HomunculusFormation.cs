@@ -103,7 +103,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
         public int MinLevel { get { return 5; } }
         public IFormationSpawner Create(LevelGenerationOptions options)
         {
-            return BossFormationHelpers.GenerateBossData(this, options);
+            return BossFormationHelpers.GenerateBossData(this, options, null);
         }
 
         private Models.Bosses.Homunculus GenerateBoss(HomunculusConfig config, bool lostMode)

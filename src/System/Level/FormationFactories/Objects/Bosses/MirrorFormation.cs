@@ -44,7 +44,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
         public IFormationSpawner Create(LevelGenerationOptions options)
         {
             _isEndless = options.LevelDetails.IsEndless;
-            return BossFormationHelpers.GenerateBossData(this, options);
+            return BossFormationHelpers.GenerateBossData(this, options, null);
         }
 
         /// <summary>

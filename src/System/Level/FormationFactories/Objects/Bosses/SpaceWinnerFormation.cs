@@ -157,7 +157,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
         
         public IFormationSpawner Create(LevelGenerationOptions options)
         {
-            return BossFormationHelpers.GenerateBossData(this, options);
+            return BossFormationHelpers.GenerateBossData(this, options, null);
         }
 
         public string BossName => "Space Winner";

@@ -1,0 +1,16 @@
+using Assets.Scripts.System.Models;
+
+namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
+{
+    public class SpaceWinnerHardConfig : SpaceWinnerConfig
+    {
+        public SpaceWinnerHardConfig()
+        {
+            Health = 16000;
+            TotalParts = 16;
+            FireRateInterval = new Interval { Start = 1.5f, End = 2.5f };
+            HeadTorqueInterval = new Interval { Start = 5.5f, End = 3.5f };
+            SpeedInterval = new Interval { Start = 7.5f, End = 6f };
+        }
+    }
+}
