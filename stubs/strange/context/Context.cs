@@ -1,0 +1,127 @@
+// Stands in for the StrangeIoC framework: strange.extensions.context.impl.Context.
+using System.Collections.Generic;
+using strange.extensions.command.api;
+using strange.extensions.command.impl;
+using strange.extensions.context.api;
+using strange.extensions.injector.api;
+using strange.extensions.injector.impl;
+using strange.extensions.mediation.api;
+using strange.extensions.mediation.impl;
+using UnityEngine;
+
+namespace strange.extensions.context.impl
+{
+    /// <summary>
+    /// A context with its injection, command and mediation binders. Start binds the context itself,
+    /// maps the bindings, hands the views that arrived meanwhile to the mediation binder, then launches.
+    /// A view belongs to the nearest ContextView above it, else to the context created last that still
+    /// lives; a view that finds none by its Start waits for the next context.
+    /// </summary>
+    public class Context : IContext
+    {
+        private static readonly List<Context> Live = new List<Context>();
+        private static readonly List<View> Waiting = new List<View>();
+
+        private readonly List<object> _cached = new List<object>();
+        private bool _started;
+
+        public Context(ContextView view)
+        {
+            contextView = view;
+            view.context = this;
+            injectionBinder = new CrossContextInjectionBinder();
+            commandBinder = new SignalCommandBinder(injectionBinder);
+            mediationBinder = new MediationBinder(injectionBinder);
+            Live.Add(this);
+        }
+
+        public ContextView contextView { get; private set; }
+
+        public ICrossContextInjectionBinder injectionBinder { get; private set; }
+
+        public ICommandBinder commandBinder { get; private set; }
+
+        public IMediationBinder mediationBinder { get; private set; }
+
+        public virtual IContext Start()
+        {
+            injectionBinder.Bind<IInjectionBinder>().Bind<ICrossContextInjectionBinder>().ToValue(injectionBinder);
+            injectionBinder.Bind<IContext>().ToValue(this);
+            mapBindings();
+            _started = true;
+            var views = new List<object>(_cached);
+            _cached.Clear();
+            foreach (var waiting in Waiting.ToArray())
+            {
+                if (waiting == null)
+                    continue;
+                waiting.context = this;
+                waiting.registeredWithContext = true;
+                views.Add(waiting);
+            }
+            Waiting.Clear();
+            foreach (var view in views)
+                mediationBinder.Trigger(MediationEvent.AWAKE, view);
+            Launch();
+            return this;
+        }
+
+        protected virtual void mapBindings()
+        {
+        }
+
+        public virtual void Launch()
+        {
+        }
+
+        public object GetContextView()
+        {
+            return contextView;
+        }
+
+        public void AddView(object view)
+        {
+            if (_started)
+                mediationBinder.Trigger(MediationEvent.AWAKE, view);
+            else
+                _cached.Add(view);
+        }
+
+        public void RemoveView(object view)
+        {
+            _cached.Remove(view);
+            if (_started)
+                mediationBinder.Trigger(MediationEvent.DESTROYED, view);
+        }
+
+        /// <summary>The context's view is gone: the context takes no more views.</summary>
+        public virtual void OnRemove()
+        {
+            Live.Remove(this);
+        }
+
+        internal static void Register(View view, bool finalTry)
+        {
+            Context context = null;
+            for (var t = view.transform; t != null && context == null; t = t.parent)
+            {
+                var holder = t.GetComponent<ContextView>();
+                if (holder != null)
+                    context = holder.context as Context;
+            }
+            Live.RemoveAll(c => c.contextView == null);
+            if (context == null && Live.Count > 0)
+                context = Live[Live.Count - 1];
+            if (context == null)
+            {
+                if (finalTry && !Waiting.Contains(view))
+                    Waiting.Add(view);
+                return;
+            }
+            Waiting.Remove(view);
+            view.context = context;
+            view.registeredWithContext = true;
+            context.AddView(view);
+        }
+    }
+}
