@@ -7,6 +7,7 @@ namespace UnityEngine
     {
         internal bool awoken;
         internal bool started;
+        internal bool onEnableCalled;
 
         public bool useGUILayout { get; set; }
 

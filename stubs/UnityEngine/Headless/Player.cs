@@ -20,8 +20,8 @@ namespace UnityEngine.Headless
     /// after it ran, every serialized engine-object field left null gets a blank placeholder and
     /// every serialized array or list left null an empty one, then Awake/OnEnable run.
     /// Each Step is one frame: input edges, pending Starts, fixed steps (FixedUpdate, physics,
-    /// triggers, WaitForFixedUpdate), Update, invokes, coroutines, LateUpdate, end-of-frame
-    /// coroutines, due destroys, queued scene loads.
+    /// triggers, WaitForFixedUpdate), Update, invokes, coroutines, LateUpdate, visibility
+    /// (OnBecameVisible/Invisible), end-of-frame coroutines, due destroys, queued scene loads.
     /// </summary>
     public static class Player
     {
@@ -82,8 +82,10 @@ namespace UnityEngine.Headless
             Input.Reset();
             Time.Reset();
             Physics2D.Reset();
+            Visibility.Reset();
             Random.InitState(0);
             Camera.Reset();
+            Application.ResetLog();
             QuitRequested = false;
             quitAnnounced = false;
             SceneLoaded = null;
@@ -142,6 +144,7 @@ namespace UnityEngine.Headless
             Runtime.RunInvokes();
             Runtime.RunCoroutines(Runtime.Phase.Update);
             Runtime.Broadcast("LateUpdate");
+            Visibility.Update();
             Runtime.RunCoroutines(Runtime.Phase.EndOfFrame);
             Runtime.DestroyDue(false);
             SceneManager.ProcessPending();

@@ -91,72 +91,69 @@ namespace UnityEngine.Headless
                 mb.awoken = true;
                 Messages.Call(mb, "Awake");
             }
-            if (!mb.destroyed && mb.isActiveAndEnabled) Messages.Call(mb, "OnEnable");
+            if (!mb.destroyed && !mb.onEnableCalled && mb.isActiveAndEnabled)
+            {
+                mb.onEnableCalled = true;
+                Messages.Call(mb, "OnEnable");
+            }
         }
 
-        private static List<KeyValuePair<MonoBehaviour, bool>> Snapshot(GameObject go)
+        private static void Disable(MonoBehaviour mb)
         {
-            var list = new List<KeyValuePair<MonoBehaviour, bool>>();
-            if (go.isAsset) return list;
-            Collect(go, list);
+            if (!mb.onEnableCalled) return;
+            mb.onEnableCalled = false;
+            Messages.Call(mb, "OnDisable");
+        }
+
+        private static List<MonoBehaviour> Tree(GameObject go)
+        {
+            var list = new List<MonoBehaviour>();
+            if (!go.isAsset) Collect(go, list);
             return list;
         }
 
-        private static void Collect(GameObject go, List<KeyValuePair<MonoBehaviour, bool>> list)
+        private static void Collect(GameObject go, List<MonoBehaviour> list)
         {
-            foreach (var c in go.components)
-            {
-                var mb = c as MonoBehaviour;
-                if (mb != null && !mb.destroyed) list.Add(new KeyValuePair<MonoBehaviour, bool>(mb, mb.isActiveAndEnabled));
-            }
+            list.AddRange(go.components.OfType<MonoBehaviour>());
             foreach (var child in go.transform.children) Collect(child.gameObject, list);
         }
 
-        private static void Apply(List<KeyValuePair<MonoBehaviour, bool>> before)
+        // Brings each behaviour's Awake/OnEnable/OnDisable in line with whether it is now active and enabled.
+        private static void Apply(List<MonoBehaviour> list)
         {
-            foreach (var pair in before)
+            foreach (var mb in list)
             {
-                var mb = pair.Key;
                 if (mb.destroyed) continue;
-                var now = mb.isActiveAndEnabled;
-                if (now && !pair.Value)
+                if (mb.owner.activeInHierarchy && (!mb.awoken || (mb.enabled && !mb.onEnableCalled)))
                 {
                     if (suspended > 0) pendingAwake.Add(mb);
                     else Wake(mb);
                 }
-                else if (!now && pair.Value)
+                else if (!mb.isActiveAndEnabled)
                 {
-                    Messages.Call(mb, "OnDisable");
+                    Disable(mb);
                     if (!mb.owner.activeInHierarchy) StopCoroutines(mb, c => true);
-                }
-                else if (!now && !mb.awoken && mb.owner.activeInHierarchy && suspended == 0)
-                {
-                    mb.awoken = true;
-                    Messages.Call(mb, "Awake");
                 }
             }
         }
 
         internal static void SetActive(GameObject go, bool value)
         {
-            var before = Snapshot(go);
             go.selfActive = value;
-            Apply(before);
+            Apply(Tree(go));
         }
 
         internal static void ParentChanged(GameObject go, bool wasActive)
         {
             if (go.isAsset || wasActive == go.activeInHierarchy) return;
-            var before = Snapshot(go);
-            for (var i = 0; i < before.Count; i++) before[i] = new KeyValuePair<MonoBehaviour, bool>(before[i].Key, before[i].Key.enabled && wasActive);
-            Apply(before);
+            Apply(Tree(go));
         }
 
         internal static void EnabledChanged(Behaviour b, bool was)
         {
             var mb = b as MonoBehaviour;
             if (mb == null || mb.owner.isAsset) return;
-            Apply(new List<KeyValuePair<MonoBehaviour, bool>> { new KeyValuePair<MonoBehaviour, bool>(mb, was) });
+            Apply(new List<MonoBehaviour> { mb });
         }
 
         // ---- destroy ----
@@ -180,14 +177,11 @@ namespace UnityEngine.Headless
             var go = obj as GameObject;
             if (go != null)
             {
-                var before = Snapshot(go);
-                foreach (var pair in before)
+                var tree = Tree(go);
+                foreach (var mb in tree) Disable(mb);
+                foreach (var mb in tree)
                 {
-                    if (pair.Value) Messages.Call(pair.Key, "OnDisable");
-                }
-                foreach (var pair in before)
-                {
-                    if (pair.Key.awoken) Messages.Call(pair.Key, "OnDestroy");
+                    if (mb.awoken && !mb.destroyed) Messages.Call(mb, "OnDestroy");
                 }
                 var parent = go.transform.parent;
                 if (parent != null) parent.children.Remove(go.transform);
@@ -205,7 +199,7 @@ namespace UnityEngine.Headless
                 var mb = component as MonoBehaviour;
                 if (mb != null)
                 {
-                    if (mb.isActiveAndEnabled) Messages.Call(mb, "OnDisable");
+                    Disable(mb);
                     if (mb.awoken) Messages.Call(mb, "OnDestroy");
                     Forget(mb);
                 }
