@@ -39,7 +39,7 @@ namespace Assets.Scripts.System.Behaviours
 
         private void Update()
         {
-            if (_showingSave && Input.anyKeyDown)
+            if (_showingSave && UnityEngine.Input.anyKeyDown)
                 StartCoroutine(LoadMenu());
         }
 

@@ -18,6 +18,7 @@ using Assets.Scripts.Scenes.StellarNet.Controls;
 using Assets.Scripts.Scenes.Components.Ui.Primitives;
 using Assets.Scripts.System.Helpers;
 using Assets.Scripts.System.Input;
+using Assets.Scripts.System.Resources;
 
 namespace Assets.Scripts.Scenes.Options.Controls
 {

@@ -7,6 +7,7 @@ using Assets.Scripts.System.Services;
 using Assets.Scripts.Scenes.Components.Ui;
 using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;
 using Assets.Scripts.IOToolkit.Views;
+using Assets.Scripts.System.Common;
 
 namespace Assets.Scripts.Scenes.Options.Controls
 {

@@ -1,5 +1,6 @@
 using Assets.Scripts.IOToolkit.Resources;
 using Assets.Scripts.IOToolkit.Views;
+using Assets.Scripts.System.Common;
 using Assets.Scripts.Scenes.Components.Ui;
 using Assets.Scripts.System.Controllers;
 using UnityEngine;

@@ -1,0 +1,12 @@
+using Assets.Scripts.Scenes.Components.Ui.Primitives;
+using Assets.Scripts.Scenes.StellarNet.Models;
+
+namespace Assets.Scripts.Scenes.StellarNet.Controls
+{
+    /// <summary>
+    /// The rows of the StellarNet boss tab.
+    /// </summary>
+    public class StellarNetBossListView : ListView<BossInfo>
+    {
+    }
+}

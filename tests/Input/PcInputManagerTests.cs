@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using Assets.Scripts.IOToolkit.Input;
+using Assets.Scripts.IOToolkit.Input.Interfaces.Model;
+using Assets.Scripts.System.Input;
+using Assets.Scripts.Unity.Services;
+using UnityEngine;
+using UnityEngine.Headless;
+using Xunit;
+
+namespace Tests.Input
+{
+    [Collection("Player")]
+    public class PcInputManagerTests
+    {
+        private readonly RemappedUnityInterfaceDescriptor _keyboard;
+        private readonly PcInputManager _input = new PcInputManager();
+
+        public PcInputManagerTests()
+        {
+            Player.Reset();
+            // What GameControllerInterfaceBroker.Start sets up.
+            _keyboard = new RemappedUnityInterfaceDescriptor { Factory = () => new UnityControllerDefaultInterface() };
+            InputController.SetDefaultInterface(_keyboard, new Dictionary<string, int>
+            {
+                {"FireProjectile", 0}, {"FireConsumable", 0}, {"CycleConsumable", 0}, {"Dash", 0},
+                {"StartMenu", 0}, {"Submit", 1}, {"Cancel", 1}
+            });
+            InputController.Enable();
+        }
+
+        private static void Hold(KeyCode key, bool down, int frames = 1)
+        {
+            Player.SetKey(key, down);
+            Player.RunFrames(frames);
+        }
+
+        [Fact]
+        public void HeldKeysMoveTheShipAndFire()
+        {
+            Hold(KeyCode.LeftArrow, true);
+            Hold(KeyCode.X, true, 5);
+
+            Assert.Equal(-1f, _input.MoveHorizontal);
+            Assert.Equal(0f, _input.MoveVertical);
+            Assert.True(_input.FireSimple);
+            Assert.True(_input.FireSimpleDown);
+
+            Hold(KeyCode.X, false);
+            Assert.False(_input.FireSimple);
+            Assert.True(_input.FireSimpleUp);
+
+            InputController.Disable();
+            Assert.Equal(0f, _input.MoveHorizontal);
+        }
+
+        [Fact]
+        public void RemappedKeyDrivesTheActionUntilReset()
+        {
+            var remap = new InputRemapController();
+            Assert.True(remap.Bind("FireProjectile", KeyCode.F, _keyboard));
+
+            Hold(KeyCode.X, true);
+            Assert.False(_input.FireSimple);
+            Hold(KeyCode.X, false);
+            Hold(KeyCode.F, true);
+            Assert.True(_input.FireSimple);
+            Hold(KeyCode.F, false);
+
+            remap.ResetToDefault(_keyboard);
+            Hold(KeyCode.X, true);
+            Assert.True(_input.FireSimple);
+        }
+
+        [Fact]
+        public void KeyTakenFromAnActionOfTheSameGroupOnly()
+        {
+            // C is Dash (gameplay group) and Submit (menu group).
+            new InputRemapController().Bind("FireProjectile", KeyCode.C, _keyboard);
+
+            Hold(KeyCode.C, true);
+            Assert.True(_input.FireSimple);
+            Assert.True(_input.Ok);
+            Assert.False(_input.Dash);
+            Hold(KeyCode.C, false);
+
+            // Dash got FireProjectile's old first key in place of C.
+            Hold(KeyCode.X, true);
+            Assert.True(_input.Dash);
+            Assert.Equal(new[] {"X", "Return"}, _keyboard.Interface.GetMapping("Dash"));
+        }
+
+        [Fact]
+        public void RemappedDirectionMovesTheAxis()
+        {
+            new InputRemapController().Bind("Up", KeyCode.I, _keyboard);
+
+            Hold(KeyCode.I, true);
+            Assert.Equal(1f, _input.MoveVertical);
+            Hold(KeyCode.I, false);
+            Hold(KeyCode.UpArrow, true);
+            Assert.Equal(0f, _input.MoveVertical);
+        }
+    }
+}
