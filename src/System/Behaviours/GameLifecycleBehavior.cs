@@ -15,7 +15,7 @@ namespace Assets.Scripts.System.Behaviours
         public static string Version { get { return _version ?? (_version = FetchVersion()); } set { _version = value; } }
 
         private static string FetchVersion() {
-            var file = Resources.Load<TextAsset>("version");
+            var file = UnityEngine.Resources.Load<TextAsset>("version");
             return file.text;
         }
 
