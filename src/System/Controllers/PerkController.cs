@@ -329,7 +329,7 @@ namespace Assets.Scripts.System.Controllers
                 // many copies of the perk and random picks favour it in proportion. A multiplier
                 // of 3 adds three entries; zero or a negative value adds none, leaving the perk
                 // neither locked nor offered.
-                newUnlocks.Add(lockedPerk, lockedPerk.AvailabilityConfiguration.BlockingDependencies.ProbabilityMultiplier);
+                newUnlocks.Add(lockedPerk, (int)lockedPerk.AvailabilityConfiguration.BlockingDependencies.ProbabilityMultiplier);
                 changedPerks.Add(lockedPerk);
             }
 

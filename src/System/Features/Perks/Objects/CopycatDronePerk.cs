@@ -11,6 +11,12 @@ namespace Assets.Scripts.System.Features.Perks.Objects
 {
     public class CopycatDronePerk : DronePerk
     {
+        public CopycatDronePerk() : base(new PerkAvailabilityConfiguration {Level = 30},
+            new Models.Spacecraft.Spacecraft {Name = "CopycatDrone", Type = Models.SpacecraftType.CopycatDrone}, Models.WeaponType.Cannon)
+        {
+            Rarity = FeatureRarity.Epic;
+        }
+
         #region Properties
 
         [Inject]

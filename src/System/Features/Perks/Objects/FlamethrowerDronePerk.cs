@@ -8,6 +8,12 @@ namespace Assets.Scripts.System.Features.Perks.Objects
 {
     public class FlamethrowerDronePerk : DronePerk
     {
+        public FlamethrowerDronePerk() : base(new PerkAvailabilityConfiguration {Level = 20},
+            new Models.Spacecraft.Spacecraft {Name = "FlamethrowerDrone", Type = Models.SpacecraftType.FlamethrowerDrone}, Models.WeaponType.Cannon)
+        {
+            Rarity = FeatureRarity.Rare;
+        }
+
         /// <summary>
         /// Returns one new flamethrower weapon each time it is called.
         /// </summary>

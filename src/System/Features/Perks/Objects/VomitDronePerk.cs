@@ -10,6 +10,12 @@ namespace Assets.Scripts.System.Features.Perks.Objects
     /// </summary>
     public class VomitDronePerk : DronePerk
     {
+        public VomitDronePerk() : base(new PerkAvailabilityConfiguration {Level = 20},
+            new Models.Spacecraft.Spacecraft {Name = "VomitDrone", Type = Models.SpacecraftType.VomitDrone}, Models.WeaponType.Cannon)
+        {
+            Rarity = FeatureRarity.Rare;
+        }
+
         protected override IEnumerable<Weapon> GetWeapon()
         {
             // Returns a single new weapon each call.
