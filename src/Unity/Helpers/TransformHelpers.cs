@@ -1,0 +1,54 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Unity.Helpers
+{
+    /// <summary>
+    /// Turns objects in the screen's plane toward a target.
+    /// </summary>
+    public static class TransformHelpers
+    {
+        /// <summary>
+        /// The side of a sprite that counts as its front.
+        /// </summary>
+        public enum FacingDirection
+        {
+            Up,
+            Down,
+            Left,
+            Right
+        }
+
+        /// <summary>
+        /// Turns the transform so that its facing side points at the target.
+        /// </summary>
+        public static void LookAtTarget(this Transform transform, Vector2 target, FacingDirection facing)
+        {
+            transform.rotation = GetTargetRotation(transform, target, facing);
+        }
+
+        /// <summary>
+        /// The rotation that points the transform's facing side at the target.
+        /// </summary>
+        public static Quaternion GetTargetRotation(Transform transform, Vector2 target, FacingDirection facing)
+        {
+            var direction = target - (Vector2)transform.position;
+            var angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg - FacingAngle(facing);
+            return Quaternion.AngleAxis(angle, Vector3.forward);
+        }
+
+        private static float FacingAngle(FacingDirection facing)
+        {
+            switch (facing)
+            {
+                case FacingDirection.Up:
+                    return 90f;
+                case FacingDirection.Down:
+                    return -90f;
+                case FacingDirection.Left:
+                    return 180f;
+                default:
+                    return 0f;
+            }
+        }
+    }
+}
