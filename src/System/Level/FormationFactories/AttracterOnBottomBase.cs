@@ -1,4 +1,3 @@
-using Assets.Scripts.Unity.Helpers;
 using UnityEngine;
 
 namespace Assets.Scripts.System.Level.FormationFactories
@@ -9,12 +8,12 @@ namespace Assets.Scripts.System.Level.FormationFactories
     /// </summary>
     public class AttracterOnBottomBase : AttractersInRowBase
     {
-        private const float RowY = -0.7f;
+        private const float RowY = -3.5f;
 
         public AttracterOnBottomBase() : base(new AttractersInRowConfig
         {
-            SpawnPoint = new Vector2(ScreenHelpers.MiddleRightSpawnPoint.x, ScreenHelpers.WorldSize.y * RowY),
-            StaticPoint = new Vector2(0f, ScreenHelpers.WorldSize.y * RowY),
+            SpawnPoint = new Vector2(12f, RowY),
+            StaticPoint = new Vector2(0f, RowY),
             OffsetSpawn = new Vector2(1.5f, 0f),
             OffsetStatic = new Vector2(1.5f, 0f),
             BaseSpeed = 4f
