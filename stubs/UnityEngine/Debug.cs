@@ -70,6 +70,7 @@ namespace UnityEngine
         {
             var text = message == null ? "Null" : message.ToString();
             Console.WriteLine(type == LogType.Log ? text : type + ": " + text);
+            if (type == LogType.Exception && !string.IsNullOrEmpty(stackTrace)) Console.WriteLine(stackTrace);
             Application.RaiseLog(text, stackTrace ?? string.Empty, type);
         }
     }

@@ -304,7 +304,7 @@ namespace UnityEngine.Headless
                 }
                 if (e.Repeat > 0f) e.Due += e.Repeat;
                 else invokes.Remove(e);
-                if (e.Target.isActiveAndEnabled || e.Repeat <= 0f) Messages.Call(e.Target, e.Method);
+                Messages.Call(e.Target, e.Method);
             }
         }
 

@@ -120,7 +120,7 @@ namespace UnityEngine.SceneManagement
             try
             {
                 build();
-                Placeholders.Fill(Runtime.objects.Where(o => o.sceneHandle == scene).ToList());
+                Placeholders.Fill(Runtime.objects.Where(o => o.sceneHandle == scene && o.transform.parent == null).ToList());
             }
             finally
             {
