@@ -558,7 +558,7 @@ namespace Assets.Scripts.System.ViewModels
 
             // Unique Add cartridges are mutually exclusive: activating one resets the other Unique
             // cartridges to 0.
-            if (cartInfo.Cartdridge.Rarity == CartridgeRarity.Unique && cartInfo.Cartdridge.Type == CartdridgeType.Add)
+            if (cartInfo.Cartdridge.Rarity == CartridgeRarity.Unique && cartInfo.Cartdridge.Type == CartridgeType.Add)
             {
                 foreach (var unique in this.AvailableCartridges.Where(c => c.Cartdridge.Rarity == CartridgeRarity.Unique))
                 {

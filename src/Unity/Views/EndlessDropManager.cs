@@ -17,7 +17,6 @@ using Assets.Scripts.Unity.Helpers;
 using System;
 using System.Linq;
 using UnityEngine;
-using AudioSettings = Assets.Scripts.IOToolkit.AudioSettings;
 using Wave = Assets.Scripts.System.Models.Waves.Wave;
 
 namespace Assets.Scripts.Unity.Views

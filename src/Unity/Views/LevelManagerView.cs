@@ -23,7 +23,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using UnityEngine;
-using AudioSettings = Assets.Scripts.IOToolkit.AudioSettings;
 using Wave = Assets.Scripts.System.Models.Waves.Wave;
 
 namespace Assets.Scripts.Unity.Views

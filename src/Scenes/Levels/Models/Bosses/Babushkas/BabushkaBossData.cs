@@ -11,7 +11,6 @@ using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Pathing;
 using Assets.Scripts.System.Services;
 using UnityEngine;
-using SpacecraftLoader = Assets.Scripts.Unity.Providers.SpacecraftLoader;
 
 namespace Assets.Scripts.Scenes.Levels.Models.Bosses.Babushkas
 {

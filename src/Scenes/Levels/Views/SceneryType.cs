@@ -1,0 +1,16 @@
+namespace Assets.Scripts.Scenes.Levels.Views
+{
+    public enum SceneryType
+    {
+        None,
+        DeepSpace,
+        Spacestation,
+        DestroyedSpacestation,
+        Jupiter,
+        AsteroidField,
+        Nebula,
+        Cemetery,
+        Hive,
+        HiveBoss
+    }
+}

@@ -1,0 +1,6 @@
+using Assets.Scripts.System.Models.Waves;
+
+namespace Assets.Scripts.System.Helpers
+{
+    public delegate void WaveEventHandler(Wave wave);
+}

@@ -1,0 +1,12 @@
+namespace Assets.Scripts.System.Models
+{
+    public enum BossDifficulty
+    {
+        VeryEasy,
+        Easy,
+        Medium,
+        Hard,
+        VeryHard,
+        Lost
+    }
+}

@@ -1,0 +1,9 @@
+namespace Assets.Scripts.System.Models.Bosses
+{
+    public enum SpaceWinnerPartType
+    {
+        Head,
+        Body,
+        Tail
+    }
+}

@@ -1,0 +1,39 @@
+using Assets.Scripts.Scenes.Levels.Views;
+using Assets.Scripts.System.Models.Weapons;
+using Assets.Scripts.System.Pathing;
+using Newtonsoft.Json;
+using UnityEngine;
+
+namespace Assets.Scripts.System.Models
+{
+    /// <summary>
+    /// How a ship behaves as an enemy: its kind, its weapons, how it turns and moves, and the
+    /// behaviours of carriers, turrets, attracters and ramming ships. The path and the spawn
+    /// point and rotation are set at run time for each spawn and are not copied with the ship.
+    /// </summary>
+    public class EnemyConfiguration
+    {
+        public EnemyModel Model { get; set; }
+        public EnemySubModel SubModel { get; set; }
+        public float RotationDegrees { get; set; }
+        public SpacecraftWeapon[] Weapons { get; set; }
+        public CarrierBehaviour Carrier { get; set; }
+        public TurretBehaviour Turret { get; set; }
+        public AttractionBehaviour Attraction { get; set; }
+        public DamageOnContactBehaviour DamageOnContact { get; set; }
+
+        /// <summary>
+        /// Sceneries this enemy never appears in.
+        /// </summary>
+        public SceneryType[] ForbiddenSceneries { get; set; }
+
+        [JsonIgnore]
+        public Path Path { get; set; }
+
+        [JsonIgnore]
+        public Vector3 Point { get; set; }
+
+        [JsonIgnore]
+        public Quaternion Quaternion { get; set; }
+    }
+}

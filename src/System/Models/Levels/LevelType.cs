@@ -1,0 +1,10 @@
+namespace Assets.Scripts.System.Models.Levels
+{
+    public enum LevelType
+    {
+        Regular,
+        Boss,
+        Merchant,
+        ShipUnlock
+    }
+}

@@ -1,0 +1,10 @@
+namespace Assets.Scripts.System.Models.Levels
+{
+    public enum RunEndedReason
+    {
+        Died,
+        Quit,
+        QuitGraphSelection,
+        Completed
+    }
+}

@@ -1,0 +1,16 @@
+namespace Assets.Scripts.System.Models
+{
+    public enum WeaponSubType
+    {
+        None,
+        Ball,
+        Torpedo,
+        Rocket,
+        Wonky,
+        Shotgun,
+        Homing,
+        Vomit,
+        Flame,
+        Nitro
+    }
+}

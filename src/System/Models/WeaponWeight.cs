@@ -1,0 +1,10 @@
+namespace Assets.Scripts.System.Models
+{
+    public enum WeaponWeight
+    {
+        Light,
+        Medium,
+        Heavy,
+        SuperHeavy
+    }
+}

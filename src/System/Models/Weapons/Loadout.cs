@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+namespace Assets.Scripts.System.Models.Weapons
+{
+    /// <summary>
+    /// The weapons a ship fires, one for each slot it fires from.
+    /// </summary>
+    public class Loadout : List<Weapon>
+    {
+        public Loadout()
+        {
+        }
+
+        public Loadout(IEnumerable<Weapon> weapons) : base(weapons)
+        {
+        }
+
+        /// <summary>
+        /// The same weapon instance count times, so all the slots share it.
+        /// </summary>
+        public Loadout(Weapon weapon, int count)
+        {
+            for (var i = 0; i < count; i++)
+            {
+                Add(weapon);
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Assets.Scripts.System.Slam.Model
+{
+    public enum CartridgeRarity
+    {
+        Common,
+        Uncommon,
+        Rare,
+        Epic,
+        Legendary,
+        Unique
+    }
+}

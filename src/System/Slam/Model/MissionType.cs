@@ -1,0 +1,9 @@
+namespace Assets.Scripts.System.Slam.Model
+{
+    public enum MissionType
+    {
+        Bronze,
+        Silver,
+        Gold
+    }
+}
