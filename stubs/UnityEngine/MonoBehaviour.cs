@@ -7,6 +7,7 @@ namespace UnityEngine
     {
         internal bool awoken;
         internal bool started;
+        internal bool onEnableCalled;
 
         public bool useGUILayout { get; set; }
 
@@ -22,8 +23,9 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName, object value)
         {
-            var routine = (IEnumerator)Headless.Messages.Call(this, methodName, value, value != null);
-            return StartCoroutine(routine);
+            var coroutine = StartCoroutine((IEnumerator)Headless.Messages.Call(this, methodName, value, value != null));
+            if (coroutine != null) coroutine.MethodName = methodName;
+            return coroutine;
         }
 
         public void StopCoroutine(Coroutine routine)
