@@ -5,7 +5,8 @@ using UnityEngine;
 namespace Assets.Scripts.IOToolkit.Input.Interfaces {
     /// <summary>
     /// A device whose keys the game does not read itself (a Steam controller, mapped by Steam):
-    /// no actions, no keys, nothing to remap.
+    /// nothing to remap. Its only "key" for an action is the action itself, which is what its
+    /// prompts show.
     /// </summary>
     public class EmptyControllerInterface : IInputInterface {
         public event PropertyChangedEventHandler PropertyChanged;
@@ -19,7 +20,7 @@ namespace Assets.Scripts.IOToolkit.Input.Interfaces {
         }
 
         public IEnumerable<string> GetMapping(string action) {
-            return new string[0];
+            return new[] {action};
         }
 
         public void SetMapping(string action, IEnumerable<string> keys) {
