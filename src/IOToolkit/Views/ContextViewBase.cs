@@ -11,7 +11,8 @@ namespace Assets.Scripts.IOToolkit.Views
 {
     /// <summary>
     /// The scene's context as a component. On Awake it creates its context, which maps the bindings
-    /// (MapBindings), hands the views that awoke meanwhile their mediators, then calls Launch.
+    /// (MapBindings, then PostBindings), hands the views that awoke meanwhile their mediators, then
+    /// calls Launch.
     /// </summary>
     public class ContextViewBase : ContextView
     {
@@ -59,6 +60,13 @@ namespace Assets.Scripts.IOToolkit.Views
         }
 
         public virtual void MapBindings()
+        {
+        }
+
+        /// <summary>
+        /// Runs once MapBindings is done, before the views get their mediators.
+        /// </summary>
+        protected virtual void PostBindings()
         {
         }
 
@@ -116,6 +124,11 @@ namespace Assets.Scripts.IOToolkit.Views
             protected override void mapBindings()
             {
                 _owner.MapBindings();
+            }
+
+            protected override void postBindings()
+            {
+                _owner.PostBindings();
             }
 
             public override void Launch()

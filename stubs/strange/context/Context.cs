@@ -13,7 +13,7 @@ namespace strange.extensions.context.impl
 {
     /// <summary>
     /// A context with its injection, command and mediation binders. Start binds the context itself,
-    /// maps the bindings, hands the views that arrived meanwhile to the mediation binder, then launches.
+    /// maps the bindings (then postBindings), hands the views that arrived meanwhile to the mediation binder, then launches.
     /// A view belongs to the nearest ContextView above it, else to the context created last that still
     /// lives; a view that finds none by its Start waits for the next context.
     /// </summary>
@@ -48,6 +48,7 @@ namespace strange.extensions.context.impl
             injectionBinder.Bind<IInjectionBinder>().Bind<ICrossContextInjectionBinder>().ToValue(injectionBinder);
             injectionBinder.Bind<IContext>().ToValue(this);
             mapBindings();
+            postBindings();
             _started = true;
             var views = new List<object>(_cached);
             _cached.Clear();
@@ -67,6 +68,11 @@ namespace strange.extensions.context.impl
         }
 
         protected virtual void mapBindings()
+        {
+        }
+
+        /// <summary>Runs once every binding is mapped, before the waiting views are mediated.</summary>
+        protected virtual void postBindings()
         {
         }
 

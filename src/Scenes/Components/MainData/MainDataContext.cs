@@ -1,5 +1,39 @@
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Scripts.IOToolkit.Input;
+using Assets.Scripts.IOToolkit.Storage;
 using Assets.Scripts.IOToolkit.Views;
+using Assets.Scripts.Scenes.Components.MainData.Commands;
+using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.Scenes.Levels.Models.Signals;
+using Assets.Scripts.Scenes.MissionRewards.ViewModels;
+using Assets.Scripts.Scenes.Options.ViewModels;
+using Assets.Scripts.Scenes.StellarNet.ViewModels;
+using Assets.Scripts.System.Analytics;
+using Assets.Scripts.System.Collisions;
 using Assets.Scripts.System.Common;
+using Assets.Scripts.System.Components;
+using Assets.Scripts.System.Controllers;
+using Assets.Scripts.System.Factories.Weapons.Patterns;
+using Assets.Scripts.System.Features.Consumables;
+using Assets.Scripts.System.Features.Perks;
+using Assets.Scripts.System.Integration.Steam;
+using Assets.Scripts.System.Level;
+using Assets.Scripts.System.Level.Model;
+using Assets.Scripts.System.Models.Levels;
+using Assets.Scripts.System.Models.Spacecraft;
+using Assets.Scripts.System.Models.Weapons;
+using Assets.Scripts.System.Modules;
+using Assets.Scripts.System.Modules.Navigation;
+using Assets.Scripts.System.Modules.Weapons;
+using Assets.Scripts.System.Pathing;
+using Assets.Scripts.System.Services;
+using Assets.Scripts.System.Slam.Milestones;
+using Assets.Scripts.System.Slam.Milestones.Reporter;
+using Assets.Scripts.System.Storage;
+using Assets.Scripts.System.ViewModels;
+using Assets.Scripts.Unity.Helpers;
+using Assets.Scripts.Unity.Services;
 using strange.extensions.injector.impl;
 using UnityEngine;
 
@@ -8,8 +42,8 @@ namespace Assets.Scripts.Scenes.Components.MainData
     /// <summary>
     /// Base of every scene context. The first one binds the game's main data (controllers,
     /// services, storages, view models) once, in a binder shared by every later context, on an
-    /// object that outlives scene loads, and loads the game's data. Each context then binds its own
-    /// signals and the injected collections.
+    /// object that outlives scene loads, and loads the game's data. Each context binds its own
+    /// signals, level-scoped helpers and the injected collections.
     /// </summary>
     public abstract class MainDataContext : ContextViewBase
     {
@@ -17,6 +51,7 @@ namespace Assets.Scripts.Scenes.Components.MainData
         private static InjectionBinder _mainDataBinder;
 
         private readonly bool _replaceInjectionContainer;
+        private bool _firstContext;
 
         /// <summary>
         /// With replaceInjectionContainer the context's binder becomes the one that injection
@@ -32,8 +67,8 @@ namespace Assets.Scripts.Scenes.Components.MainData
             base.MapBindings();
 
             // A destroyed holder compares equal to null, so a reset of every object starts over.
-            var firstContext = _mainData == null;
-            if (firstContext)
+            _firstContext = _mainData == null;
+            if (_firstContext)
             {
                 _mainData = new GameObject("MainData");
                 DontDestroyOnLoad(_mainData);
@@ -46,26 +81,166 @@ namespace Assets.Scripts.Scenes.Components.MainData
                 InjectionProxyContainer.CurrentContainer = InjectionBinder;
             }
 
-            if (firstContext)
+            if (_firstContext)
             {
-                MainData();
+                Controllers();
+                Services();
+                Storages();
+                Factories();
+                ViewModels();
             }
 
-            SceneData();
+            Signals();
+            SceneClasses();
+            Collections();
         }
 
         /// <summary>
-        /// The bindings that live as long as the game.
+        /// The first context fills the main lists and loads the game's data once every binding
+        /// of the scene is there.
         /// </summary>
-        private void MainData()
+        protected override void PostBindings()
         {
+            base.PostBindings();
+            if (!_firstContext)
+            {
+                return;
+            }
+
+            MainList<IPerk>();
+            MainList<IMission>();
+            MainList<IAchievement>();
+            InjectionBinder.GetInstance<GameInitializer>().Init();
+        }
+
+        private void Controllers()
+        {
+            InjectionBinder.Bind<MetricsController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<SpacecraftController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<StellarNetController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<LevelController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<CartdridgeController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<MissionController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<AchievementController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<AudioController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<StatisticsController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<OptionsController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<PerkController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<ConsumableController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<WeaponController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<PlayerController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<MetadataController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<LanguageController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<TimeController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<EnemyPointsController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<InputRemapController>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<PerkContainer>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<PerkEventDispatcher>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<GameInitializer>().ToSingleton().CrossContext();
+        }
+
+        private void Services()
+        {
+            // The audio service lives on the main data object, so that it plays across scenes.
+            InjectionBinder.Bind<IAudioService>().ToValue(_mainData.AddComponent<AudioServiceView>()).CrossContext();
+            InjectionBinder.Bind<IInputManager>().To<PcInputManager>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<IMessageBoxService>().To<MessageBoxService>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<IAnalyticsService>().To<LoggingAnalyticsService>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<MessageBoxMilestoneReporter>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<IMilestoneReporter>().To<SteamMilestoneReporter>().ToSingleton().CrossContext();
+        }
+
+        private void Storages()
+        {
+            InjectionBinder.Bind<GlobalMetricsDatabaseStorage>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<RunMetricsDatabaseStorage>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<IDataStorage<Spacecraft[]>>().Bind<SpacecraftStorage>().To<SpacecraftStorage>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<IDataStorage<Weapon[]>>().Bind<WeaponStorage>().To<WeaponStorage>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<WeaponWeightData>().ToSingleton().CrossContext();
+        }
+
+        private void Factories()
+        {
+            InjectionBinder.Bind<WaveGenerator>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<PathFactory>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<ProjectilePatternFactory>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<WeaponsModuleFactory>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<SpacecraftModuleFactory>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<NavigationModuleFactory>().ToSingleton().CrossContext();
+        }
+
+        private void ViewModels()
+        {
+            InjectionBinder.Bind<MainMenuViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<SelectionViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<LevelManagerViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<LevelEndViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<ConsumableViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<RewardViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<OptionsViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<StellarNetProgressViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<StellarNetOverviewViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<StellarNetSpacecraftsViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<StellarNetMissionViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<StellarNetFeatureViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<StellarNetBossViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<StellarNetAchievementViewModel>().ToSingleton().CrossContext();
         }
 
         /// <summary>
-        /// The bindings each scene gets anew.
+        /// One of each signal a scene, shared by all who inject it there.
         /// </summary>
-        private void SceneData()
+        private void Signals()
         {
+            InjectionBinder.Bind<PlayerCreatedSignal>().ToSingleton();
+            InjectionBinder.Bind<PlayerDiedSignal>().ToSingleton();
+            InjectionBinder.Bind<DestroySpacecraftSignal>().ToSingleton();
+            InjectionBinder.Bind<SpacecraftTookDamageSignal>().ToSingleton();
+            InjectionBinder.Bind<PlayerTookDamageSignal>().ToSingleton();
+            InjectionBinder.Bind<EnemyTookDamageSignal>().ToSingleton();
+        }
+
+        /// <summary>
+        /// What a scene holds for its own objects only, and the proxies through which long-lived
+        /// objects reach the current level's controllers.
+        /// </summary>
+        private void SceneClasses()
+        {
+            InjectionBinder.Bind<SpacecraftMapper>().ToSingleton();
+            InjectionBinder.Bind<CollisionHandlerDispatcher>().ToSingleton();
+            InjectionBinder.Bind<InjectionProxy<WaveController>>();
+            InjectionBinder.Bind<InjectionProxy<SpawnController>>();
+            InjectionBinder.Bind<InjectionProxy<LevelStateController>>();
+            InjectionBinder.Bind<InjectionProxy<LevelConfiguration>>();
+        }
+
+        /// <summary>
+        /// The collections filled with one instance of every class that implements their item type.
+        /// </summary>
+        private void Collections()
+        {
+            InjectCollectionOfType<IFormationFactory, FormationCollection>(FormationCollection.InjectionName);
+            InjectCollectionOfType<IConsumable, ConsumableCollection>(ConsumableCollection.ConsumablesInjectionResolverName);
+            InjectCollectionOfType<ILevelComponent, LevelComponentCollection>(LevelComponentCollection.LevelComponentInjectionResolverName);
+            InjectCollectionOfType<ICollisionHandler, CollisionHandlerFactoryCollection>(CollisionHandlerFactoryCollection.InjectionName);
+        }
+
+        /// <summary>
+        /// Binds, for the whole game, the list of one instance of every class that implements T.
+        /// </summary>
+        private void MainList<T>()
+        {
+            var types = ReflectionHelpers.GetTypesThatImplements<T>().ToList();
+            foreach (var type in types)
+            {
+                if (InjectionBinder.GetBinding(type, null) == null)
+                {
+                    InjectionBinder.Bind(type);
+                }
+            }
+
+            var items = types.Select(t => (T)InjectionBinder.GetInstance(t)).ToList();
+            InjectionBinder.Bind<List<T>>().ToValue(items).CrossContext();
         }
     }
 }
