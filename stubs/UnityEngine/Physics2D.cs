@@ -64,10 +64,12 @@ namespace UnityEngine
             }
 
             var now = new Dictionary<long, Contact>();
+            var boxes = colliders.Select(c => c.bounds).ToList();
             for (var i = 0; i < colliders.Count; i++)
             {
                 for (var j = i + 1; j < colliders.Count; j++)
                 {
+                    if (!Touch(boxes[i], boxes[j])) continue;
                     var a = colliders[i];
                     var b = colliders[j];
                     if (a.gameObject == b.gameObject || a.usedByEffector || b.usedByEffector) continue;
@@ -154,8 +156,12 @@ namespace UnityEngine
                 var closest = new Vector2(Mathf.Clamp(center.x, box.min.x, box.max.x), Mathf.Clamp(center.y, box.min.y, box.max.y));
                 return (closest - center).sqrMagnitude < circle.WorldRadius * circle.WorldRadius;
             }
-            var p = a.bounds;
-            var q = b.bounds;
+            return Touch(a.bounds, b.bounds);
+        }
+
+        // Overlap in x and y (2D physics ignores z).
+        private static bool Touch(Bounds p, Bounds q)
+        {
             return p.min.x < q.max.x && q.min.x < p.max.x && p.min.y < q.max.y && q.min.y < p.max.y;
         }
 

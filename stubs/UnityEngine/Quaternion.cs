@@ -36,21 +36,22 @@ namespace UnityEngine
         {
             get
             {
-                // Inverse of Euler(): rotation = Ry * Rx * Rz.
-                var sinX = 2f * (w * x - y * z);
-                float ex, ey, ez;
-                if (Math.Abs(sinX) >= 0.99999f)
+                // Inverse of Euler(): rotation matrix M = Ry * Rx * Rz.
+                var m02 = 2f * (x * z + w * y);
+                var m22 = 1f - 2f * (x * x + y * y);
+                var m12 = 2f * (y * z - w * x);
+                var cosX = (float)Math.Sqrt(m02 * m02 + m22 * m22);
+                var ex = (float)Math.Atan2(-m12, cosX) * Mathf.Rad2Deg;
+                float ey, ez;
+                if (cosX > 1E-06f)
                 {
-                    ex = 90f * Math.Sign(sinX);
-                    ey = (float)Math.Atan2(2f * (w * y - x * z), 1f - 2f * (y * y + z * z)) * Mathf.Rad2Deg;
-                    ez = 0f;
-                    if (sinX < 0f) ey = (float)Math.Atan2(-2f * (x * z - w * y), 1f - 2f * (y * y + z * z)) * Mathf.Rad2Deg;
+                    ey = (float)Math.Atan2(m02, m22) * Mathf.Rad2Deg;
+                    ez = (float)Math.Atan2(2f * (x * y + w * z), 1f - 2f * (x * x + z * z)) * Mathf.Rad2Deg;
                 }
                 else
                 {
-                    ex = (float)Math.Asin(sinX) * Mathf.Rad2Deg;
-                    ey = (float)Math.Atan2(2f * (w * y + x * z), 1f - 2f * (x * x + y * y)) * Mathf.Rad2Deg;
-                    ez = (float)Math.Atan2(2f * (w * z + x * y), 1f - 2f * (x * x + z * z)) * Mathf.Rad2Deg;
+                    ey = (float)Math.Atan2(2f * (w * y - x * z), 1f - 2f * (y * y + z * z)) * Mathf.Rad2Deg;
+                    ez = 0f;
                 }
                 return new Vector3(Mathf.Repeat(ex, 360f), Mathf.Repeat(ey, 360f), Mathf.Repeat(ez, 360f));
             }
