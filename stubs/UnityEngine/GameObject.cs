@@ -49,7 +49,11 @@ namespace UnityEngine
         public int layer
         {
             get { return objectLayer; }
-            set { objectLayer = value; }
+            set
+            {
+                if (value < 0 || value > 31) Debug.LogError("A game object can only be in one layer. The layer needs to be in the range [0...31]");
+                else objectLayer = value;
+            }
         }
 
         public bool activeSelf
