@@ -93,7 +93,8 @@ namespace UnityEngine
             {
                 foreach (var required in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
                 {
-                    if (required != null && GetComponent(required) == null && !required.IsAbstract) AddComponent(required);
+                    // Collider2D itself is a base that Unity cannot add; the object brings a concrete one.
+                    if (required != null && GetComponent(required) == null && !required.IsAbstract && required != typeof(Collider2D)) AddComponent(required);
                 }
             }
             return AddComponentRaw(componentType);
