@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.AssetBundle): reads placeholder bundles. A bundle is a text
 // file under streamingAssetsPath that lists the asset names the scripts load, one a line; a prefab name
-// is followed by ':' and the full names of the component types it must hold, comma separated:
+// is followed by ':' and the full names of the component types it must hold, comma separated (a type
+// named n times gives n of them):
 //     assets/content/ships/hero.prefab: Assets.Scripts.Scenes.Levels.Views.SpacecraftView, UnityEngine.Rigidbody2D
 //     assets/content/sprites/hero.png
 // Loading a listed name gives a blank placeholder of the asked type (art is blank); an unlisted name, null.
@@ -111,6 +112,7 @@ namespace UnityEngine
             try
             {
                 var go = new GameObject(Path.GetFileNameWithoutExtension(key));
+                var listed = new List<Type>();
                 foreach (var typeName in assets[key] ?? new string[0])
                 {
                     var type = FindType(typeName);
@@ -119,7 +121,9 @@ namespace UnityEngine
                         Debug.LogWarning("Bundle " + name + ": no component type " + typeName + " for " + key);
                         continue;
                     }
-                    if (go.GetComponent(type) == null || type == typeof(Transform)) go.AddComponent(type);
+                    // A type listed n times gives n components (required components count towards it).
+                    listed.Add(type);
+                    if (go.components.Count(c => type.IsInstanceOfType(c)) < listed.Count(t => t == type)) go.AddComponent(type);
                 }
                 Headless.Placeholders.Fill(new List<GameObject> { go });
                 return go;
