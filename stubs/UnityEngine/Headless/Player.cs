@@ -73,7 +73,7 @@ namespace UnityEngine.Headless
             SceneManager.Load(name, LoadSceneMode.Single);
         }
 
-        /// <summary>Destroys every object and resets time, input, scenes and the scene table, for tests.</summary>
+        /// <summary>Destroys every object and resets time (and FrameTime), input, physics, scenes and the scene table, for tests.</summary>
         public static void Reset()
         {
             Runtime.Reset();
@@ -86,6 +86,7 @@ namespace UnityEngine.Headless
             Random.InitState(0);
             Camera.Reset();
             Application.ResetLog();
+            FrameTime = 1f / 60f;
             QuitRequested = false;
             quitAnnounced = false;
             SceneLoaded = null;
