@@ -74,7 +74,7 @@ namespace Assets.Scripts.System.Features
 
         public string GetDescription()
         {
-            return ResourceManager.Instance.GetString(Id + "Description");
+            return ResourceManager.GetString(Id + "Description");
         }
 
         protected void CallAfter(Action action, float seconds)

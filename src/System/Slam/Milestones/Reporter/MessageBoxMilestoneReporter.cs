@@ -20,8 +20,8 @@ namespace Assets.Scripts.System.Slam.Milestones.Reporter
 
         public void ReportMilestone(IMilestone milestone)
         {
-            MessageBoxService.Show(ResourceManager.Instance.GetString("AchievementUnlocked"),
-                ResourceManager.Instance.GetString(milestone.Id), MessageSeconds);
+            MessageBoxService.Show(ResourceManager.GetString("AchievementUnlocked"),
+                ResourceManager.GetString(milestone.Id), MessageSeconds);
         }
     }
 }
