@@ -6,8 +6,9 @@ using UnityEngine;
 namespace Assets.Scripts.IOToolkit.Storage
 {
     /// <summary>
-    /// Reads JSON text assets from the Resources folder Path: LoadAll gives one document per text
-    /// asset in it, Load the first. Text assets are read-only in a built game, so Save keeps
+    /// Reads JSON text assets from the Resources folder. A path ending in a slash names a folder;
+    /// its documents are kept in one text asset named like the folder (Data/Spacecrafts/ is read
+    /// from the asset Data/Spacecrafts). Text assets are read-only in a built game, so Save keeps
     /// nothing.
     /// </summary>
     public class TextAssetJsonStorage<T> : IDataStorage<T>
@@ -24,11 +25,17 @@ namespace Assets.Scripts.IOToolkit.Storage
             return LoadAll().FirstOrDefault();
         }
 
+        /// <summary>
+        /// Empty when there is no such asset.
+        /// </summary>
         public IEnumerable<T> LoadAll()
         {
-            return UnityEngine.Resources.LoadAll<TextAsset>(Path)
-                .Select(asset => JsonConvert.DeserializeObject<T>(asset.text))
-                .ToList();
+            var asset = UnityEngine.Resources.Load<TextAsset>(Path.TrimEnd('/'));
+            if (asset == null)
+            {
+                return new T[0];
+            }
+            return new[] { JsonConvert.DeserializeObject<T>(asset.text) };
         }
 
         public void Save(T data)

@@ -1,7 +1,7 @@
 namespace Assets.Scripts.System.Models
 {
     /// <summary>
-    /// The names of the playable ships.
+    /// The names of the playable ships, the lost variants written without their space.
     /// </summary>
     public enum SpacecraftName
     {
@@ -16,6 +16,8 @@ namespace Assets.Scripts.System.Models
         StarFury,
         Stag,
         LostEagle,
+        LostStag,
+        LostMole,
         Mobu,
         Peregrine,
         Aisling,
