@@ -1,3 +1,5 @@
+using Assets.Scripts.System.Models.Weapons;
+
 namespace Assets.Scripts.System.Models
 {
     /// <summary>
