@@ -1,0 +1,9 @@
+namespace Assets.Scripts.System.Factories.Configurators.Model
+{
+    public class GameObjectConfigurationOptions
+    {
+        public GameObjectConfigurationOptions()
+        {
+        }
+    }
+}
