@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using Assets.Scripts.IOToolkit.Input;
 using Assets.Scripts.IOToolkit.Input.Interfaces.Model;
 using Assets.Scripts.System.Input;
@@ -9,23 +11,31 @@ using Xunit;
 
 namespace Tests.Input
 {
-    [Collection("Player")]
     public class PcInputManagerTests
     {
-        private readonly RemappedUnityInterfaceDescriptor _keyboard;
+        private RemappedUnityInterfaceDescriptor _keyboard;
         private readonly PcInputManager _input = new PcInputManager();
 
         public PcInputManagerTests()
         {
             Player.Reset();
-            // What GameControllerInterfaceBroker.Start sets up.
+            var dataDir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
+            StartKeyboard();
+            InputController.Enable();
+        }
+
+        /// <summary>
+        /// What GameControllerInterfaceBroker.Start sets up when the game starts.
+        /// </summary>
+        private void StartKeyboard()
+        {
             _keyboard = new RemappedUnityInterfaceDescriptor { Factory = () => new UnityControllerDefaultInterface() };
             InputController.SetDefaultInterface(_keyboard, new Dictionary<string, int>
             {
                 {"FireProjectile", 0}, {"FireConsumable", 0}, {"CycleConsumable", 0}, {"Dash", 0},
                 {"StartMenu", 0}, {"Submit", 1}, {"Cancel", 1}
             });
-            InputController.Enable();
         }
 
         private static void Hold(KeyCode key, bool down, int frames = 1)
@@ -54,10 +64,11 @@ namespace Tests.Input
         }
 
         [Fact]
-        public void RemappedKeyDrivesTheActionUntilReset()
+        public void RemappedKeyDrivesTheActionAcrossStartsUntilReset()
         {
             var remap = new InputRemapController();
             Assert.True(remap.Bind("FireProjectile", KeyCode.F, _keyboard));
+            StartKeyboard();
 
             Hold(KeyCode.X, true);
             Assert.False(_input.FireSimple);
@@ -67,6 +78,7 @@ namespace Tests.Input
             Hold(KeyCode.F, false);
 
             remap.ResetToDefault(_keyboard);
+            StartKeyboard();
             Hold(KeyCode.X, true);
             Assert.True(_input.FireSimple);
         }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using Assets.Scripts.IOToolkit.ComponentModel;
 using Assets.Scripts.IOToolkit.Input;
 using Assets.Scripts.IOToolkit.Input.Interfaces.Model;
@@ -18,6 +20,7 @@ namespace Tests.Screens
         public void HeldKeyMovesTheSelectionStepByStepAndStopsAtTheEnd()
         {
             Player.Reset();
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
             InputController.SetDefaultInterface(
                 new RemappedUnityInterfaceDescriptor { Factory = () => new UnityControllerDefaultInterface() },
                 new Dictionary<string, int>());

@@ -30,8 +30,8 @@ namespace Assets.Scripts.IOToolkit.Input {
         }
 
         /// <summary>
-        /// Sets the keyboard descriptor and the action groups: keys may be shared only between
-        /// actions of different groups.
+        /// Sets the keyboard descriptor, with the keys the player saved, and the action groups:
+        /// keys may be shared only between actions of different groups.
         /// </summary>
         public static void SetDefaultInterface(RemappedUnityInterfaceDescriptor descriptor, Dictionary<string, int> actionGroups) {
             if (_active == null || _active == _default) {
@@ -39,6 +39,7 @@ namespace Assets.Scripts.IOToolkit.Input {
             }
             _default = descriptor;
             _actionGroups = new Dictionary<string, int>(actionGroups);
+            InputRemapController.Restore(descriptor);
         }
 
         /// <summary>
@@ -53,6 +54,7 @@ namespace Assets.Scripts.IOToolkit.Input {
         public static void Connect(InputInterfaceDescriptor descriptor) {
             if (!Connected.Contains(descriptor)) {
                 Connected.Add(descriptor);
+                InputRemapController.Restore(descriptor);
             }
             _active = descriptor;
         }
