@@ -49,7 +49,11 @@ namespace UnityEngine
         public int layer
         {
             get { return objectLayer; }
-            set { objectLayer = value; }
+            set
+            {
+                if (value < 0 || value > 31) Debug.LogError("A game object can only be in one layer. The layer needs to be in the range [0...31]");
+                else objectLayer = value;
+            }
         }
 
         public bool activeSelf
@@ -89,7 +93,8 @@ namespace UnityEngine
             {
                 foreach (var required in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
                 {
-                    if (required != null && GetComponent(required) == null && !required.IsAbstract) AddComponent(required);
+                    // Collider2D itself is a base that Unity cannot add; the object brings a concrete one.
+                    if (required != null && GetComponent(required) == null && !required.IsAbstract && required != typeof(Collider2D)) AddComponent(required);
                 }
             }
             return AddComponentRaw(componentType);
