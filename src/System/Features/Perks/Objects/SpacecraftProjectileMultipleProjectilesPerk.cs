@@ -7,7 +7,7 @@ namespace Assets.Scripts.System.Features.Perks.Objects
     /// The player's weapons fire this many projectiles per shot. The steps of the chain activate
     /// from the lowest up, so the highest one picked holds.
     /// </summary>
-    public class SpacecraftProjectileMultipleProjectilesPerk : OneTimePerk<SpacecraftFeatureConfig>
+    public abstract class SpacecraftProjectileMultipleProjectilesPerk : OneTimePerk<SpacecraftFeatureConfig>
     {
         private readonly int _projectiles;
 

@@ -7,7 +7,7 @@ namespace Assets.Scripts.System.Features.Perks.Objects
     /// The player's weapons also fire in this many directions around the ship. The steps of the
     /// chain activate from the lowest up, so the highest one picked holds.
     /// </summary>
-    public class SpacecraftProjectileMultipleRadialProjectilesPerk : OneTimePerk<SpacecraftFeatureConfig>
+    public abstract class SpacecraftProjectileMultipleRadialProjectilesPerk : OneTimePerk<SpacecraftFeatureConfig>
     {
         private readonly int _directions;
 

@@ -6,7 +6,7 @@ namespace Assets.Scripts.System.Features.Perks.OneTime
     /// <summary>
     /// Raises fire rate and damage of the loadout's weapons of one type.
     /// </summary>
-    public class SpacecraftLoadoutComboPerk : OneTimePerk<SpacecraftFeatureConfig>
+    public abstract class SpacecraftLoadoutComboPerk : OneTimePerk<SpacecraftFeatureConfig>
     {
         private readonly WeaponType _weaponType;
         private readonly float _fireRate;

@@ -5,7 +5,7 @@ namespace Assets.Scripts.System.Features.Perks.OneTime
     /// <summary>
     /// Grows (sign 1) or shrinks (sign -1) the player's spacecraft by a fifth per stacked count.
     /// </summary>
-    public class SpacecraftScalingPerk : OneTimePerk<SpacecraftFeatureConfig>
+    public abstract class SpacecraftScalingPerk : OneTimePerk<SpacecraftFeatureConfig>
     {
         private const float ScalePerCount = 0.2f;
         private const float ScaleTime = 0.5f;

@@ -6,7 +6,7 @@ namespace Assets.Scripts.System.Features.Perks.OneTime
     /// Changes the player's health, fire rate, speed and damage by the given shares, once per
     /// stacked count; negative shares lower them. Deactivate takes back what Activate applied.
     /// </summary>
-    public class SpacecraftStatsPerk : OneTimePerk<SpacecraftFeatureConfig>
+    public abstract class SpacecraftStatsPerk : OneTimePerk<SpacecraftFeatureConfig>
     {
         private readonly float _health;
         private readonly float _fireRate;
