@@ -51,8 +51,8 @@ namespace Assets.Scripts.System.Controllers
 
         public SpacecraftView SpawnEnemy(Spacecraft spacecraft)
         {
+            var position = GetStartingPoint(spacecraft);
             var configuration = spacecraft.EnemyConfiguration;
-            var position = configuration == null ? Vector3.zero : configuration.Point;
             var rotation = configuration == null ? Quaternion.identity : configuration.Quaternion;
             return SpawnSpacecraft<SpacecraftView>(spacecraft, new EnemySpacecraftViewConfigOptions { Spacecraft = spacecraft },
                                                    position, rotation, null, EnemyTag, "Enemies");
@@ -175,9 +175,20 @@ namespace Assets.Scripts.System.Controllers
 
         private T SpawnBoss<T>(Spacecraft boss, SpacecraftViewConfigOptions options) where T : SpacecraftView
         {
-            var configuration = boss.EnemyConfiguration;
-            var position = configuration == null ? Vector3.zero : configuration.Point;
-            return SpawnSpacecraft<T>(boss, options, position, Quaternion.identity, null, EnemyTag, "Enemies");
+            return SpawnSpacecraft<T>(boss, options, GetStartingPoint(boss), Quaternion.identity, null, EnemyTag, "Enemies");
+        }
+
+        /// <summary>
+        /// The start of the enemy's path, else its configured point.
+        /// </summary>
+        private static Vector3 GetStartingPoint(Spacecraft spacecraft)
+        {
+            var configuration = spacecraft.EnemyConfiguration;
+            if (configuration == null)
+            {
+                return Vector3.zero;
+            }
+            return configuration.Path != null ? (Vector3)configuration.Path.StartingPoint : configuration.Point;
         }
 
         private T SpawnSpacecraft<T>(Spacecraft spacecraft, SpacecraftViewConfigOptions options, Vector3 position,

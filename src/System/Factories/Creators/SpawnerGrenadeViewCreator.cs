@@ -1,0 +1,22 @@
+using Assets.Scripts.Scenes.Levels.Views.Weapons;
+using Assets.Scripts.System.Factories.Configurators.Model;
+using UnityEngine;
+
+namespace Assets.Scripts.System.Factories.Creators
+{
+    /// <summary>
+    /// Loads a spawner grenade prefab named after the weapon's projectile.
+    /// </summary>
+    public class SpawnerGrenadeViewCreator : GameObjectCreatorBase<SpawnerGrenadeView>
+    {
+        public SpawnerGrenadeViewCreator()
+        {
+        }
+
+        public override GameObject Create(GameObjectCreatorParams param)
+        {
+            var projectile = (param.Param as ProjectileViewConfigOptions).Weapon.Projectile;
+            return Create(Paths.PrefabResources.Projectiles.Grenades + projectile.Name, param, "mainassets");
+        }
+    }
+}
