@@ -1,0 +1,9 @@
+namespace Assets.Scripts.Scenes.Levels.Models.Bosses.Gilgamesh
+{
+    /// <summary>
+    /// Gilgamesh firing pattern: sword1 circle in center player inwards slow firing state.
+    /// </summary>
+    public class Sword1CircleInCenterPlayerInwardsSlowFiringState : GilgameshWeaponModuleState
+    {
+    }
+}
