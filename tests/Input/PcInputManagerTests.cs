@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Assets.Scripts.IOToolkit.Input;
 using Assets.Scripts.IOToolkit.Input.Interfaces.Model;
 using Assets.Scripts.System.Input;
@@ -61,6 +62,32 @@ namespace Tests.Input
 
             InputController.Disable();
             Assert.Equal(0f, _input.MoveHorizontal);
+        }
+
+        [Fact]
+        public void ControllerDrivesTheShipThroughItsInterface()
+        {
+            var pad = new Xbox360InterfaceDescriptor { Factory = () => new Xbox360ControllerDefaultInterface() };
+            InputController.Connect(pad);
+            try
+            {
+                Player.SetAxis("Axis 1", 0.7f);
+                Hold(KeyCode.JoystickButton5, true);
+
+                Assert.Equal(0.7f, _input.MoveHorizontal, 3);
+                Assert.True(_input.FireSimple);
+                Assert.Same(pad, InputController.ActiveInterfaceDescriptor);
+                Assert.Equal("RightBumper", pad.Interface.GetMapping("FireProjectile").First());
+
+                // A stick barely off centre reads as centred.
+                Player.SetAxis("Axis 1", 0.1f);
+                Player.Step();
+                Assert.Equal(0f, _input.MoveHorizontal);
+            }
+            finally
+            {
+                InputController.Disconnect(pad);
+            }
         }
 
         [Fact]
