@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.System;
-using Assets.Scripts.Unity.Helpers;
+using Assets.Scripts.System.Helpers;
 using strange.extensions.command.api;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
 
 namespace Assets.Scripts.Unity.Helpers
 {
@@ -12,6 +14,44 @@ namespace Assets.Scripts.Unity.Helpers
             var item = queue.Dequeue();
             queue.Enqueue(item);
             return item;
+        }
+
+        /// <summary>
+        /// The items in a random order, each once.
+        /// </summary>
+        public static IEnumerable<T> UniqueShuffle<T>(this IEnumerable<T> source)
+        {
+            var items = source.ToList();
+            for (var i = items.Count - 1; i > 0; i--)
+            {
+                var j = Random.Range(0, i + 1);
+                var item = items[i];
+                items[i] = items[j];
+                items[j] = item;
+            }
+
+            return items;
+        }
+
+        /// <summary>
+        /// Shuffled rounds of the items without end, so that more can be taken than there are; none
+        /// when there are no items.
+        /// </summary>
+        public static IEnumerable<T> InfiniteShuffle<T>(this IEnumerable<T> source)
+        {
+            var items = source.ToList();
+            if (items.Count == 0)
+            {
+                yield break;
+            }
+
+            while (true)
+            {
+                foreach (var item in items.UniqueShuffle())
+                {
+                    yield return item;
+                }
+            }
         }
     }
 }

@@ -75,6 +75,31 @@ namespace Assets.Scripts.Unity.Helpers
         }
 
         /// <summary>
+        /// The object's component of type T, added first when it has none.
+        /// </summary>
+        public static T GetOrAddComponent<T>(this GameObject gameObject) where T : Component
+        {
+            var component = gameObject.GetComponent<T>();
+            return component != null ? component : gameObject.AddComponent<T>();
+        }
+
+        /// <summary>
+        /// Makes the object a child of the parent, keeping its place in the world.
+        /// </summary>
+        public static void AddParent(this GameObject gameObject, GameObject parent)
+        {
+            gameObject.transform.SetParent(parent == null ? null : parent.transform, true);
+        }
+
+        /// <summary>
+        /// Makes the interface object a child of the parent, keeping its layout relative to the parent.
+        /// </summary>
+        public static void AddUiToParent(this GameObject gameObject, GameObject parent)
+        {
+            gameObject.transform.SetParent(parent.transform, false);
+        }
+
+        /// <summary>
         /// Puts the object on its parent's layer.
         /// </summary>
         public static void SetParentLayer(this GameObject gameObject)

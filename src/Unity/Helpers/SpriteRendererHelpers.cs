@@ -21,7 +21,7 @@ namespace Assets.Scripts.Unity.Helpers
         /// <summary>
         /// The colour with the given alpha.
         /// </summary>
-        public static Color ChangeAlpha(Color color, float alpha)
+        public static Color ChangeAlpha(this Color color, float alpha)
         {
             return new Color(color.r, color.g, color.b, alpha);
         }

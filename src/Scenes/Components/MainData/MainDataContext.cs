@@ -32,7 +32,7 @@ using Assets.Scripts.System.Slam.Milestones;
 using Assets.Scripts.System.Slam.Milestones.Reporter;
 using Assets.Scripts.System.Storage;
 using Assets.Scripts.System.ViewModels;
-using Assets.Scripts.Unity.Helpers;
+using Assets.Scripts.System.Helpers;
 using Assets.Scripts.Unity.Services;
 using strange.extensions.injector.impl;
 using UnityEngine;

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Assets.Scripts.System.Helpers
+{
+    /// <summary>
+    /// Finds the game's classes by what they implement.
+    /// </summary>
+    public static class ReflectionHelpers
+    {
+        /// <summary>
+        /// Every concrete class of the game's assembly that implements or derives from T, public or
+        /// not, in name order.
+        /// </summary>
+        public static IEnumerable<Type> GetTypesThatImplements<T>()
+        {
+            return typeof(ReflectionHelpers).Assembly.GetTypes()
+                .Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && typeof(T).IsAssignableFrom(t))
+                .OrderBy(t => t.FullName, StringComparer.Ordinal)
+                .ToList();
+        }
+    }
+}
