@@ -400,13 +400,12 @@ namespace UnityEngine.Headless
             var w = c.Waiting;
             if (w is WaitForFixedUpdate) return phase == Phase.FixedUpdate;
             if (w is WaitForEndOfFrame) return phase == Phase.EndOfFrame;
-            if (phase != Phase.Update) return false;
+            if (phase != Phase.Update || c.YieldFrame >= Time.frameCount) return false;
             if (w is WaitForSeconds) return Time.time >= c.ResumeAt;
             var other = w as Coroutine;
             if (other != null) return other.Done;
             var op = w as AsyncOperation;
-            if (op != null) return op.isDone;
-            return c.YieldFrame < Time.frameCount;
+            return op == null || op.isDone;
         }
     }
 }

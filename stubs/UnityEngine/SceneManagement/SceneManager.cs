@@ -109,6 +109,7 @@ namespace UnityEngine.SceneManagement
             if (mode == LoadSceneMode.Single)
             {
                 foreach (var handle in loaded.Keys.ToArray()) UnloadHandle(handle);
+                foreach (var go in Runtime.objects.Where(o => o.sceneHandle == 0 && o.transform.parent == null && !o.keepOnLoad).ToArray()) Runtime.DestroyNow(go);
             }
             var scene = nextHandle++;
             loaded[scene] = sceneName;
