@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Assets.Scripts.IOToolkit.Input;
 using Assets.Scripts.IOToolkit.Input.Interfaces.Model;
 using Assets.Scripts.System.Input;
@@ -9,23 +12,31 @@ using Xunit;
 
 namespace Tests.Input
 {
-    [Collection("Player")]
     public class PcInputManagerTests
     {
-        private readonly RemappedUnityInterfaceDescriptor _keyboard;
+        private RemappedUnityInterfaceDescriptor _keyboard;
         private readonly PcInputManager _input = new PcInputManager();
 
         public PcInputManagerTests()
         {
             Player.Reset();
-            // What GameControllerInterfaceBroker.Start sets up.
+            var dataDir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
+            StartKeyboard();
+            InputController.Enable();
+        }
+
+        /// <summary>
+        /// What GameControllerInterfaceBroker.Start sets up when the game starts.
+        /// </summary>
+        private void StartKeyboard()
+        {
             _keyboard = new RemappedUnityInterfaceDescriptor { Factory = () => new UnityControllerDefaultInterface() };
             InputController.SetDefaultInterface(_keyboard, new Dictionary<string, int>
             {
                 {"FireProjectile", 0}, {"FireConsumable", 0}, {"CycleConsumable", 0}, {"Dash", 0},
                 {"StartMenu", 0}, {"Submit", 1}, {"Cancel", 1}
             });
-            InputController.Enable();
         }
 
         private static void Hold(KeyCode key, bool down, int frames = 1)
@@ -54,10 +65,37 @@ namespace Tests.Input
         }
 
         [Fact]
-        public void RemappedKeyDrivesTheActionUntilReset()
+        public void ControllerDrivesTheShipThroughItsInterface()
+        {
+            var pad = new Xbox360InterfaceDescriptor { Factory = () => new Xbox360ControllerDefaultInterface() };
+            InputController.Connect(pad);
+            try
+            {
+                Player.SetAxis("Axis 1", 0.7f);
+                Hold(KeyCode.JoystickButton5, true);
+
+                Assert.Equal(0.7f, _input.MoveHorizontal, 3);
+                Assert.True(_input.FireSimple);
+                Assert.Same(pad, InputController.ActiveInterfaceDescriptor);
+                Assert.Equal("RightBumper", pad.Interface.GetMapping("FireProjectile").First());
+
+                // A stick barely off centre reads as centred.
+                Player.SetAxis("Axis 1", 0.1f);
+                Player.Step();
+                Assert.Equal(0f, _input.MoveHorizontal);
+            }
+            finally
+            {
+                InputController.Disconnect(pad);
+            }
+        }
+
+        [Fact]
+        public void RemappedKeyDrivesTheActionAcrossStartsUntilReset()
         {
             var remap = new InputRemapController();
             Assert.True(remap.Bind("FireProjectile", KeyCode.F, _keyboard));
+            StartKeyboard();
 
             Hold(KeyCode.X, true);
             Assert.False(_input.FireSimple);
@@ -67,6 +105,7 @@ namespace Tests.Input
             Hold(KeyCode.F, false);
 
             remap.ResetToDefault(_keyboard);
+            StartKeyboard();
             Hold(KeyCode.X, true);
             Assert.True(_input.FireSimple);
         }
