@@ -100,8 +100,9 @@ namespace Assets.Scripts.System.Controllers
         }
 
         /// <summary>
-        /// Arms every slot of the spacecraft with the best cannon its RAM allows, the RAM being
-        /// shared evenly between the slots.
+        /// Arms an enemy with the weapons its configuration asks for (so many of a type and sub
+        /// type), each the best its RAM allows, the RAM being shared evenly between them. With no
+        /// weapons configured, every slot gets a cannon.
         /// </summary>
         public void ApplyAutoLoadout(Spacecraft spacecraft)
         {
@@ -111,13 +112,22 @@ namespace Assets.Scripts.System.Controllers
             }
             spacecraft.Loadout.Clear();
 
-            var slots = spacecraft.Slots == null ? 0 : (int)spacecraft.Slots.Count;
-            var count = Mathf.Max(1, slots);
-            var ramPerSlot = spacecraft.Ram / count;
+            var wanted = spacecraft.EnemyConfiguration == null || spacecraft.EnemyConfiguration.Weapons == null
+                ? new List<KeyValuePair<WeaponType, WeaponSubType?>>()
+                : spacecraft.EnemyConfiguration.Weapons
+                            .SelectMany(w => Enumerable.Repeat(new KeyValuePair<WeaponType, WeaponSubType?>(w.Type, w.SubType), w.Count))
+                            .ToList();
 
-            for (var i = 0; i < count; i++)
+            if (wanted.Count == 0)
             {
-                var weapon = GetBestWeapon(WeaponType.Cannon, ramPerSlot);
+                var slots = spacecraft.Slots == null ? 0 : (int)spacecraft.Slots.Count;
+                wanted = Enumerable.Repeat(new KeyValuePair<WeaponType, WeaponSubType?>(WeaponType.Cannon, null), Mathf.Max(1, slots)).ToList();
+            }
+
+            var ramPerWeapon = spacecraft.Ram / wanted.Count;
+            foreach (var kind in wanted)
+            {
+                var weapon = GetBestWeapon(kind.Key, ramPerWeapon, kind.Value, false);
                 if (weapon != null)
                 {
                     spacecraft.Loadout.Add(weapon);
