@@ -10,7 +10,7 @@ namespace Assets.Scripts.System.Helpers
         /// <summary>
         /// Sets the health, the maximum and the initial health alike.
         /// </summary>
-        public static void SetHealth(Spacecraft spacecraft, float health)
+        public static void SetHealth(this Spacecraft spacecraft, float health)
         {
             spacecraft.InitialHealth = health;
             spacecraft.MaxHealth = health;

@@ -7,7 +7,7 @@ using UnityEngine;
 namespace Assets.Scripts.System.Models
 {
     /// <summary>
-    /// How a ship behaves as an enemy: its kind, its weapons, how it turns and moves, and the
+    /// How a ship behaves as an enemy: its kind, its weapons, how it turns (Rotation) and moves, and the
     /// behaviours of carriers, turrets, attracters and ramming ships. The path and the spawn
     /// point and rotation are set at run time for each spawn and are not copied with the ship.
     /// </summary>
@@ -19,6 +19,7 @@ namespace Assets.Scripts.System.Models
         public SpacecraftWeapon[] Weapons { get; set; }
         public CarrierBehaviour Carrier { get; set; }
         public TurretBehaviour Turret { get; set; }
+        public RotationBehaviour Rotation { get; set; }
         public AttractionBehaviour Attraction { get; set; }
         public DamageOnContactBehaviour DamageOnContact { get; set; }
 
@@ -35,5 +36,11 @@ namespace Assets.Scripts.System.Models
 
         [JsonIgnore]
         public Quaternion Quaternion { get; set; }
+
+        /// <summary>
+        /// The direction a ship of a line formation faces across its line.
+        /// </summary>
+        [JsonIgnore]
+        public Vector2 PerpendicularTo { get; set; }
     }
 }

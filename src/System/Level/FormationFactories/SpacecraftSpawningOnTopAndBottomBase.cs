@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Assets.Scripts.System.Helpers;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;

@@ -50,7 +50,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
             foreach (var ship in SpacecraftController.GetAllSpacecrafts().Where(s=>!s.NotPlayable))
             {
                 var spacecraft = SpacecraftController.GetNewSpacecraft(ship.Name);
-                spacecraft.Health = spacecraft.MaxHealth = spacecraft.InitialHealth = 1f;
+                spacecraft.SetHealth(1f);
 				spacecraft.EnemyConfiguration.Path = new LinearHorizontalToStaticPath(SpawningAreas.RightSide);
 				yield return spacecraft;
             }

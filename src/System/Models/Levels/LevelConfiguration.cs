@@ -1,4 +1,4 @@
-using Assets.Scripts.System.Components;
+using System.Collections.Generic;
 using Assets.Scripts.System.Level.Model;
 
 namespace Assets.Scripts.System.Models.Levels
@@ -12,6 +12,6 @@ namespace Assets.Scripts.System.Models.Levels
         public LevelDetails LevelDetails { get; set; }
         public Spacecraft.Spacecraft PlayerSpacecraft { get; set; }
         public WaveConfiguration WaveConfiguration { get; set; }
-        public LevelComponentCollection Components { get; set; }
+        public List<ILevelComponent> Components { get; set; }
     }
 }

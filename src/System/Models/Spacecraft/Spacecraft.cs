@@ -90,8 +90,13 @@ namespace Assets.Scripts.System.Models.Spacecraft
         }
 
         public float? InitialSpeed { get; set; }
-        public float Ram { get; set; }
+        public int Ram { get; set; }
         public float RelativePower { get; set; }
+
+        /// <summary>
+        /// How much faster the ship goes while it dashes.
+        /// </summary>
+        public float DashSpeedMultiplier { get; set; }
         public float Scale { get; set; }
         public float ScaleTime { get; set; }
         public int UnlockOrder { get; set; }
@@ -102,8 +107,8 @@ namespace Assets.Scripts.System.Models.Spacecraft
         public bool IsExtraDlc { get; set; }
         public bool IsGold { get; set; }
 
-        public Color32 OverrideColor { get; set; }
-        public Color32 GoldColor { get; set; }
+        public Color32? OverrideColor { get; set; }
+        public Color32? GoldColor { get; set; }
         public Color32? CurrentColor { get; set; }
 
         public Slots Slots { get; set; }

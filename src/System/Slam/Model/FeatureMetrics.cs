@@ -1,8 +1,8 @@
 namespace Assets.Scripts.System.Slam.Model
 {
     /// <summary>
-    /// How often each perk and each consumable was offered (appearances) and taken or used
-    /// (actions).
+    /// How often each perk, consumable and mission was offered (appearances) and taken, used or
+    /// completed (actions).
     /// </summary>
     public class FeatureMetrics
     {
@@ -10,9 +10,11 @@ namespace Assets.Scripts.System.Slam.Model
         {
             PerksCounter = new ObjectAppearanceActionEventCounter();
             ConsumableCounter = new ObjectAppearanceActionEventCounter();
+            MissionsCounter = new ObjectAppearanceActionEventCounter();
         }
 
         public ObjectAppearanceActionEventCounter PerksCounter { get; set; }
         public ObjectAppearanceActionEventCounter ConsumableCounter { get; set; }
+        public ObjectAppearanceActionEventCounter MissionsCounter { get; set; }
     }
 }

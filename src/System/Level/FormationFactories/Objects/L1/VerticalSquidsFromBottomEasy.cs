@@ -1,4 +1,5 @@
 using Assets.Scripts.System.Level.Model;
+using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.Unity.Helpers;
 
