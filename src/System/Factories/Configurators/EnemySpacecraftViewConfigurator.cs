@@ -25,6 +25,14 @@ namespace Assets.Scripts.System.Factories.Configurators
 
             var spacecraft = config.Spacecraft;
 
+            // A ship whose prefab brings no weapons module fires through the controlled enemy one,
+            // as the player's ship gets its module from the weapons module factory.
+            if (o.GetComponentInChildren<SpacecraftWeaponsModuleView>() == null &&
+                spacecraft.Loadout != null && spacecraft.Loadout.Count > 0)
+            {
+                o.AddComponent<ControlledEnemyWeaponsModuleView>();
+            }
+
             foreach (var module in o.GetComponentsInChildren<SpacecraftWeaponsModuleView>())
             {
                 module.Spacecraft = spacecraft;
