@@ -59,7 +59,7 @@ namespace Assets.Scripts.Scenes.MissionRewards.ViewModels
             // Rarity depends only on the mission type.
             var rarity = MissionController.GetRarityForMission(completedMission.MissionType);
             // The cartridge is added here, so each CollectReward call grants new ones.
-            var reward = CartdridgeController.AddCartdridgeOfType(rarity, consumable: consumable);
+            var reward = CartdridgeController.AddCartdridgeOfType(rarity, isConsumable: consumable);
             Rewards.Add(new MissionReward(completedMission, reward));
         }
     }
