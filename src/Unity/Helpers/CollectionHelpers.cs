@@ -17,6 +17,24 @@ namespace Assets.Scripts.Unity.Helpers
         }
 
         /// <summary>
+        /// DequeueEnqueue: the first item, moved to the end of the queue.
+        /// </summary>
+        public static T Cycle<T>(this Queue<T> queue)
+        {
+            return DequeueEnqueue(queue);
+        }
+
+        /// <summary>
+        /// Counts one more for the key, starting at one.
+        /// </summary>
+        public static void AddAndIncrement<T>(this IDictionary<T, int> counts, T key)
+        {
+            int count;
+            counts.TryGetValue(key, out count);
+            counts[key] = count + 1;
+        }
+
+        /// <summary>
         /// The items in a random order, each once.
         /// </summary>
         public static IEnumerable<T> UniqueShuffle<T>(this IEnumerable<T> source)

@@ -100,6 +100,18 @@ namespace Assets.Scripts.Unity.Helpers
         }
 
         /// <summary>
+        /// Lets the object's rigidbody turn, or stops it from turning.
+        /// </summary>
+        public static void SetFreezeRotation(this GameObject gameObject, bool freeze)
+        {
+            var body = gameObject.GetComponent<Rigidbody2D>();
+            if (body != null)
+            {
+                body.freezeRotation = freeze;
+            }
+        }
+
+        /// <summary>
         /// Puts the object on its parent's layer.
         /// </summary>
         public static void SetParentLayer(this GameObject gameObject)

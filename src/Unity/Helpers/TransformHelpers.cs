@@ -27,13 +27,23 @@ namespace Assets.Scripts.Unity.Helpers
         }
 
         /// <summary>
-        /// The rotation that points the transform's facing side at the target.
+        /// The rotation that points the transform's facing side (its right side unless told) at the
+        /// target.
         /// </summary>
-        public static Quaternion GetTargetRotation(Transform transform, Vector2 target, FacingDirection facing)
+        public static Quaternion GetTargetRotation(this Transform transform, Vector2 target, FacingDirection facing = FacingDirection.Right)
         {
             var direction = target - (Vector2)transform.position;
             var angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg - FacingAngle(facing);
             return Quaternion.AngleAxis(angle, Vector3.forward);
+        }
+
+        /// <summary>
+        /// Multiplies the transform's width and height by the factor.
+        /// </summary>
+        public static void ScalePercentage2D(this Transform transform, float factor)
+        {
+            var scale = transform.localScale;
+            transform.localScale = new Vector3(scale.x * factor, scale.y * factor, scale.z);
         }
 
         private static float FacingAngle(FacingDirection facing)
