@@ -15,6 +15,10 @@ namespace Assets.Scripts.System.Models.Weapons
         {
         }
 
+        public Loadout(Weapon weapon) : this(weapon, 1)
+        {
+        }
+
         /// <summary>
         /// The same weapon instance count times, so all the slots share it.
         /// </summary>
