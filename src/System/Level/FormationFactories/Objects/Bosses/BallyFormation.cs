@@ -31,7 +31,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
 
         public IFormationSpawner Generate(BallyBossData bossData, bool isLostForm)
         {
-            Bally spacecraft = new()
+            Bally spacecraft = new Bally()
             {
                 Type = SpacecraftType.Boss,
                 IsLostSpacecraft = isLostForm,
