@@ -10,8 +10,7 @@ namespace Assets.Scripts.System.Factories.Configurators
     public class FxIconConfigurator : SetDefaultPropsConfigurator<FxIconConfigOptions>
     {
         /// <summary>
-        /// An icon drawn to a target lives as long as an upward one and covers its 1.3 units of
-        /// distance in that time.
+        /// An icon drawn to a target fades over the half second an upward icon lives.
         /// </summary>
         private const float FadeToTargetLifetime = 0.5f;
         private const float FadeToTargetSpeed = 2.6f;
