@@ -7,8 +7,8 @@ namespace Assets.Scripts.IOToolkit.Views
 {
     /// <summary>
     /// A view that reports its 2D trigger and collision messages on the static CollisionSignal
-    /// (itself, the other object, the kind). Trigger enter, trigger stay and collision enter are
-    /// reported only where the subclass allows it; trigger exit always.
+    /// (itself, the other object, the kind). Trigger enter and trigger exit are reported unless
+    /// the subclass refuses; trigger stay and collision enter only where the subclass allows it.
     /// </summary>
     public abstract class CollisionAwareView : ViewBase
     {
@@ -18,7 +18,7 @@ namespace Assets.Scripts.IOToolkit.Views
 
         public virtual bool CanDispatchOnTriggerEnterCollision(GameObject go)
         {
-            return false;
+            return true;
         }
 
         public virtual bool CanDispatchOnTriggerStayCollision(GameObject go)
