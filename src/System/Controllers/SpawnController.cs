@@ -23,7 +23,7 @@ namespace Assets.Scripts.System.Controllers
     /// <summary>
     /// Puts the level's objects on screen through the GameObjectController: the player, enemies,
     /// bosses and their parts, projectiles, shields, effects and catchables. Every spacecraft it
-    /// spawns is mapped to its view in the SpacecraftMapper.
+    /// spawns, drones aside, is mapped to its view in the SpacecraftMapper.
     /// </summary>
     public class SpawnController
     {
@@ -154,7 +154,7 @@ namespace Assets.Scripts.System.Controllers
             var position = owner.transform.position + rotation * Vector3.up * distance;
             var view = SpawnSpacecraft<SpacecraftView>(drone, new EnemySpacecraftViewConfigOptions { Spacecraft = drone },
                                                        position, rotation, owner, owner.tag,
-                                                       isPlayer ? "Drones" : "DronesEnemy");
+                                                       isPlayer ? "Drones" : "DronesEnemy", false);
 
             foreach (var module in view.GetComponentsInChildren<ControlledEnemyWeaponsModuleView>())
             {
@@ -191,8 +191,11 @@ namespace Assets.Scripts.System.Controllers
             return configuration.Path != null ? (Vector3)configuration.Path.StartingPoint : configuration.Point;
         }
 
+        /// <summary>
+        /// Drones are left out of the mapper: whoever spawns one maps it if it is to be hit.
+        /// </summary>
         private T SpawnSpacecraft<T>(Spacecraft spacecraft, SpacecraftViewConfigOptions options, Vector3 position,
-                                     Quaternion rotation, GameObject parent, string tag, string layer)
+                                     Quaternion rotation, GameObject parent, string tag, string layer, bool map = true)
             where T : SpacecraftView
         {
             var o = GameObjectController.Instantiate<T>(new GameObjectCreatorParams
@@ -206,7 +209,7 @@ namespace Assets.Scripts.System.Controllers
                                                             Param = options
                                                         });
             var view = o.GetComponentInChildren<T>();
-            if (!SpacecraftMapper.ContainsKey(view))
+            if (map && !SpacecraftMapper.ContainsKey(view))
             {
                 SpacecraftMapper.Add(view, spacecraft);
             }
