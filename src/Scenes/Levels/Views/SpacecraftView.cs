@@ -218,6 +218,16 @@ namespace Assets.Scripts.Scenes.Levels.Views
             }
         }
 
+        /// <summary>
+        /// Set by perks that pull objects of the ship's own layer around it, so those pass through.
+        /// </summary>
+        public bool DeactivateSameLayerCollisions { get; set; }
+
+        public override bool CanDispatchOnTriggerEnterCollision(GameObject go)
+        {
+            return !(DeactivateSameLayerCollisions && go.layer == gameObject.layer) && base.CanDispatchOnTriggerEnterCollision(go);
+        }
+
         public override bool CanDispatchOnTriggerStayCollision(GameObject go)
         {
             //	All gameObject's and views should implement their own
