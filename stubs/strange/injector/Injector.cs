@@ -9,11 +9,15 @@ namespace strange.extensions.injector.impl
 {
     /// <summary>
     /// Sets every [Inject] property and field (public or not, declared on the type or its bases) from the
-    /// binder, then calls the [PostConstruct] methods.
+    /// binder, then calls the [PostConstruct] methods once the whole resolution is done.
     /// </summary>
     public class Injector : IInjector
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+        private static readonly Queue<object> Pending = new Queue<object>();
+        private static int _depth;
+        private static bool _draining;
 
         private readonly IInjectionBinder _binder;
 
@@ -35,23 +39,70 @@ namespace strange.extensions.injector.impl
             for (var type = target.GetType(); type != null && type != typeof(object); type = type.BaseType)
                 types.Insert(0, type);
 
-            foreach (var type in types)
+            _depth++;
+            try
             {
-                foreach (var property in type.GetProperties(Members))
+                foreach (var type in types)
                 {
-                    var attribute = property.GetCustomAttribute<InjectAttribute>(false);
-                    if (attribute == null || property.SetMethod == null)
-                        continue;
-                    property.SetValue(target, Find(property.PropertyType, attribute.Name, values));
-                }
-                foreach (var field in type.GetFields(Members))
-                {
-                    var attribute = field.GetCustomAttribute<InjectAttribute>(false);
-                    if (attribute != null)
-                        field.SetValue(target, Find(field.FieldType, attribute.Name, values));
+                    foreach (var property in type.GetProperties(Members))
+                    {
+                        var attribute = property.GetCustomAttribute<InjectAttribute>(false);
+                        if (attribute == null || property.SetMethod == null)
+                            continue;
+                        property.SetValue(target, Find(property.PropertyType, attribute.Name, values));
+                    }
+                    foreach (var field in type.GetFields(Members))
+                    {
+                        var attribute = field.GetCustomAttribute<InjectAttribute>(false);
+                        if (attribute != null)
+                            field.SetValue(target, Find(field.FieldType, attribute.Name, values));
+                    }
                 }
             }
+            catch
+            {
+                // A failed resolution leaves nothing behind for the next one.
+                if (_depth == 1 && !_draining)
+                    Pending.Clear();
+                throw;
+            }
+            finally
+            {
+                _depth--;
+            }
 
+            // The object's dependencies were queued while its members were set, so they come first.
+            Pending.Enqueue(target);
+            if (_depth == 0 && !_draining)
+                Drain();
+            return target;
+        }
+
+        /// <summary>
+        /// Calls the [PostConstruct] methods of the objects injected in one resolution, once it is
+        /// complete, an object's dependencies before the object. Objects built by those methods are
+        /// queued behind them, so a method never sees a collection that is still being filled.
+        /// </summary>
+        private static void Drain()
+        {
+            _draining = true;
+            try
+            {
+                while (Pending.Count > 0)
+                    PostConstruct(Pending.Dequeue());
+            }
+            finally
+            {
+                _draining = false;
+                Pending.Clear();
+            }
+        }
+
+        private static void PostConstruct(object target)
+        {
+            var types = new List<Type>();
+            for (var type = target.GetType(); type != null && type != typeof(object); type = type.BaseType)
+                types.Insert(0, type);
             var called = new HashSet<MethodInfo>();
             foreach (var type in types)
             {
@@ -68,7 +119,6 @@ namespace strange.extensions.injector.impl
                     derived.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
                 }
             }
-            return target;
         }
 
         private object Find(Type type, object name, IDictionary<Type, object> values)

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using Assets.Scripts.IOToolkit.Input;
 using Assets.Scripts.IOToolkit.Storage;
 using Assets.Scripts.IOToolkit.Views;
@@ -32,7 +30,6 @@ using Assets.Scripts.System.Slam.Milestones;
 using Assets.Scripts.System.Slam.Milestones.Reporter;
 using Assets.Scripts.System.Storage;
 using Assets.Scripts.System.ViewModels;
-using Assets.Scripts.System.Helpers;
 using Assets.Scripts.Unity.Services;
 using strange.extensions.injector.impl;
 using UnityEngine;
@@ -96,8 +93,7 @@ namespace Assets.Scripts.Scenes.Components.MainData
         }
 
         /// <summary>
-        /// The first context fills the main lists and loads the game's data once every binding
-        /// of the scene is there.
+        /// The first context loads the game's data once every binding of the scene is there.
         /// </summary>
         protected override void PostBindings()
         {
@@ -107,9 +103,6 @@ namespace Assets.Scripts.Scenes.Components.MainData
                 return;
             }
 
-            MainList<IPerk>();
-            MainList<IMission>();
-            MainList<IAchievement>();
             InjectionBinder.GetInstance<GameInitializer>().Init();
         }
 
@@ -223,24 +216,9 @@ namespace Assets.Scripts.Scenes.Components.MainData
             InjectCollectionOfType<IConsumable, ConsumableCollection>(ConsumableCollection.ConsumablesInjectionResolverName);
             InjectCollectionOfType<ILevelComponent, LevelComponentCollection>(LevelComponentCollection.LevelComponentInjectionResolverName);
             InjectCollectionOfType<ICollisionHandler, CollisionHandlerFactoryCollection>(CollisionHandlerFactoryCollection.InjectionName);
-        }
-
-        /// <summary>
-        /// Binds, for the whole game, the list of one instance of every class that implements T.
-        /// </summary>
-        private void MainList<T>()
-        {
-            var types = ReflectionHelpers.GetTypesThatImplements<T>().ToList();
-            foreach (var type in types)
-            {
-                if (InjectionBinder.GetBinding(type, null) == null)
-                {
-                    InjectionBinder.Bind(type);
-                }
-            }
-
-            var items = types.Select(t => (T)InjectionBinder.GetInstance(t)).ToList();
-            InjectionBinder.Bind<List<T>>().ToValue(items).CrossContext();
+            InjectCollectionOfType<IPerk, PerkCollection>(PerkCollection.InjectionName);
+            InjectCollectionOfType<IMission, MissionCollection>(MissionCollection.InjectionName);
+            InjectCollectionOfType<IAchievement, AchievementCollection>(AchievementCollection.InjectionName);
         }
     }
 }
