@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         private static Camera created;
 
-        public bool orthographic { get; set; } = true;
         public float orthographicSize { get; set; } = 5f;
         public Matrix4x4 projectionMatrix { get; set; } = Matrix4x4.identity;
 
@@ -43,33 +42,6 @@ namespace UnityEngine
 
         public void ResetWorldToCameraMatrix()
         {
-        }
-
-        public Vector3 ViewportToWorldPoint(Vector3 position)
-        {
-            var height = orthographicSize * 2f;
-            var width = height * aspect;
-            var local = new Vector3((position.x - 0.5f) * width, (position.y - 0.5f) * height, position.z);
-            return transform.TransformPoint(local);
-        }
-
-        public Vector3 WorldToViewportPoint(Vector3 position)
-        {
-            var height = orthographicSize * 2f;
-            var width = height * aspect;
-            var local = transform.InverseTransformPoint(position);
-            return new Vector3(local.x / width + 0.5f, local.y / height + 0.5f, local.z);
-        }
-
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            return ViewportToWorldPoint(new Vector3(position.x / Screen.width, position.y / Screen.height, position.z));
-        }
-
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            var v = WorldToViewportPoint(position);
-            return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
         }
 
         internal static void Reset()

@@ -26,12 +26,6 @@ namespace UnityEngine
             }
         }
 
-        public bool OverlapPoint(Vector2 point)
-        {
-            var b = bounds;
-            return point.x >= b.min.x && point.x <= b.max.x && point.y >= b.min.y && point.y <= b.max.y;
-        }
-
         // The shape's outline points in world space (a box's corners; a polygon's points).
         internal virtual Vector3[] WorldPoints()
         {

@@ -5,26 +5,10 @@ namespace UnityEngine
     {
         public Collider2D collider { get; internal set; }
         public Collider2D otherCollider { get; internal set; }
-        public Vector2 relativeVelocity { get; internal set; }
-
-        public Rigidbody2D rigidbody
-        {
-            get { return collider.attachedRigidbody; }
-        }
-
-        public Rigidbody2D otherRigidbody
-        {
-            get { return otherCollider.attachedRigidbody; }
-        }
-
         public GameObject gameObject
         {
             get { return collider.gameObject; }
         }
 
-        public Transform transform
-        {
-            get { return collider.transform; }
-        }
     }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
         internal readonly MonoBehaviour Owner;
         internal readonly IEnumerator Routine;
         internal readonly Stack<IEnumerator> Stack = new Stack<IEnumerator>();
-        internal string MethodName;
         internal object Waiting;
         internal float ResumeAt;
         internal int YieldFrame;

@@ -25,11 +25,6 @@ namespace UnityEngine
             AddComponentRaw(typeof(Transform));
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (var type in components) AddComponent(type);
-        }
-
         public GameObject gameObject
         {
             get { return this; }
@@ -211,18 +206,5 @@ namespace UnityEngine
             Headless.Runtime.SendMessage(this, methodName, value, true);
         }
 
-        public void BroadcastMessage(string methodName)
-        {
-            BroadcastMessage(methodName, null);
-        }
-
-        public void BroadcastMessage(string methodName, object value)
-        {
-            Headless.Runtime.SendMessage(this, methodName, value, value != null);
-            foreach (var child in transform.children.ToArray())
-            {
-                if (child.gameObject.activeInHierarchy) child.gameObject.BroadcastMessage(methodName, value);
-            }
-        }
     }
 }

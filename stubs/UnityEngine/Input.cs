@@ -37,31 +37,15 @@ namespace UnityEngine
             return Up(Key(key));
         }
 
-        public static bool GetButton(string buttonName)
-        {
-            return heldThisFrame.Contains(Button(buttonName));
-        }
-
         public static bool GetButtonDown(string buttonName)
         {
             return Down(Button(buttonName));
-        }
-
-        public static bool GetButtonUp(string buttonName)
-        {
-            return Up(Button(buttonName));
         }
 
         public static float GetAxis(string axisName)
         {
             float value;
             return axes.TryGetValue(axisName, out value) ? value : 0f;
-        }
-
-        public static float GetAxisRaw(string axisName)
-        {
-            var value = GetAxis(axisName);
-            return value > 0f ? 1f : value < 0f ? -1f : 0f;
         }
 
         private static bool Down(string id)

@@ -4,7 +4,6 @@ using System;
 
 namespace UnityEngine
 {
-    [Serializable]
     public struct LayerMask
     {
         private static readonly string[] names =
@@ -12,24 +11,6 @@ namespace UnityEngine
             "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "",
             "Player", "Enemies", "PlayerProjectiles", "EnemyProjectiles", "Drones", "DronesEnemy", "PlayerDash", "EnemyDash"
         };
-
-        private int m_Mask;
-
-        public int value
-        {
-            get { return m_Mask; }
-            set { m_Mask = value; }
-        }
-
-        public static implicit operator int(LayerMask mask)
-        {
-            return mask.m_Mask;
-        }
-
-        public static implicit operator LayerMask(int intVal)
-        {
-            return new LayerMask { m_Mask = intVal };
-        }
 
         public static int NameToLayer(string layerName)
         {

@@ -18,18 +18,6 @@ namespace UnityEngine
             public bool Trigger;
         }
 
-        public static bool queriesHitTriggers { get; set; } = true;
-
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
-        {
-            return Raycast(origin, direction, float.PositiveInfinity, -5);
-        }
-
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
-        {
-            return Raycast(origin, direction, distance, -5);
-        }
-
         // The nearest collider on the masked layers that the ray meets within distance (box test by bounds).
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {
@@ -37,11 +25,10 @@ namespace UnityEngine
             var best = new RaycastHit2D { distance = float.PositiveInfinity };
             foreach (var c in ActiveColliders())
             {
-                if ((layerMask & (1 << c.gameObject.layer)) == 0 || (c.isTrigger && !queriesHitTriggers)) continue;
+                if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
                 float t;
-                Vector2 normal;
-                if (!RayHits(c, origin, dir, out t, out normal) || t > distance || t >= best.distance) continue;
-                best = new RaycastHit2D { collider = c, distance = t, point = origin + dir * t, normal = normal };
+                if (!RayHits(c, origin, dir, out t) || t > distance || t >= best.distance) continue;
+                best = new RaycastHit2D { collider = c, distance = t, point = origin + dir * t };
             }
             if (best.collider == null) best.distance = 0f;
             return best;
@@ -57,7 +44,7 @@ namespace UnityEngine
                 var area = effector.GetComponents<Collider2D>().Where(c => c.enabled && c.usedByEffector).ToList();
                 foreach (var body in bodies)
                 {
-                    if (body.gameObject == effector.gameObject || (effector.useColliderMask && (effector.colliderMask & (1 << body.gameObject.layer)) == 0)) continue;
+                    if (body.gameObject == effector.gameObject || (effector.colliderMask & (1 << body.gameObject.layer)) == 0) continue;
                     var touching = body.GetComponentsInChildren<Collider2D>().Any(c => c.enabled && area.Any(a => Overlap(a, c)));
                     if (touching) effector.Apply(body, step);
                 }
@@ -117,10 +104,8 @@ namespace UnityEngine
                 Deliver(contact.B, "OnTrigger" + suffix, contact.A);
                 return;
             }
-            var velocityA = contact.A.attachedRigidbody != null ? contact.A.attachedRigidbody.velocity : Vector2.zero;
-            var velocityB = contact.B.attachedRigidbody != null ? contact.B.attachedRigidbody.velocity : Vector2.zero;
-            Deliver(contact.A, "OnCollision" + suffix, new Collision2D { collider = contact.B, otherCollider = contact.A, relativeVelocity = velocityB - velocityA });
-            Deliver(contact.B, "OnCollision" + suffix, new Collision2D { collider = contact.A, otherCollider = contact.B, relativeVelocity = velocityA - velocityB });
+            Deliver(contact.A, "OnCollision" + suffix, new Collision2D { collider = contact.B, otherCollider = contact.A });
+            Deliver(contact.B, "OnCollision" + suffix, new Collision2D { collider = contact.A, otherCollider = contact.B });
         }
 
         private static void Deliver(Collider2D self, string message, object other)
@@ -165,9 +150,8 @@ namespace UnityEngine
             return p.min.x < q.max.x && q.min.x < p.max.x && p.min.y < q.max.y && q.min.y < p.max.y;
         }
 
-        private static bool RayHits(Collider2D c, Vector2 origin, Vector2 dir, out float t, out Vector2 normal)
+        private static bool RayHits(Collider2D c, Vector2 origin, Vector2 dir, out float t)
         {
-            normal = -dir;
             var circle = c as CircleCollider2D;
             if (circle != null)
             {
@@ -181,7 +165,6 @@ namespace UnityEngine
                 var disc = b * b - k;
                 if (disc < 0f) return false;
                 t = -b - Mathf.Sqrt(disc);
-                normal = (origin + dir * t - circle.WorldCenter).normalized;
                 return true;
             }
             var bounds = c.bounds;
@@ -205,11 +188,7 @@ namespace UnityEngine
                 var t1 = (lo - o) / d;
                 var t2 = (hi - o) / d;
                 var near = Mathf.Min(t1, t2);
-                if (near > tMin)
-                {
-                    tMin = near;
-                    normal = axis == 0 ? new Vector2(-Mathf.Sign(d), 0f) : new Vector2(0f, -Mathf.Sign(d));
-                }
+                tMin = Mathf.Max(tMin, near);
                 tMax = Mathf.Min(tMax, Mathf.Max(t1, t2));
             }
             t = tMin;
@@ -219,7 +198,6 @@ namespace UnityEngine
         internal static void Reset()
         {
             contacts = new Dictionary<long, Contact>();
-            queriesHitTriggers = true;
         }
     }
 }

@@ -6,12 +6,10 @@ namespace UnityEngine
     {
         public float forceMagnitude { get; set; }
         public EffectorForceMode2D forceMode { get; set; } = EffectorForceMode2D.InverseLinear;
-        public float distanceScale { get; set; } = 1f;
-
         internal void Apply(Rigidbody2D body, float step)
         {
             var delta = body.position - (Vector2)transform.position;
-            var distance = delta.magnitude * distanceScale;
+            var distance = delta.magnitude;
             var scale = forceMode == EffectorForceMode2D.Constant ? 1f
                 : forceMode == EffectorForceMode2D.InverseLinear ? 1f / Mathf.Max(distance, 0.01f)
                 : 1f / Mathf.Max(distance * distance, 0.0001f);

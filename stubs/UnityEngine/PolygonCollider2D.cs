@@ -21,17 +21,6 @@ namespace UnityEngine
             }
         }
 
-        public Vector2[] points
-        {
-            get { return paths.Count > 0 ? (Vector2[])paths[0].Clone() : new Vector2[0]; }
-            set { SetPath(0, value); }
-        }
-
-        public Vector2[] GetPath(int index)
-        {
-            return (Vector2[])paths[index].Clone();
-        }
-
         public void SetPath(int index, Vector2[] points)
         {
             if (index >= paths.Count) pathCount = index + 1;

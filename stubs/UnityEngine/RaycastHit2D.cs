@@ -4,19 +4,8 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Vector2 point { get; internal set; }
-        public Vector2 normal { get; internal set; }
         public float distance { get; internal set; }
         public Collider2D collider { get; internal set; }
-
-        public Transform transform
-        {
-            get { return collider != null ? collider.transform : null; }
-        }
-
-        public Rigidbody2D rigidbody
-        {
-            get { return collider != null ? collider.attachedRigidbody : null; }
-        }
 
         public static implicit operator bool(RaycastHit2D hit)
         {

@@ -9,16 +9,9 @@ namespace UnityEngine
         public float drag { get; set; }
         public float angularDrag { get; set; } = 0.05f;
         public float mass { get; set; } = 1f;
-        public float gravityScale { get; set; } = 1f;
         public bool freezeRotation { get; set; }
         public bool simulated { get; set; } = true;
         public RigidbodyType2D bodyType { get; set; }
-
-        public bool isKinematic
-        {
-            get { return bodyType == RigidbodyType2D.Kinematic; }
-            set { bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-        }
 
         public Vector2 position
         {

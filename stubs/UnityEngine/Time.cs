@@ -22,11 +22,6 @@ namespace UnityEngine
             get { return inFixedStep ? fixedDeltaTime : frameDeltaTime; }
         }
 
-        public static float fixedTime
-        {
-            get { return fixedTimeValue; }
-        }
-
         public static float fixedDeltaTime { get; set; } = 0.02f;
 
         public static float timeScale
@@ -40,19 +35,9 @@ namespace UnityEngine
             get { return frameUnscaledTime; }
         }
 
-        public static float unscaledDeltaTime
-        {
-            get { return frameUnscaledDeltaTime; }
-        }
-
         public static float realtimeSinceStartup
         {
             get { return frameUnscaledTime; }
-        }
-
-        public static float timeSinceLevelLoad
-        {
-            get { return frameTime - Headless.Runtime.levelLoadTime; }
         }
 
         public static int frameCount { get; internal set; }

@@ -18,7 +18,6 @@ namespace UnityEngine.Headless
         private static int suspended;
         internal static int creatingAsset;
         internal static int sceneForNewObjects = -1;
-        internal static float levelLoadTime;
 
         private sealed class InvokeEntry
         {
@@ -43,7 +42,6 @@ namespace UnityEngine.Headless
             suspended = 0;
             creatingAsset = 0;
             sceneForNewObjects = -1;
-            levelLoadTime = 0f;
         }
 
         // ---- registration and activation ----

@@ -35,11 +35,6 @@ namespace UnityEngine.SceneManagement
             return loaded.TryGetValue(handle, out name) ? name : null;
         }
 
-        public static Scene GetActiveScene()
-        {
-            return new Scene(activeHandle);
-        }
-
         public static void LoadScene(string sceneName)
         {
             LoadScene(sceneName, LoadSceneMode.Single);
@@ -85,12 +80,11 @@ namespace UnityEngine.SceneManagement
             return op;
         }
 
-        // Runs the queued loads and unloads; a load whose operation holds allowSceneActivation false waits.
+        // Runs the queued loads and unloads, in order.
         internal static void ProcessPending()
         {
             foreach (var request in pending.ToArray())
             {
-                if (!request.Operation.allowSceneActivation) break;
                 pending.Remove(request);
                 if (request.Unload) Unload(request.Name);
                 else Load(request.Name, request.Mode);
@@ -114,7 +108,6 @@ namespace UnityEngine.SceneManagement
             var scene = nextHandle++;
             loaded[scene] = sceneName;
             if (mode == LoadSceneMode.Single || activeHandle == 0) activeHandle = scene;
-            Runtime.levelLoadTime = Time.time;
             var previous = Runtime.sceneForNewObjects;
             Runtime.sceneForNewObjects = scene;
             Runtime.Suspend();
