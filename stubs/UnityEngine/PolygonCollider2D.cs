@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public sealed class PolygonCollider2D : Collider2D
     {
-        private readonly List<Vector2[]> paths = new List<Vector2[]>
+        private List<Vector2[]> paths = new List<Vector2[]>
         {
             new[] { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, -0.5f), new Vector2(0.5f, 0.5f), new Vector2(-0.5f, 0.5f) }
         };
