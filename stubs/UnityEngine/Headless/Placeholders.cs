@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: the scene and prefab data that is not written. Every serialized
-// engine-object field that nothing set gets a blank placeholder, and serialized arrays and lists are
-// empty, never null.
+// engine-object field that nothing set gets a blank placeholder, and serialized arrays, lists and
+// strings are empty, never null (as Unity stores them).
 using System;
 using System.Collections.Generic;
 
@@ -36,7 +36,8 @@ namespace UnityEngine.Headless
                 if (!Fields.IsSerialized(f) || !ReferenceEquals(f.GetValue(target), null)) continue;
                 var type = f.FieldType;
                 object value = null;
-                if (type.IsArray) value = Array.CreateInstance(type.GetElementType(), 0);
+                if (type == typeof(string)) value = string.Empty;
+                else if (type.IsArray) value = Array.CreateInstance(type.GetElementType(), 0);
                 else if (Fields.IsList(type)) value = Activator.CreateInstance(type);
                 else if (typeof(Object).IsAssignableFrom(type)) value = Make(type, f.Name, owner, shared, work);
                 else if (depth < 4 && Fields.IsByValueClass(type))
