@@ -12,6 +12,12 @@ namespace UnityEngine
         private static readonly HashSet<string> heldThisFrame = new HashSet<string>();
         private static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
+        // Unity's default Input Manager: the keys that also press a named button.
+        private static readonly Dictionary<string, KeyCode[]> buttonKeys = new Dictionary<string, KeyCode[]>
+        {
+            { "Submit", new[] { KeyCode.Return, KeyCode.Space, KeyCode.JoystickButton0 } }
+        };
+
         public static bool anyKey
         {
             get { return heldThisFrame.Count > 0; }
@@ -96,6 +102,10 @@ namespace UnityEngine
             heldLastFrame.UnionWith(heldThisFrame);
             heldThisFrame.Clear();
             heldThisFrame.UnionWith(held);
+            foreach (var pair in buttonKeys)
+            {
+                if (pair.Value.Any(k => heldThisFrame.Contains(Key(k)))) heldThisFrame.Add(Button(pair.Key));
+            }
         }
 
         internal static void Reset()
