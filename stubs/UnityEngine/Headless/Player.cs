@@ -18,7 +18,9 @@ namespace UnityEngine.Headless
     /// </code>
     /// A scene's build callback creates its root objects (new GameObject, AddComponent, field sets);
     /// after it ran, every serialized engine-object field left null gets a blank placeholder and
-    /// every serialized array or list left null an empty one, then Awake/OnEnable run.
+    /// every serialized array, list or string left null an empty one, then Awake/OnEnable run.
+    /// Objects a scene's scripts create later belong to the active scene; a single-mode load
+    /// destroys them (not DontDestroyOnLoad ones). Keys held with SetKey count from the next Step.
     /// Each Step is one frame: input edges, pending Starts, fixed steps (FixedUpdate, physics,
     /// triggers, WaitForFixedUpdate), Update, invokes, coroutines, LateUpdate, visibility
     /// (OnBecameVisible/Invisible), end-of-frame coroutines, due destroys, queued scene loads.
