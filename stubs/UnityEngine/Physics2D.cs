@@ -51,10 +51,13 @@ namespace UnityEngine
             }
 
             var now = new Dictionary<long, Contact>();
-            var boxes = colliders.Select(c => c.bounds).ToList();
+            // Sweep along x: after sorting by left edge, a collider can only meet those that start before its right edge.
+            var sorted = colliders.Select(c => new KeyValuePair<Collider2D, Bounds>(c, c.bounds)).OrderBy(p => p.Value.min.x).ToList();
+            colliders = sorted.Select(p => p.Key).ToList();
+            var boxes = sorted.Select(p => p.Value).ToList();
             for (var i = 0; i < colliders.Count; i++)
             {
-                for (var j = i + 1; j < colliders.Count; j++)
+                for (var j = i + 1; j < colliders.Count && boxes[j].min.x < boxes[i].max.x; j++)
                 {
                     if (!Touch(boxes[i], boxes[j])) continue;
                     var a = colliders[i];

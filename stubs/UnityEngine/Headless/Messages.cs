@@ -8,14 +8,16 @@ namespace UnityEngine.Headless
     internal static class Messages
     {
         private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-        private static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> cache = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
+        private static readonly Dictionary<Type, Dictionary<string, MethodInfo>> cache = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
         // The most derived method of that name, preferring the given parameter count (0 or 1).
         internal static MethodInfo Find(Type type, string name, int preferredArgs = 0)
         {
-            var key = new KeyValuePair<Type, string>(type, name + "/" + preferredArgs);
+            Dictionary<string, MethodInfo> byName;
+            if (!cache.TryGetValue(type, out byName)) cache[type] = byName = new Dictionary<string, MethodInfo>();
+            var key = preferredArgs == 0 ? name : name + "/1";
             MethodInfo found;
-            if (cache.TryGetValue(key, out found)) return found;
+            if (byName.TryGetValue(key, out found)) return found;
             for (var t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
             {
                 foreach (var m in t.GetMethods(Flags))
@@ -26,7 +28,7 @@ namespace UnityEngine.Headless
                     else if (count <= 1 && found == null) found = m;
                 }
             }
-            cache[key] = found;
+            byName[key] = found;
             return found;
         }
 
