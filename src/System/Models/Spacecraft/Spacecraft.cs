@@ -12,7 +12,8 @@ namespace Assets.Scripts.System.Models.Spacecraft
     /// A ship, the player's or an enemy: its stats, its weapon mounts and weapons, and how it
     /// behaves as an enemy. Health and MaxHealth raise PropertyChanged. The first Speed assigned
     /// is also kept as InitialSpeed unless that is already set. Copies are made with
-    /// Cloner.Clone, so everything that must survive a copy is serialized.
+    /// Cloner.Clone, so everything that must survive a copy is serialized (PrefabName and
+    /// VirtualHealth only when set, so a copy keeps following Name and Health).
     /// </summary>
     public class Spacecraft : ObservableObject
     {
@@ -22,7 +23,10 @@ namespace Assets.Scripts.System.Models.Spacecraft
         private float _health;
         private float? _maxHealth;
         private float _speed;
+        [JsonProperty("VirtualHealth")]
         private float? _virtualHealth;
+
+        [JsonProperty("PrefabName")]
         private string _prefabName;
 
         public Spacecraft()
@@ -40,6 +44,7 @@ namespace Assets.Scripts.System.Models.Spacecraft
         /// <summary>
         /// The prefab the ship is drawn with; the ship's own Name unless set.
         /// </summary>
+        [JsonIgnore]
         public string PrefabName
         {
             get { return _prefabName ?? Name; }
@@ -73,6 +78,7 @@ namespace Assets.Scripts.System.Models.Spacecraft
         /// <summary>
         /// The health the ship's power is rated by; its Health unless set.
         /// </summary>
+        [JsonIgnore]
         public float VirtualHealth
         {
             get { return _virtualHealth ?? Health; }
