@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
+using Assets.Scripts.System.Helpers;
 using Assets.Scripts.System.Level.FormationFactories;
 using Assets.Scripts.System.Level.FormationFactories.LevelGenerationUpdates;
 using Assets.Scripts.System.Models;

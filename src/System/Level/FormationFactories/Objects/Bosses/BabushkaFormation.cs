@@ -198,7 +198,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
                     {
                         babushka.WeaponModuleActiveStates = new List<BabushkaWeaponsModuleState>
                         {
-                            new BabushkaMockWeaponsModuleState(new Loadout(), new Slots(), idleDuration: idleDuration)
+                            new BabushkaMockWeaponsModuleState(new Loadout(), new Slots(), idleduration: idleDuration)
                         };
                     }
                     break;
