@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public sealed class PolygonCollider2D : Collider2D
     {
-        private readonly List<Vector2[]> paths = new List<Vector2[]>
+        private List<Vector2[]> paths = new List<Vector2[]>
         {
             new[] { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, -0.5f), new Vector2(0.5f, 0.5f), new Vector2(-0.5f, 0.5f) }
         };
@@ -19,17 +19,6 @@ namespace UnityEngine
                 while (paths.Count < value) paths.Add(new Vector2[0]);
                 if (paths.Count > value) paths.RemoveRange(value, paths.Count - value);
             }
-        }
-
-        public Vector2[] points
-        {
-            get { return paths.Count > 0 ? (Vector2[])paths[0].Clone() : new Vector2[0]; }
-            set { SetPath(0, value); }
-        }
-
-        public Vector2[] GetPath(int index)
-        {
-            return (Vector2[])paths[index].Clone();
         }
 
         public void SetPath(int index, Vector2[] points)
