@@ -10,8 +10,8 @@ namespace Assets.Scripts.Scenes.Levels.Models.Bosses.Babushkas
     /// </summary>
     public class BabushkaMockWeaponsModuleState : BabushkaWeaponsModuleState
     {
-        public BabushkaMockWeaponsModuleState(Loadout loadout, Slots slots, float idleDuration) : base(loadout,
-            slots, idleDuration)
+        public BabushkaMockWeaponsModuleState(Loadout loadout, Slots slots, float idleduration) : base(loadout,
+            slots, idleduration)
         {
         }
     }
