@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine.Component): a plain headless replacement, not the engine.
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -67,14 +66,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value)
         {
             owner.SendMessage(methodName, value);
-        }
-
-        internal virtual void OnAttached()
-        {
-        }
-
-        internal virtual void OnRemoved()
-        {
         }
     }
 }

@@ -86,11 +86,9 @@ namespace UnityEngine
         {
             foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (var required in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
-                {
-                    // Collider2D itself is a base that Unity cannot add; the object brings a concrete one.
-                    if (required != null && GetComponent(required) == null && !required.IsAbstract && required != typeof(Collider2D)) AddComponent(required);
-                }
+                // Collider2D itself is a base that Unity cannot add; the object brings a concrete one.
+                var required = require.m_Type0;
+                if (GetComponent(required) == null && !required.IsAbstract && required != typeof(Collider2D)) AddComponent(required);
             }
             return AddComponentRaw(componentType);
         }
@@ -109,7 +107,6 @@ namespace UnityEngine
             var component = (Component)Activator.CreateInstance(componentType, true);
             component.owner = this;
             components.Add(component);
-            component.OnAttached();
             Headless.Runtime.ComponentAdded(component);
             return component;
         }

@@ -202,7 +202,6 @@ namespace UnityEngine.Headless
                     Forget(mb);
                 }
                 component.owner.components.Remove(component);
-                component.OnRemoved();
             }
             obj.destroyed = true;
         }
@@ -214,7 +213,6 @@ namespace UnityEngine.Headless
             {
                 var mb = c as MonoBehaviour;
                 if (mb != null) Forget(mb);
-                c.OnRemoved();
                 c.destroyed = true;
             }
             go.destroyed = true;
