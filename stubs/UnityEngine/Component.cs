@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine.Component): a plain headless replacement, not the engine.
-
 namespace UnityEngine
 {
     public class Component : Object
