@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Model;
+using Assets.Scripts.System.Controllers;
+using Assets.Scripts.System.Features.Configs;
+using Assets.Scripts.System.Features.Perks;
+using Assets.Scripts.System.Features.Perks.Objects;
+using Assets.Scripts.System.Models.Spacecraft;
+using Assets.Scripts.System.Models.Weapons;
+using UnityEngine;
+using UnityEngine.Headless;
+using Xunit;
+
+namespace Tests.Features
+{
+    public class PerkTests
+    {
+        private static Spacecraft Ship(float damage, float fireRate)
+        {
+            var spacecraft = new Spacecraft {Name = "Mole", Health = 100, InitialHealth = 100, MaxHealth = 100, Speed = 5, InitialSpeed = 5};
+            spacecraft.Arsenal.Add(new WeaponSlot {Weapon = new Weapon {Name = "Cannon", FireRate = fireRate, Projectile = new Projectile {Damage = damage}}});
+            return spacecraft;
+        }
+
+        private static PerkController Controller(params IPerk[] perks)
+        {
+            var controller = new PerkController {Perks = new List<IPerk>(perks)};
+            controller.EnsurePerks();
+            return controller;
+        }
+
+        [Fact]
+        public void StatsPerkChangesTheSpacecraftUntilRemoved()
+        {
+            Player.Reset();
+            var spacecraft = Ship(10, 2);
+            var weapon = spacecraft.Arsenal[0].Weapon;
+            var perk = new SpacecraftUpDamage30Health30Speed30FireRate20Perk();
+            var controller = Controller(perk);
+            controller.Configure(new SpacecraftFeatureConfig(spacecraft, new GameObject("player")));
+
+            controller.ActivatePerk(perk);
+            controller.ActivatePerks();
+
+            // Health +30%, fire rate +20%, speed +30%, damage +30%, as its constructor says.
+            Assert.Equal(130f, spacecraft.Health, 3);
+            Assert.Equal(130f, spacecraft.MaxHealth.Value, 3);
+            Assert.Equal(6.5f, spacecraft.Speed, 3);
+            Assert.Equal(13f, weapon.Projectile.Damage, 3);
+            Assert.Equal(2.4f, weapon.FireRate, 3);
+
+            controller.RemovePerk(perk);
+
+            Assert.Empty(controller.ActivePerks);
+            Assert.Equal(100f, spacecraft.Health, 3);
+            Assert.Equal(5f, spacecraft.Speed, 3);
+            Assert.Equal(10f, weapon.Projectile.Damage, 3);
+            Assert.Equal(2f, weapon.FireRate, 3);
+        }
+
+        [Fact]
+        public void OneTimePerkCountsItsActivations()
+        {
+            var ram = new FactoryBoostRamPerk();
+            var controller = Controller(ram);
+            var container = new PerkContainer {PerkController = controller};
+
+            controller.ActivatePerk(ram);
+            controller.ActivatePerk(ram);
+
+            Assert.Single(controller.ActivePerks);
+            Assert.Equal(2, ram.ActiveCount);
+            Assert.Equal(16, container.RamAddition);
+
+            controller.RemovePerk(ram);
+            Assert.Equal(8, container.RamAddition);
+        }
+
+        [Fact]
+        public void PerkIsOfferedUntilItsLimitAndUnlocksItsDependants()
+        {
+            var first = new SpacecraftUpDamage10Perk();
+            var second = new SpacecraftUpDamage20Perk();
+            var controller = Controller(first, second);
+
+            Assert.False(second.CanBeUnlocked(controller.ActivePerks));
+            controller.ActivatePerk(first);
+            Assert.True(second.CanBeUnlocked(controller.ActivePerks));
+
+            controller.ActivatePerk(second);
+            // SpacecraftUpDamage20Perk stacks once only.
+            Assert.False(second.CanBePicked());
+        }
+    }
+}
