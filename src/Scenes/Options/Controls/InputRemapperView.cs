@@ -15,6 +15,7 @@ using Assets.Scripts.System.Services;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.Scenes.Options.Models;
 using Assets.Scripts.Scenes.StellarNet.Controls;
+using Assets.Scripts.Scenes.Components.Ui;
 using Assets.Scripts.Scenes.Components.Ui.Primitives;
 using Assets.Scripts.System.Helpers;
 using Assets.Scripts.System.Input;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Scenes.StellarNet.Models;
 using Assets.Scripts.System.Controllers;
+using Assets.Scripts.System.Slam.Model;
 
 namespace Assets.Scripts.Scenes.StellarNet.ViewModels
 {

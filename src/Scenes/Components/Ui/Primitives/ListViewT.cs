@@ -49,7 +49,10 @@ namespace Assets.Scripts.Scenes.Components.Ui.Primitives
             set { _panel = value ?? new LockedStackPanel(); }
         }
 
-        public Func<T, GameObject> ItemCreator { get; set; }
+        /// <summary>
+        /// Makes the element of an item: a GameObject, or a component on it.
+        /// </summary>
+        public Func<T, Object> ItemCreator { get; set; }
 
         public GameObject ElementRef { get; set; }
 
@@ -235,7 +238,8 @@ namespace Assets.Scripts.Scenes.Components.Ui.Primitives
 
             foreach (var item in items.ToList())
             {
-                var element = ItemCreator(item);
+                var created = ItemCreator(item);
+                var element = created as GameObject ?? ((Component) created).gameObject;
                 if (element.transform.parent == null)
                 {
                     element.transform.SetParent(transform, false);

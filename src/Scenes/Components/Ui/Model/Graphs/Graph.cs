@@ -24,6 +24,11 @@ namespace Assets.Scripts.Scenes.Components.Ui.Model.Graphs
             get { return _points.LastOrDefault(); }
         }
 
+        public int NrOfPoints
+        {
+            get { return _points.Count; }
+        }
+
         public IEnumerable<GraphLine<T>> Lines
         {
             get { return _lines; }
