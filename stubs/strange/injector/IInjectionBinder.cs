@@ -14,15 +14,9 @@ namespace strange.extensions.injector.api
 
         IInjectionBinding Bind(Type key);
 
-        T GetInstance<T>(object name);
-
         object GetInstance(Type key, object name);
 
         IInjectionBinding GetBinding(Type key, object name);
-
-        void Unbind<T>();
-
-        void Unbind(Type key, object name);
     }
 
     /// <summary>A binder that falls back to a binder shared by every context.</summary>

@@ -40,11 +40,6 @@ namespace strange.extensions.injector.impl
             return (T)GetInstance(typeof(T), null);
         }
 
-        public T GetInstance<T>(object name)
-        {
-            return (T)GetInstance(typeof(T), name);
-        }
-
         public object GetInstance(Type key)
         {
             return GetInstance(key, null);
@@ -63,16 +58,6 @@ namespace strange.extensions.injector.impl
             InjectionBinding binding;
             _bindings.TryGetValue(new BindingKey(key, name), out binding);
             return binding;
-        }
-
-        public void Unbind<T>()
-        {
-            Unbind(typeof(T), null);
-        }
-
-        public void Unbind(Type key, object name)
-        {
-            _bindings.Remove(new BindingKey(key, name));
         }
 
         /// <summary>Builds what a binding gives, injecting through this binder.</summary>
