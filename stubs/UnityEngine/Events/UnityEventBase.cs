@@ -17,9 +17,7 @@ namespace UnityEngine.Events
 
         protected void RemoveDelegate(Delegate call)
         {
-            int index = _listeners.FindIndex(d => d.Equals(call));
-            if (index >= 0)
-                _listeners.RemoveAt(index);
+            _listeners.RemoveAll(d => d.Equals(call));
         }
 
         protected Delegate[] Snapshot()
