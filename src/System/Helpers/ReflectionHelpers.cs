@@ -11,12 +11,14 @@ namespace Assets.Scripts.System.Helpers
     {
         /// <summary>
         /// Every concrete class of the game's assembly that implements or derives from T, public or
-        /// not, in name order.
+        /// not, in name order. Classes that can't be built without arguments (bases that subclasses
+        /// configure through their constructors) are left out.
         /// </summary>
         public static IEnumerable<Type> GetTypesThatImplements<T>()
         {
             return typeof(ReflectionHelpers).Assembly.GetTypes()
-                .Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && typeof(T).IsAssignableFrom(t))
+                .Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && typeof(T).IsAssignableFrom(t)
+                            && t.GetConstructor(Type.EmptyTypes) != null)
                 .OrderBy(t => t.FullName, StringComparer.Ordinal)
                 .ToList();
         }

@@ -13,6 +13,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
     /// </summary>
     public abstract class TurretsOnRightTriangleClassicKeepComingFormationBase : RuntimeMotherFormationFactoryBase
     {
+        private const float TriangleSpeed = 3f;
         private readonly TurretsOnRightClassicKeepComingConfiguration _configuration;
 
         [Inject]
@@ -31,9 +32,15 @@ namespace Assets.Scripts.System.Level.FormationFactories
         public override IFormationSpawner CreateFormation(LevelGenerationOptions options, FormationAutoConfigOptions config)
         {
             Mothers = new List<IFormationSpawner> { GetTurretFormation(options, config) };
+            // The triangle ships take their speed and firing from the configuration they are given.
+            var triangleConfiguration = new FormationConfiguration
+            {
+                TargetSpeed = TriangleSpeed,
+                EnemyFiringConfiguration = _configuration.EnemyFiringConfiguration
+            };
             Spawners = new List<FormationFactoryHelpersBase>
             {
-                TriangleFormation,
+                new FormationConfigurationAdapterFormation<FormationConfiguration>(triangleConfiguration, TriangleFormation),
                 ClassicSpacecraftFormation
             };
             SetDelays(_configuration.SpawnDelay);
