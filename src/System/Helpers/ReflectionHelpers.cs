@@ -11,13 +11,8 @@ namespace Assets.Scripts.System.Helpers
     {
         /// <summary>
         /// Every concrete class of the game's assembly that implements or derives from T, public or
-<<<<<<< HEAD
-        /// not, in name order. Classes that can't be built without arguments (bases that subclasses
-        /// configure through their constructors) are left out.
-=======
         /// not, and that can be built with no arguments, in name order. Bases that take their
         /// values from subclasses (and classes whose only constructor is not public) are left out.
->>>>>>> main
         /// </summary>
         public static IEnumerable<Type> GetTypesThatImplements<T>()
         {
