@@ -55,10 +55,11 @@ namespace Assets.Scripts.System.Slam
         }
 
         /// <summary>
-        /// The database keeps no spawn table, so spawns are not recorded here.
+        /// Counts an enemy's appearance under its name (bosses apart) and its model.
         /// </summary>
         public void SpacecraftSpawn(Spacecraft spacecraft)
         {
+            Database.SpacecraftMetrics.Spawn(spacecraft);
         }
 
         public void LevelStart(LevelDetails lvl)
@@ -159,8 +160,20 @@ namespace Assets.Scripts.System.Slam
             Database.FormationMetrics.Formations = formations;
         }
 
+        /// <summary>
+        /// Missions offered count as seen, completed ones as done.
+        /// </summary>
         public void ReportMissions(bool completed, params IMission[] missions)
         {
+            if (completed)
+            {
+                foreach (var mission in missions)
+                    Database.FeatureMetrics.MissionsCounter.DeclareAction(mission);
+            }
+            else
+            {
+                Database.FeatureMetrics.MissionsCounter.DeclareAppearance(missions.Cast<object>().ToArray());
+            }
         }
 
         public void ReportCartdridge(bool used, int count, params Cartdridge[] cartdridges)

@@ -15,6 +15,7 @@ namespace Assets.Scripts.System.Slam.Model
             GameMetrics = new GameMetrics();
             FormationMetrics = new FormationMetrics();
             LevelMetrics = new LevelMetrics();
+            SpacecraftMetrics = new SpacecraftMetrics();
         }
 
         public PlayerMetrics PlayerMetrics { get; set; }
@@ -24,6 +25,7 @@ namespace Assets.Scripts.System.Slam.Model
         public GameMetrics GameMetrics { get; set; }
         public FormationMetrics FormationMetrics { get; set; }
         public LevelMetrics LevelMetrics { get; set; }
+        public SpacecraftMetrics SpacecraftMetrics { get; set; }
 
         /// <summary>
         /// Clears the recorded statistics but keeps the options, the completed achievements and
@@ -39,6 +41,7 @@ namespace Assets.Scripts.System.Slam.Model
             GameMetrics = new GameMetrics();
             FormationMetrics = new FormationMetrics();
             LevelMetrics = new LevelMetrics();
+            SpacecraftMetrics = new SpacecraftMetrics();
         }
     }
 }
