@@ -139,10 +139,26 @@ namespace Assets.Scripts.Scenes.Components.MainData
             InjectionBinder.Bind<GameInitializer>().ToSingleton().CrossContext();
         }
 
+        /// <summary>
+        /// The audio service with its four sources (background, sfx, laser, misc and explosions),
+        /// given before it is enabled, since enabling it starts the menu music.
+        /// </summary>
+        private AudioServiceView CreateAudioService()
+        {
+            _mainData.SetActive(false);
+            var audio = _mainData.AddComponent<AudioServiceView>();
+            audio._bgAudio = _mainData.AddComponent<AudioSource>();
+            audio._sfxAudio = _mainData.AddComponent<AudioSource>();
+            audio._laserAudio = _mainData.AddComponent<AudioSource>();
+            audio._miscAndExplosionsAudio = _mainData.AddComponent<AudioSource>();
+            _mainData.SetActive(true);
+            return audio;
+        }
+
         private void Services()
         {
             // The audio service lives on the main data object, so that it plays across scenes.
-            InjectionBinder.Bind<IAudioService>().ToValue(_mainData.AddComponent<AudioServiceView>()).CrossContext();
+            InjectionBinder.Bind<IAudioService>().ToValue(CreateAudioService()).CrossContext();
             InjectionBinder.Bind<IInputManager>().To<PcInputManager>().ToSingleton().CrossContext();
             InjectionBinder.Bind<IMessageBoxService>().To<MessageBoxService>().ToSingleton().CrossContext();
             InjectionBinder.Bind<IAnalyticsService>().To<LoggingAnalyticsService>().ToSingleton().CrossContext();
