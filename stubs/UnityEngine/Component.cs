@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine.Component): a plain headless replacement, not the engine.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -67,14 +65,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value)
         {
             owner.SendMessage(methodName, value);
-        }
-
-        internal virtual void OnAttached()
-        {
-        }
-
-        internal virtual void OnRemoved()
-        {
         }
     }
 }
