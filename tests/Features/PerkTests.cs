@@ -76,19 +76,20 @@ namespace Tests.Features
         }
 
         [Fact]
-        public void PerkIsOfferedUntilItsLimitAndUnlocksItsDependants()
+        public void PickedPerkUnlocksItsDependantWhichIsOfferedUntilItsLimit()
         {
             var first = new SpacecraftUpDamage10Perk();
             var second = new SpacecraftUpDamage20Perk();
             var controller = Controller(first, second);
 
-            Assert.False(second.CanBeUnlocked(controller.ActivePerks));
             controller.ActivatePerk(first);
-            Assert.True(second.CanBeUnlocked(controller.ActivePerks));
+            // SpacecraftUpDamage20Perk waits for SpacecraftUpDamage10Perk and appears from level 20 of 100.
+            Assert.Empty(controller.GetLevelPerks(10, 3, 100));
+            Assert.Equal(new IPerk[] {second}, controller.GetLevelPerks(20, 3, 100));
 
+            // It stacks once only.
             controller.ActivatePerk(second);
-            // SpacecraftUpDamage20Perk stacks once only.
-            Assert.False(second.CanBePicked());
+            Assert.Empty(controller.GetLevelPerks(20, 3, 100));
         }
     }
 }
