@@ -27,16 +27,13 @@ namespace Tests.Input
         }
 
         /// <summary>
-        /// What GameControllerInterfaceBroker.Start sets up when the game starts.
+        /// The game's start: the main data object's controller broker sets the keyboard up.
         /// </summary>
         private void StartKeyboard()
         {
-            _keyboard = new RemappedUnityInterfaceDescriptor { Factory = () => new UnityControllerDefaultInterface() };
-            InputController.SetDefaultInterface(_keyboard, new Dictionary<string, int>
-            {
-                {"FireProjectile", 0}, {"FireConsumable", 0}, {"CycleConsumable", 0}, {"Dash", 0},
-                {"StartMenu", 0}, {"Submit", 1}, {"Cancel", 1}
-            });
+            new GameObject("MainData").AddComponent<GameControllerInterfaceBroker>();
+            Player.Step();
+            _keyboard = (RemappedUnityInterfaceDescriptor) InputController.ActiveInterfaceDescriptor;
         }
 
         private static void Hold(KeyCode key, bool down, int frames = 1)

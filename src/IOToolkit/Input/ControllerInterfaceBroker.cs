@@ -13,7 +13,7 @@ namespace Assets.Scripts.IOToolkit.Input {
         /// <summary>
         /// Seconds between two looks at the connected controllers.
         /// </summary>
-        private const float PollInterval = 1f;
+        private const float PollInterval = 5f;
 
         private readonly List<InputInterfaceDescriptor> _descriptors = new List<InputInterfaceDescriptor>();
         private readonly Dictionary<string, InputInterfaceDescriptor> _connected = new Dictionary<string, InputInterfaceDescriptor>();

@@ -25,6 +25,7 @@ using Assets.Scripts.System.Modules;
 using Assets.Scripts.System.Modules.Navigation;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Pathing;
+using Assets.Scripts.System.Input;
 using Assets.Scripts.System.Services;
 using Assets.Scripts.System.Slam.Milestones;
 using Assets.Scripts.System.Slam.Milestones.Reporter;
@@ -136,6 +137,8 @@ namespace Assets.Scripts.Scenes.Components.MainData
         {
             // The audio service lives on the main data object, so that it plays across scenes.
             InjectionBinder.Bind<IAudioService>().ToValue(_mainData.AddComponent<AudioServiceView>()).CrossContext();
+            // The controller broker sets the keyboard up and connects pads, for every scene.
+            _mainData.AddComponent<GameControllerInterfaceBroker>();
             InjectionBinder.Bind<IInputManager>().To<PcInputManager>().ToSingleton().CrossContext();
             InjectionBinder.Bind<IMessageBoxService>().To<MessageBoxService>().ToSingleton().CrossContext();
             InjectionBinder.Bind<IAnalyticsService>().To<LoggingAnalyticsService>().ToSingleton().CrossContext();
