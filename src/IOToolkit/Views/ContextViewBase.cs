@@ -83,9 +83,10 @@ namespace Assets.Scripts.IOToolkit.Views
         /// <summary>
         /// Binds every given type, and the collection that gets one instance of each of them through
         /// the resolver params bound under the given name. The collection is one singleton, injected
-        /// as itself and as a list of the items.
+        /// as itself and as a list of the items. With crossContext the bindings are shared by every
+        /// context.
         /// </summary>
-        public void InjectCollection<TItem, TCollection>(IEnumerable<Type> types, string name)
+        public void InjectCollection<TItem, TCollection>(IEnumerable<Type> types, string name, bool crossContext = false)
             where TCollection : InjectionResolverCollection<TItem>
         {
             var typeList = new List<Type>(types);
@@ -93,23 +94,31 @@ namespace Assets.Scripts.IOToolkit.Views
             {
                 if (InjectionBinder.GetBinding(type, null) == null)
                 {
-                    InjectionBinder.Bind(type);
+                    Share(InjectionBinder.Bind(type), crossContext);
                 }
             }
 
-            InjectionBinder.Bind<InjectionResolverParams>()
+            Share(InjectionBinder.Bind<InjectionResolverParams>()
                 .ToValue(new InjectionResolverParams(typeList, InjectionBinder))
-                .ToName(name);
-            InjectionBinder.Bind<TCollection>().Bind<List<TItem>>().To<TCollection>().ToSingleton();
+                .ToName(name), crossContext);
+            Share(InjectionBinder.Bind<TCollection>().Bind<List<TItem>>().To<TCollection>().ToSingleton(), crossContext);
         }
 
         /// <summary>
-        /// InjectCollection over every concrete type that implements TItem.
+        /// InjectCollection over every class that implements TItem.
         /// </summary>
-        public void InjectCollectionOfType<TItem, TCollection>(string name)
+        public void InjectCollectionOfType<TItem, TCollection>(string name, bool crossContext = false)
             where TCollection : InjectionResolverCollection<TItem>
         {
-            InjectCollection<TItem, TCollection>(ReflectionHelpers.GetTypesThatImplements<TItem>(), name);
+            InjectCollection<TItem, TCollection>(ReflectionHelpers.GetTypesThatImplements<TItem>(), name, crossContext);
+        }
+
+        private static void Share(IInjectionBinding binding, bool crossContext)
+        {
+            if (crossContext)
+            {
+                binding.CrossContext();
+            }
         }
 
         private class SceneContext : Context

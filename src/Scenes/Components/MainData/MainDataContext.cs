@@ -40,8 +40,9 @@ namespace Assets.Scripts.Scenes.Components.MainData
     /// <summary>
     /// Base of every scene context. The first one binds the game's main data (controllers,
     /// services, storages, view models) once, in a binder shared by every later context, on an
-    /// object that outlives scene loads, and loads the game's data. Each context binds its own
-    /// signals, level-scoped helpers and the injected collections.
+    /// object that outlives scene loads, with the game's signals and collections, and loads the
+    /// game's data. Each context binds its own helpers: the collision handlers, the object
+    /// controllers and the injection proxies.
     /// </summary>
     public abstract class MainDataContext : ContextViewBase
     {
@@ -86,11 +87,11 @@ namespace Assets.Scripts.Scenes.Components.MainData
                 Storages();
                 Factories();
                 ViewModels();
+                Signals();
+                Collections();
             }
 
-            Signals();
             SceneClasses();
-            Collections();
         }
 
         /// <summary>
@@ -174,6 +175,8 @@ namespace Assets.Scripts.Scenes.Components.MainData
         private void Factories()
         {
             InjectionBinder.Bind<WaveGenerator>().ToSingleton().CrossContext();
+            // Cleared by the level state controller at each level start.
+            InjectionBinder.Bind<SpacecraftMapper>().ToSingleton().CrossContext();
             InjectionBinder.Bind<PathFactory>().ToSingleton().CrossContext();
             InjectionBinder.Bind<ProjectilePatternFactory>().ToSingleton().CrossContext();
             InjectionBinder.Bind<WeaponsModuleFactory>().ToSingleton().CrossContext();
@@ -200,16 +203,17 @@ namespace Assets.Scripts.Scenes.Components.MainData
         }
 
         /// <summary>
-        /// One of each signal a scene, shared by all who inject it there.
+        /// One of each game signal, shared by all who inject it; what a signal does in a level it
+        /// reaches through injection proxies.
         /// </summary>
         private void Signals()
         {
-            InjectionBinder.Bind<PlayerCreatedSignal>().ToSingleton();
-            InjectionBinder.Bind<PlayerDiedSignal>().ToSingleton();
-            InjectionBinder.Bind<DestroySpacecraftSignal>().ToSingleton();
-            InjectionBinder.Bind<SpacecraftTookDamageSignal>().ToSingleton();
-            InjectionBinder.Bind<PlayerTookDamageSignal>().ToSingleton();
-            InjectionBinder.Bind<EnemyTookDamageSignal>().ToSingleton();
+            InjectionBinder.Bind<PlayerCreatedSignal>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<PlayerDiedSignal>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<DestroySpacecraftSignal>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<SpacecraftTookDamageSignal>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<PlayerTookDamageSignal>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<EnemyTookDamageSignal>().ToSingleton().CrossContext();
         }
 
         /// <summary>
@@ -218,8 +222,10 @@ namespace Assets.Scripts.Scenes.Components.MainData
         /// </summary>
         private void SceneClasses()
         {
-            InjectionBinder.Bind<SpacecraftMapper>().ToSingleton();
             InjectionBinder.Bind<CollisionHandlerDispatcher>().ToSingleton();
+            InjectCollectionOfType<ICollisionHandler, CollisionHandlerFactoryCollection>(CollisionHandlerFactoryCollection.InjectionName);
+            InjectionBinder.Bind<GameObjectController>().ToSingleton();
+            InjectionBinder.Bind<UiCreatorController>().ToSingleton();
             InjectionBinder.Bind<InjectionProxy<WaveController>>();
             InjectionBinder.Bind<InjectionProxy<SpawnController>>();
             InjectionBinder.Bind<InjectionProxy<LevelStateController>>();
@@ -227,17 +233,17 @@ namespace Assets.Scripts.Scenes.Components.MainData
         }
 
         /// <summary>
-        /// The collections filled with one instance of every class that implements their item type.
+        /// The game's collections, filled with one instance of every class that implements their
+        /// item type; what those instances do in a level they reach through injection proxies.
         /// </summary>
         private void Collections()
         {
-            InjectCollectionOfType<IFormationFactory, FormationCollection>(FormationCollection.InjectionName);
-            InjectCollectionOfType<IConsumable, ConsumableCollection>(ConsumableCollection.ConsumablesInjectionResolverName);
-            InjectCollectionOfType<ILevelComponent, LevelComponentCollection>(LevelComponentCollection.LevelComponentInjectionResolverName);
-            InjectCollectionOfType<ICollisionHandler, CollisionHandlerFactoryCollection>(CollisionHandlerFactoryCollection.InjectionName);
-            InjectCollectionOfType<IPerk, PerkCollection>(PerkCollection.InjectionName);
-            InjectCollectionOfType<IMission, MissionCollection>(MissionCollection.InjectionName);
-            InjectCollectionOfType<IAchievement, AchievementCollection>(AchievementCollection.InjectionName);
+            InjectCollectionOfType<IFormationFactory, FormationCollection>(FormationCollection.InjectionName, true);
+            InjectCollectionOfType<IConsumable, ConsumableCollection>(ConsumableCollection.ConsumablesInjectionResolverName, true);
+            InjectCollectionOfType<ILevelComponent, LevelComponentCollection>(LevelComponentCollection.LevelComponentInjectionResolverName, true);
+            InjectCollectionOfType<IPerk, PerkCollection>(PerkCollection.InjectionName, true);
+            InjectCollectionOfType<IMission, MissionCollection>(MissionCollection.InjectionName, true);
+            InjectCollectionOfType<IAchievement, AchievementCollection>(AchievementCollection.InjectionName, true);
         }
     }
 }
