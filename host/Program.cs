@@ -1,10 +1,96 @@
+// The host example: the Unity player's part, and no more. It points the engine stand-in at the
+// repository's data, loads the first scene (or --scene NAME), feeds Input from an input script and
+// runs frames at a fixed step until the game quits or --frames N is reached.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Headless;
+
 namespace Host
 {
     public static class Program
     {
+        public const string FirstScene = "MainData";
+
         public static int Main(string[] args)
         {
+            var scene = FirstScene;
+            var frames = 3600;
+            string inputFile = null;
+            for (var i = 0; i < args.Length; i++)
+            {
+                switch (args[i])
+                {
+                    case "--scene": scene = args[++i]; break;
+                    case "--frames": frames = int.Parse(args[++i]); break;
+                    case "--input": inputFile = args[++i]; break;
+                    default:
+                        Console.Error.WriteLine("usage: host [--scene NAME] [--frames N] [--input FILE]");
+                        return 2;
+                }
+            }
+
+            var input = inputFile == null ? new List<InputEvent>() : InputEvent.Read(File.ReadAllLines(inputFile));
+            Start(scene);
+            Run(frames, input);
+            Console.WriteLine("stopped after " + Player.FrameCount + " frames" + (Player.QuitRequested ? " (quit)" : ""));
             return 0;
+        }
+
+        /// <summary>Resets the engine, registers the scene table and loads the scene, printing scene changes.</summary>
+        public static void Start(string scene)
+        {
+            Player.Reset();
+            Player.SceneLoaded += name => Console.WriteLine("scene loaded: " + name);
+            Player.SceneUnloaded += name => Console.WriteLine("scene unloaded: " + name);
+            SceneTable.Register();
+            Player.LoadScene(scene);
+        }
+
+        /// <summary>Runs frames, applying each input event at the start of its frame.</summary>
+        public static void Run(int frames, IList<InputEvent> input)
+        {
+            var next = 0;
+            for (var frame = 1; frame <= frames && !Player.QuitRequested; frame++)
+            {
+                for (; next < input.Count && input[next].Frame <= frame; next++)
+                    input[next].Apply();
+                Player.Step();
+            }
+        }
+    }
+
+    /// <summary>One line of an input script: <c>frame name down|up</c>, name a KeyCode or a button.</summary>
+    public class InputEvent
+    {
+        public int Frame;
+        public string Name;
+        public bool Down;
+
+        public static List<InputEvent> Read(IEnumerable<string> lines)
+        {
+            var events = new List<InputEvent>();
+            foreach (var raw in lines)
+            {
+                var line = raw.Trim();
+                if (line.Length == 0 || line.StartsWith("#")) continue;
+                var parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length != 3 || (parts[2] != "down" && parts[2] != "up"))
+                    throw new FormatException("input line is not 'frame name down|up': " + line);
+                events.Add(new InputEvent { Frame = int.Parse(parts[0]), Name = parts[1], Down = parts[2] == "down" });
+            }
+            return events.OrderBy(e => e.Frame).ToList();
+        }
+
+        public void Apply()
+        {
+            KeyCode key;
+            if (Enum.TryParse(Name, out key))
+                Player.SetKey(key, Down);
+            else
+                Player.SetButton(Name, Down);
         }
     }
 }

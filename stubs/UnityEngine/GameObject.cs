@@ -104,11 +104,25 @@ namespace UnityEngine
                 components[0] = rect;
                 return rect;
             }
-            var component = (Component)Activator.CreateInstance(componentType, true);
+            var component = CreateComponent(componentType);
             component.owner = this;
             components.Add(component);
             Headless.Runtime.ComponentAdded(component);
             return component;
+        }
+
+        // A script whose only constructor has optional parameters is made with their defaults.
+        private static Component CreateComponent(Type type)
+        {
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            if (type.GetConstructor(flags, null, Type.EmptyTypes, null) != null) return (Component)Activator.CreateInstance(type, true);
+            foreach (var ctor in type.GetConstructors(flags))
+            {
+                var parameters = ctor.GetParameters();
+                if (Array.TrueForAll(parameters, p => p.IsOptional))
+                    return (Component)ctor.Invoke(Array.ConvertAll(parameters, p => p.DefaultValue));
+            }
+            return (Component)Activator.CreateInstance(type, true);
         }
 
         public T GetComponent<T>()
