@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace Assets.Scripts.System.Helpers
 {
@@ -11,24 +10,15 @@ namespace Assets.Scripts.System.Helpers
     public static class ReflectionHelpers
     {
         /// <summary>
-<<<<<<< HEAD
-        /// Every class of the game's assembly that implements or derives from T and can be built
-        /// (not abstract, with a constructor that takes nothing), public or not, in name order.
-=======
         /// Every concrete class of the game's assembly that implements or derives from T, public or
         /// not, and that can be built with no arguments, in name order. Bases that take their
         /// values from subclasses (and classes whose only constructor is not public) are left out.
->>>>>>> features
         /// </summary>
         public static IEnumerable<Type> GetTypesThatImplements<T>()
         {
             return typeof(ReflectionHelpers).Assembly.GetTypes()
                 .Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && typeof(T).IsAssignableFrom(t)
-<<<<<<< HEAD
-                            && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
-=======
                             && t.GetConstructor(Type.EmptyTypes) != null)
->>>>>>> features
                 .OrderBy(t => t.FullName, StringComparer.Ordinal)
                 .ToList();
         }
