@@ -48,10 +48,5 @@ namespace Assets.Scripts.System.Models
         {
             return new Interval(value);
         }
-
-        public override string ToString()
-        {
-            return HasValue ? Start.ToString() : string.Format("[{0}, {1}]", Start, End);
-        }
     }
 }

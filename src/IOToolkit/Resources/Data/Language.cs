@@ -14,10 +14,5 @@ namespace Assets.Scripts.IOToolkit.Resources.Data
 
         public string Name { get; private set; }
         public string Locale { get; private set; }
-
-        public override string ToString()
-        {
-            return Name;
-        }
     }
 }

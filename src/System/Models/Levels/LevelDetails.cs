@@ -48,10 +48,5 @@ namespace Assets.Scripts.System.Models.Levels
         {
             get { return LevelType != LevelType.Regular; }
         }
-
-        public override string ToString()
-        {
-            return string.Format("{0} ({1}, {2})", Name, LevelType, Difficulty);
-        }
     }
 }
