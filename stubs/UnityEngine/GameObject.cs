@@ -86,11 +86,9 @@ namespace UnityEngine
         {
             foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (var required in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
-                {
-                    // Collider2D itself is a base that Unity cannot add; the object brings a concrete one.
-                    if (required != null && GetComponent(required) == null && !required.IsAbstract && required != typeof(Collider2D)) AddComponent(required);
-                }
+                // Collider2D itself is a base that Unity cannot add; the object brings a concrete one.
+                var required = require.m_Type0;
+                if (GetComponent(required) == null && !required.IsAbstract && required != typeof(Collider2D)) AddComponent(required);
             }
             return AddComponentRaw(componentType);
         }
@@ -106,12 +104,25 @@ namespace UnityEngine
                 components[0] = rect;
                 return rect;
             }
-            var component = (Component)Activator.CreateInstance(componentType, true);
+            var component = CreateComponent(componentType);
             component.owner = this;
             components.Add(component);
-            component.OnAttached();
             Headless.Runtime.ComponentAdded(component);
             return component;
+        }
+
+        // A script whose only constructor has optional parameters is made with their defaults.
+        private static Component CreateComponent(Type type)
+        {
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            if (type.GetConstructor(flags, null, Type.EmptyTypes, null) != null) return (Component)Activator.CreateInstance(type, true);
+            foreach (var ctor in type.GetConstructors(flags))
+            {
+                var parameters = ctor.GetParameters();
+                if (Array.TrueForAll(parameters, p => p.IsOptional))
+                    return (Component)ctor.Invoke(Array.ConvertAll(parameters, p => p.DefaultValue));
+            }
+            return (Component)Activator.CreateInstance(type, true);
         }
 
         public T GetComponent<T>()
