@@ -72,7 +72,7 @@ namespace Tests.Screens
             Assert.Equal(0f, volume, 3);
         }
 
-        private class CountingAudio : IAudioService
+        internal class CountingAudio : IAudioService
         {
             public int UiSounds;
 
