@@ -23,7 +23,22 @@ namespace Tests.Controllers
         [Fact]
         public void LevelSpawnsThePlayerAndAProjectileHitKillsAnEnemyThatTheWaveCounts()
         {
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "level-" + Guid.NewGuid()));
+            var root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "level-" + Guid.NewGuid())).FullName;
+            var previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(root, "data"));
+            try
+            {
+                PlayLevel();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("GAME_DATA_DIR", previousDataDir);
+                Directory.Delete(root, true);
+            }
+        }
+
+        private static void PlayLevel()
+        {
             Player.Reset();
 
             var player = new Spacecraft { Name = "Mole", Health = 100, InitialHealth = 100, Slots = new Slots(), Loadout = new Loadout(), Arsenal = new Arsenal() };
