@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Assets.Scripts.Scenes.Levels;
 using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Model;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Level;
@@ -12,77 +13,102 @@ using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Levels;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
+using strange.extensions.injector.api;
 using UnityEngine;
 using UnityEngine.Headless;
 using Xunit;
 
 namespace Tests.Controllers
 {
-    public class LevelPlayTests
+    public class LevelPlayTests : IDisposable
     {
-        [Fact]
-        public void LevelSpawnsThePlayerAndAProjectileHitKillsAnEnemyThatTheWaveCounts()
+        private readonly string _root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "level-" + Guid.NewGuid())).FullName;
+        private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+
+        private readonly Spacecraft _player = new Spacecraft { Name = "Mole", Health = 100, InitialHealth = 100, Slots = new Slots(), Loadout = new Loadout(), Arsenal = new Arsenal() };
+
+        private readonly Spacecraft _enemy = new Spacecraft
         {
-            var root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "level-" + Guid.NewGuid())).FullName;
-            var previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(root, "data"));
-            try
-            {
-                PlayLevel();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("GAME_DATA_DIR", previousDataDir);
-                Directory.Delete(root, true);
-            }
+            Name = "BulletMinion", Health = 10, InitialHealth = 10, Slots = new Slots(), Loadout = new Loadout(), Arsenal = new Arsenal(),
+            EnemyConfiguration = new EnemyConfiguration { Point = new Vector3(4, 0, 0) }
+        };
+
+        public LevelPlayTests()
+        {
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(_root, "data"));
+            Player.Reset();
         }
 
-        private static void PlayLevel()
+        public void Dispose()
         {
-            Player.Reset();
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _previousDataDir);
+            Directory.Delete(_root, true);
+        }
 
-            var player = new Spacecraft { Name = "Mole", Health = 100, InitialHealth = 100, Slots = new Slots(), Loadout = new Loadout(), Arsenal = new Arsenal() };
-            var enemy = new Spacecraft { Name = "BulletMinion", Health = 10, InitialHealth = 10, Slots = new Slots(), Loadout = new Loadout(), Arsenal = new Arsenal(),
-                                         EnemyConfiguration = new EnemyConfiguration { Point = new Vector3(4, 0, 0) } };
+        /// <summary>
+        /// Starts the level scene with the player and one wave holding the enemy.
+        /// </summary>
+        private IInjectionBinder StartLevel()
+        {
             LevelController.NextLevelConfiguration = new LevelConfiguration
             {
-                PlayerSpacecraft = player,
+                PlayerSpacecraft = _player,
                 LevelDetails = new LevelDetails(),
                 WaveConfiguration = new WaveConfiguration
                 {
                     LevelDetails = new LevelDetails(),
-                    Waves = new List<IFormationSpawner> { new SpawnAllAtOnceFormationSpawner(0, enemy) }
+                    Waves = new List<IFormationSpawner> { new SpawnAllAtOnceFormationSpawner(0, _enemy) }
                 }
             };
-
             Player.RegisterScene("Level", () => new GameObject("LevelsContext").AddComponent<LevelsContext>());
             Player.LoadScene("Level");
             Player.RunFrames(5);
+            return InjectionProxyContainer.CurrentContainer;
+        }
 
-            var binder = InjectionProxyContainer.CurrentContainer;
+        [Fact]
+        public void LevelSpawnsThePlayerAndAProjectileHitKillsAnEnemyThatTheWaveCounts()
+        {
+            var binder = StartLevel();
             var mapper = binder.GetInstance<SpacecraftMapper>();
             var waves = binder.GetInstance<WaveController>();
 
             // The level start spawned the player, and the first wave its enemy.
             Assert.NotNull(mapper.Player);
-            Assert.Same(player, mapper.Player.Spacecraft);
+            Assert.Same(_player, mapper.Player.Spacecraft);
             Assert.Equal("Player", mapper.Player.tag);
-            var enemyView = mapper.Views[enemy];
+            var enemyView = mapper.Views[_enemy];
             Assert.Equal(1, waves.ShipsOnScreen);
 
             // Two W.A.S.P. shots (5 damage each) fired by the player onto the enemy.
             var spawner = binder.GetInstance<SpawnController>();
             var weapon = binder.GetInstance<WeaponController>().GetNewWeapon("W.A.S.P.");
             Shoot(spawner, weapon, mapper.Player.gameObject, enemyView.transform.position);
-            Assert.Equal(5f, enemy.Health);
-            Assert.True(waves.SpacecraftIsAlive(enemy));
+            Assert.Equal(5f, _enemy.Health);
+            Assert.True(waves.SpacecraftIsAlive(_enemy));
 
             Shoot(spawner, weapon, mapper.Player.gameObject, enemyView.transform.position);
-            Assert.True(enemy.Health <= 0f);
-            Assert.False(waves.SpacecraftIsAlive(enemy));
+            Assert.True(_enemy.Health <= 0f);
+            Assert.False(waves.SpacecraftIsAlive(_enemy));
             Assert.Equal(0, waves.ShipsOnScreen);
             // The destroyed ship explodes: its collider is off, so it takes no more hits.
             Assert.False(enemyView.GetComponent<Collider2D>().enabled);
+        }
+
+        [Fact]
+        public void HoldingFireMakesThePlayerShipFireItsWeapons()
+        {
+            _player.Slots.Add(new Slot());
+            _player.Arsenal.Add(new WeaponSlot { Slot = _player.Slots[0], Weapon = new Weapon { Name = "W.A.S.P.", Type = WeaponType.Cannon, FireRate = 4, Projectile = new Projectile { Name = "Cannon", Damage = 5, Speed = 12, Lifetime = 2 } } });
+            var weapon = _player.Arsenal[0].Weapon;
+            StartLevel();
+            Assert.Equal(0f, weapon.NextFireTime);
+
+            Player.SetKey(KeyCode.X, true);
+            Player.RunFrames(3);
+
+            // The projectile was spawned and the weapon now waits for its fire rate.
+            Assert.True(weapon.NextFireTime > Time.time);
         }
 
         private static void Shoot(SpawnController spawner, Weapon weapon, GameObject source, Vector3 at)
