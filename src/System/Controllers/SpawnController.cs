@@ -77,6 +77,16 @@ namespace Assets.Scripts.System.Controllers
         {
             var view = SpawnBoss<GilgameshView>(gilgamesh, new EnemySpacecraftViewConfigOptions { Spacecraft = gilgamesh });
             view.Gilgamesh = gilgamesh;
+            gilgamesh.GilgameshView = view;
+
+            // The prefab holds the weapons of the visible boss first, then those of the invisible
+            // one; with a single module both states fire through it.
+            var modules = view.GetComponentsInChildren<GilgameshWeaponsModuleView>();
+            if (modules.Length > 0)
+            {
+                view.VisibleWeaponsModule = gilgamesh.VisibleWeaponsModuleView = modules[0];
+                view.InvisibleWeaponsModule = gilgamesh.InvisibleWeaponsModuleView = modules[modules.Length - 1];
+            }
             return view;
         }
 
