@@ -59,6 +59,7 @@ namespace Tests.Input
 
             InputController.Disable();
             Assert.Equal(0f, _input.MoveHorizontal);
+            InputController.Enable();
         }
 
         [Fact]
