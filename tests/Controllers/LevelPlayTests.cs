@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using Assets.Scripts.Scenes.Components.Elements;
 using Assets.Scripts.Scenes.Levels;
 using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Model;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
+using Assets.Scripts.System.Features.Consumables;
 using Assets.Scripts.System.Level;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
@@ -109,6 +112,28 @@ namespace Tests.Controllers
 
             // The projectile was spawned and the weapon now waits for its fire rate.
             Assert.True(weapon.NextFireTime > Time.time);
+        }
+
+        [Fact]
+        public void AConsumableChargeShieldsThePlayerOnceUntilKillPointsEarnAnother()
+        {
+            var binder = StartLevel();
+            var consumables = binder.GetInstance<ConsumableController>();
+            var shield = consumables.Consumables.OfType<SpacecraftShieldConsumable>().First();
+            consumables.ClearUnlockedConsumables();
+            consumables.Unlock(shield);
+
+            // The one charge is spent on a shield around the player; with none left it is refused.
+            Assert.True(consumables.Activate(shield));
+            Assert.NotNull(binder.GetInstance<SpacecraftMapper>().Player.GetComponentInChildren<ShieldView>());
+            shield.Deactivate();
+            Assert.False(consumables.Activate(shield));
+
+            // Kill points buy a new charge once they reach the consumable's price.
+            consumables.IncrementConsumablesPoints(shield.PointsToIncrease);
+            consumables.CheckForCountIncrement();
+            Assert.Equal(1, shield.ActiveCount);
+            Assert.Equal(0f, shield.CurrentPoints);
         }
 
         private static void Shoot(SpawnController spawner, Weapon weapon, GameObject source, Vector3 at)
