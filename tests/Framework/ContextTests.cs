@@ -2,12 +2,14 @@ using System;
 using System.IO;
 using Assets.Scripts.Scenes.Components.GameOver;
 using Assets.Scripts.Scenes.Components.GameOver.Models.Signals;
+using Assets.Scripts.Scenes.Components.LevelEnd;
 using Assets.Scripts.Scenes.Components.Statistics.Models;
 using Assets.Scripts.Scenes.Levels;
 using Assets.Scripts.Scenes.Levels.Ui;
 using Assets.Scripts.System.Controllers;
 using UnityEngine;
 using UnityEngine.Headless;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Tests.Framework
@@ -55,6 +57,24 @@ namespace Tests.Framework
 
             Assert.NotNull(sent);
             Assert.Equal(3, sent.TotalKills);
+        }
+
+        [Fact]
+        public void TheMainDataOutlivesASceneChange()
+        {
+            GameOverContext gameOver = null;
+            LevelEndContext levelEnd = null;
+            Player.RegisterScene("GameOver", () => gameOver = new GameObject("GameOverContext").AddComponent<GameOverContext>());
+            Player.RegisterScene("LevelEnd", () => levelEnd = new GameObject("LevelEndContext").AddComponent<LevelEndContext>());
+            Player.LoadScene("GameOver");
+            Player.RunFrames(1);
+            var metrics = gameOver.InjectionBinder.GetInstance<MetricsController>();
+
+            SceneManager.LoadScene("LevelEnd");
+            Player.RunFrames(1);
+
+            Assert.True(gameOver == null);
+            Assert.Same(metrics, levelEnd.InjectionBinder.GetInstance<MetricsController>());
         }
 
         [Fact]
