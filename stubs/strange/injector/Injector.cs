@@ -15,9 +15,15 @@ namespace strange.extensions.injector.impl
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-        private static readonly Queue<object> Pending = new Queue<object>();
-        private static int _depth;
-        private static bool _draining;
+        // Per thread, so that resolutions on other threads (parallel tests) never mix.
+        [ThreadStatic] private static Queue<object> _pending;
+        [ThreadStatic] private static int _depth;
+        [ThreadStatic] private static bool _draining;
+
+        private static Queue<object> Pending
+        {
+            get { return _pending ?? (_pending = new Queue<object>()); }
+        }
 
         private readonly IInjectionBinder _binder;
 
