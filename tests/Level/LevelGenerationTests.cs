@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Assets.Scripts.Scenes.Levels;
+using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Level;
+using Assets.Scripts.System.Level.FormationFactories;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Levels;
@@ -21,12 +23,12 @@ namespace Tests.Level
     /// formation collection and the level's controllers.
     /// </summary>
     [Collection("Player")]
-    public class WaveGeneratorTests : IDisposable
+    public class LevelGenerationTests : IDisposable
     {
         private readonly string _root = Path.Combine(Path.GetTempPath(), "level-tests-" + Guid.NewGuid().ToString("N"));
         private readonly LevelsContext _context;
 
-        public WaveGeneratorTests()
+        public LevelGenerationTests()
         {
             Directory.CreateDirectory(_root);
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _root);
@@ -89,6 +91,64 @@ namespace Tests.Level
 
             var bossWave = Assert.Single(boss.Waves);
             Assert.Contains(bossWave.GetSpacecrafts(), s => s.Type == SpacecraftType.Boss);
+        }
+
+        [Fact]
+        public void RunMapHoldsTheBossesAndMerchantsTheLevelControllerAsksFor()
+        {
+            var kills = Get<MetricsController>().Metrics.PlayerMetrics.BossKillTable;
+            foreach (var boss in new[] { "Bally", "Babushka", "TheHive", "Mirror", "Gilgamesh" })
+            {
+                kills.Increment(boss);
+            }
+            var levels = Get<LevelController>();
+
+            levels.GenerateGraph();
+
+            Assert.Equal(6, levels.NrOfBosses);
+            Assert.Equal(5, levels.NrOfMerchants);
+            Assert.Equal(levels.NrOfBosses, levels.Map.Count(p => p.Item.IsBossOrFinal));
+            Assert.Equal(levels.NrOfMerchants, levels.Map.Count(p => p.Item.IsMerchant));
+            var end = levels.GraphGenerator.MlEnd;
+            Assert.Same(levels.Map.LastPoint, end);
+            Assert.True(end.Item.IsFinalBoss);
+            // Every level but the last leads on, so the final boss can be reached from anywhere.
+            Assert.All(levels.Map.Where(p => p != end), p => Assert.NotEmpty(p.Connections));
+        }
+
+        [Fact]
+        public void DeployedWaveSpawnsItsShipsThroughTheSpawnController()
+        {
+            var formation = Get<WaveGenerator>().Formations.OfType<MicroOnlyKamikazesFormationEasy>().Single();
+            var details = new LevelDetails { Difficulty = 1, LevelType = LevelType.Regular };
+            var options = new LevelGenerationOptions(details)
+            {
+                PlayerSpacecraft = Get<SpacecraftController>().GetNewSpacecraft("Mole"),
+                FormationLevelInterval = new Interval(1, 2)
+            };
+            var wave = formation.Create(options);
+            var mapper = Get<SpacecraftMapper>();
+
+            Get<WaveController>().Start(new WaveConfiguration { Waves = new List<IFormationSpawner> { wave }, LevelDetails = details });
+            // The group's kamikazes come one after another, 0.75 s apart; each spawned ship is
+            // mapped to its view while it lives.
+            var spawned = new HashSet<Spacecraft>();
+            var enemyViews = 0;
+            for (var frame = 0; frame < 240; frame++)
+            {
+                Player.Step();
+                foreach (var pair in mapper)
+                {
+                    if (spawned.Add(pair.Value) && pair.Key.gameObject.tag == "Enemy")
+                    {
+                        enemyViews++;
+                    }
+                }
+            }
+
+            Assert.Equal(3, wave.NrOfShips);
+            Assert.True(spawned.SetEquals(wave.GetSpacecrafts()));
+            Assert.Equal(3, enemyViews);
         }
     }
 }
