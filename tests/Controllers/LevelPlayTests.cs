@@ -44,6 +44,9 @@ namespace Tests.Controllers
 
         public void Dispose()
         {
+            // The queued configuration is static: later levels must not start this one.
+            LevelController.NextLevelConfiguration = null;
+            Player.Reset();
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _previousDataDir);
             Directory.Delete(_root, true);
         }
