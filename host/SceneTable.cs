@@ -4,6 +4,7 @@
 // sets them. Engine scenes are not written: every other serialized reference gets a blank
 // placeholder from the engine stand-in.
 using System;
+using System.Reflection;
 using Assets.Scripts.Scenes;
 using Assets.Scripts.Scenes.Components.GameOver;
 using Assets.Scripts.Scenes.Components.GameOver.Views;
@@ -30,6 +31,7 @@ using Assets.Scripts.Unity.Services;
 using Assets.Scripts.Unity.Views;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using UnityEngine.Headless;
 
 namespace Host
@@ -39,36 +41,41 @@ namespace Host
         public static void Register()
         {
             Scene("MainData", MainData);
-            Scene("MainMenu", () => { Root<MainMenuContext>(); Root<MainMenuView>(); });
-            Scene("Nightmare", () => { Root<NightmareContext>(); Root<GraphBackgroundController>(); });
-            Scene("SpacecraftSelectionMenu", () => { Root<UiContextBase>(); Root<SelectionBackgroundManager>(); });
+            Scene("MainMenu", () => { Root<MainMenuContext>(); Ui<MainMenuView>(); });
+            Scene("Nightmare", () => { Root<NightmareContext>(); Ui<GraphBackgroundController>(); });
+            Scene("SpacecraftSelectionMenu", () => { Root<UiContextBase>(); Ui<SelectionBackgroundManager>(); });
             Scene("Levels", () =>
             {
                 Root<LevelsContext>();
                 Root<SceneriesView>();
-                Root<HUDView>().gameObject.AddComponent<Canvas>();
-                Root<LevelManagerView>();
+                Ui<HUDView>().gameObject.AddComponent<Canvas>();
+                Ui<LevelManagerView>();
             });
-            Scene("LevelEnd", () => { Root<LevelEndContext>(); Root<PerkListView>(); });
-            Scene("MissionRewards", () => { Root<UiContextBase>(); Root<MissionRewardControllerView>(); });
-            Scene("GameOver", () => { Root<GameOverContext>(); Root<MainPanelView>(); Root<KillingLogPanelView>(); });
-            Scene("RunCompleted", () => { Root<GameOverContext>(); Root<RunEndedPanelView>(); Root<KillingLogPanelView>(); });
-            Scene("EndlessMode", () => { Root<UiContextBase>(); Root<EndlessModeView>(); });
-            Scene("EndlessGameOver", () => { Root<GameOverContext>(); Root<EndlessMainPanelView>(); });
-            Scene("Consumables", () => { Root<UiContextBase>(); Root<ConsumableView>(); });
-            Scene("PauseMenu", () => { Root<UiContextBase>(); Root<ButtonStateManager>(); });
+            Scene("LevelEnd", () => { Root<LevelEndContext>(); Ui<PerkListView>(); });
+            Scene("MissionRewards", () => { Root<UiContextBase>(); Ui<MissionRewardControllerView>(); });
+            Scene("GameOver", () => { Root<GameOverContext>(); Panel<MainPanelView>(); Ui<KillingLogPanelView>(); });
+            Scene("RunCompleted", () => { Root<GameOverContext>(); Panel<RunEndedPanelView>(); Ui<KillingLogPanelView>(); });
+            Scene("EndlessMode", () => { Root<UiContextBase>(); Ui<EndlessModeView>(); });
+            Scene("EndlessGameOver", () => { Root<GameOverContext>(); Panel<EndlessMainPanelView>(); });
+            Scene("Consumables", () => { Root<UiContextBase>(); Ui<ConsumableView>(); });
+            Scene("PauseMenu", () => { Root<UiContextBase>(); Ui<ButtonStateManager>(); });
             Scene("Options", () =>
             {
                 Root<UiContextBase>();
-                Root<OptionsAudioView>();
-                Root<GameDataView>();
-                Root<InputRemapperView>();
+                Ui<OptionsAudioView>();
+                Ui<GameDataView>();
+                Ui<InputRemapperView>();
             });
-            Scene("StellarNet", () => { Root<UiContextBase>(); Root<StellarNetItemList>(); });
-            Scene("Tutorial", () => { Root<UiContextBase>(); Root<TutorialControlView>(); });
+            Scene("StellarNet", () => { Root<UiContextBase>(); Ui<StellarNetItemList>(); });
+            Scene("Tutorial", () => { Root<UiContextBase>(); Ui<TutorialControlView>(); });
             Scene("About", () => { Root<UiContextBase>(); });
-            Scene("LangSelPop", () => { Root<UiContextBase>(); Root<LanguageListView>(); });
-            Scene("LostGalaxy", () => { Root<UiContextBase>(); Root<LostGalaxyScript>(); });
+            Scene("LangSelPop", () => { Root<UiContextBase>(); Ui<LanguageListView>(); });
+            Scene("LostGalaxy", () =>
+            {
+                Root<UiContextBase>();
+                var script = Ui<LostGalaxyScript>();
+                script.Buttons = new[] { SelectableButton(script, "Back").gameObject };
+            });
         }
 
         /// <summary>
@@ -84,11 +91,10 @@ namespace Host
             loader.Additive = true;
             var splash = boot.AddComponent<ActivateObjectsOnStart>();
             splash.LoadSceneBehaviour = loader;
-            splash.FadeBehaviour = new GameObject("Fade").AddComponent<OpeningFadeInOutBehaviour>();
-            splash.SaveIndicator = new GameObject("SaveIndicator").AddComponent<OpeningFadeInOutBehaviour>();
-            splash.AllSceneBehaviour = new GameObject("AllScene").AddComponent<OpeningFadeInOutBehaviour>();
+            splash.FadeBehaviour = Ui<OpeningFadeInOutBehaviour>();
+            splash.SaveIndicator = Ui<OpeningFadeInOutBehaviour>();
+            splash.AllSceneBehaviour = Ui<OpeningFadeInOutBehaviour>();
             Persistent<GameLifecycleBehavior>();
-            Persistent<EventSystem>();
             Persistent<SteamStatManager>();
         }
 
@@ -100,6 +106,57 @@ namespace Host
         private static T Root<T>() where T : Component
         {
             return new GameObject(typeof(T).Name).AddComponent<T>();
+        }
+
+        /// <summary>A root of a UI scene: laid out by a RectTransform, as everything under a canvas.</summary>
+        private static T Ui<T>() where T : Component
+        {
+            // Every UI scene holds its event system, which keeps the selected object.
+            if (EventSystem.current == null) new GameObject("EventSystem").AddComponent<EventSystem>();
+            var go = new GameObject(typeof(T).Name);
+            go.AddComponent<RectTransform>();
+            var view = go.AddComponent<T>();
+            SelectableButtons(view);
+            return view;
+        }
+
+        /// <summary>
+        /// The buttons a screen lays out are selectable: each carries the EventTrigger through which
+        /// the screen follows the selection, and its label.
+        /// </summary>
+        private static void SelectableButtons(Component view)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            for (var type = view.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
+            {
+                foreach (var field in type.GetFields(flags | BindingFlags.DeclaredOnly))
+                {
+                    if (field.FieldType != typeof(Button) || field.GetValue(view) != null) continue;
+                    if (!field.IsPublic && !field.IsDefined(typeof(SerializeField), true)) continue;
+                    field.SetValue(view, SelectableButton(view, field.Name));
+                }
+            }
+        }
+
+        private static Button SelectableButton(Component parent, string name)
+        {
+            var button = new GameObject(name);
+            button.AddComponent<RectTransform>();
+            button.transform.SetParent(parent.transform, false);
+            button.AddComponent<EventTrigger>();
+            var label = new GameObject("Text");
+            label.AddComponent<RectTransform>();
+            label.transform.SetParent(button.transform, false);
+            label.AddComponent<Text>();
+            return button.AddComponent<Button>();
+        }
+
+        /// <summary>A panel whose buttons are its children, as the game-over panels lay them out.</summary>
+        private static T Panel<T>() where T : Component
+        {
+            var panel = Ui<T>();
+            SelectableButton(panel, "Continue");
+            return panel;
         }
 
         private static T Persistent<T>() where T : Component

@@ -55,13 +55,23 @@ namespace UnityEngine.Headless
             if (type.IsAbstract || type == typeof(Object)) return null;
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
+                // A script placed in the scene is found by every field of its type; the engine's
+                // own components (buttons, texts, images) are one a field.
+                var isScript = type.Namespace == null || !type.Namespace.StartsWith("UnityEngine");
                 Component existing;
-                if (shared != null && shared.TryGetValue(type, out existing)) return existing;
+                if (isScript && shared != null && shared.TryGetValue(type, out existing)) return existing;
                 var go = new GameObject(name);
-                if (owner != null) go.transform.SetParent(owner.transform, false);
+                if (owner != null)
+                {
+                    // Within a UI tree every object is laid out by a RectTransform.
+                    if (owner.transform is RectTransform) go.AddComponent<RectTransform>();
+                    go.transform.SetParent(owner.transform, false);
+                }
                 if (type == typeof(GameObject)) return go;
                 var component = type == typeof(Transform) ? go.transform : go.AddComponent(type);
-                if (shared != null) shared[type] = component;
+                // A blank button, as the engine makes one, carries its label.
+                if (type == typeof(UI.Button)) Make(typeof(UI.Text), "Text", go, null, null);
+                if (isScript && shared != null) shared[type] = component;
                 if (work != null) work.Enqueue(go);
                 return component;
             }
