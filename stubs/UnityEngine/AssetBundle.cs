@@ -65,7 +65,7 @@ namespace UnityEngine
                 return type == typeof(GameObject) ? go : (Object)go.GetComponent(type);
             }
             if (type == null || type.IsAbstract) return null;
-            return Cached(key, type, () => Headless.Placeholders.Make(type, Path.GetFileNameWithoutExtension(key), null, null, null));
+            return Cached(key, type, () => Headless.Placeholders.Make(type, Path.GetFileNameWithoutExtension(key), null));
         }
 
         public T[] LoadAssetWithSubAssets<T>(string name) where T : Object
