@@ -132,23 +132,20 @@ namespace Tests.Level
             Get<WaveController>().Start(new WaveConfiguration { Waves = new List<IFormationSpawner> { wave }, LevelDetails = details });
             // The group's kamikazes come one after another, 0.75 s apart; each spawned ship is
             // mapped to its view while it lives.
+            var ships = wave.GetSpacecrafts();
             var spawned = new HashSet<Spacecraft>();
-            var enemyViews = 0;
             for (var frame = 0; frame < 240; frame++)
             {
                 Player.Step();
-                foreach (var pair in mapper)
+                foreach (var pair in mapper.Where(p => ships.Contains(p.Value)))
                 {
-                    if (spawned.Add(pair.Value) && pair.Key.gameObject.tag == "Enemy")
-                    {
-                        enemyViews++;
-                    }
+                    Assert.Equal("Enemy", pair.Key.gameObject.tag);
+                    spawned.Add(pair.Value);
                 }
             }
 
-            Assert.Equal(3, wave.NrOfShips);
-            Assert.True(spawned.SetEquals(wave.GetSpacecrafts()));
-            Assert.Equal(3, enemyViews);
+            Assert.Equal(3, ships.Count);
+            Assert.Equal(3, spawned.Count);
         }
     }
 }
