@@ -57,14 +57,27 @@ namespace Host
             Scene("RunCompleted", () => { Root<GameOverContext>(); Panel<RunEndedPanelView>(); Ui<KillingLogPanelView>(); });
             Scene("EndlessMode", () => { Root<UiContextBase>(); Ui<EndlessModeView>(); });
             Scene("EndlessGameOver", () => { Root<GameOverContext>(); Panel<EndlessMainPanelView>(); });
-            Scene("Consumables", () => { Root<UiContextBase>(); Ui<ConsumableView>(); });
+            Scene("Consumables", () =>
+            {
+                Root<UiContextBase>();
+                var view = Ui<ConsumableView>();
+                view.Panel = Child(view, "Panel", typeof(Image));
+                view.ConsumableName = Child(view, "Name", typeof(Text));
+                view.ConsumableCount = Child(view, "Count", typeof(Text));
+            });
             Scene("PauseMenu", () => { Root<UiContextBase>(); Ui<ButtonStateManager>(); });
             Scene("Options", () =>
             {
                 Root<UiContextBase>();
-                Ui<OptionsAudioView>();
+                var audio = Ui<OptionsAudioView>();
+                audio.Background = Bar(audio, "Background");
+                audio.Sfx = Bar(audio, "Sfx");
+                audio.Laser = Bar(audio, "Laser");
+                audio.ExpNMisc = Bar(audio, "ExpNMisc");
                 Ui<GameDataView>();
-                Ui<InputRemapperView>();
+                var remapper = Ui<InputRemapperView>();
+                remapper.EditControlsButton = SelectableButton(remapper, "EditControls").gameObject;
+                remapper.SetDefaultButton = SelectableButton(remapper, "SetDefault").gameObject;
             });
             Scene("StellarNet", () => { Root<UiContextBase>(); Ui<StellarNetItemList>(); });
             Scene("Tutorial", () => { Root<UiContextBase>(); Ui<TutorialControlView>(); });
@@ -149,6 +162,32 @@ namespace Host
             label.transform.SetParent(button.transform, false);
             label.AddComponent<Text>();
             return button.AddComponent<Button>();
+        }
+
+        /// <summary>A child laid out in the parent's UI tree, holding the given components.</summary>
+        private static GameObject Child(Component parent, string name, params Type[] components)
+        {
+            var child = new GameObject(name);
+            child.AddComponent<RectTransform>();
+            child.transform.SetParent(parent.transform, false);
+            foreach (var type in components) child.AddComponent(type);
+            return child;
+        }
+
+        /// <summary>
+        /// A volume bar inside the buttons that step it: its name, its animated number, the bar and
+        /// the preview bars.
+        /// </summary>
+        private static PropertyValueBarView Bar(Component parent, string name)
+        {
+            var buttons = Child(parent, name + "Buttons", typeof(Button)).AddComponent<AudioButtonHandler>();
+            var bar = Child(buttons, name).AddComponent<PropertyValueBarView>();
+            bar.PropName = Child(bar, "Name", typeof(Text));
+            bar.PropValue = Child(bar, "Value", typeof(Text), typeof(NumberAnimator));
+            bar.BarValue = Child(bar, "Bar", typeof(Image));
+            bar.PreviewValue = Child(bar, "Preview", typeof(Image));
+            bar.PreviewBg = Child(bar, "PreviewBackground", typeof(Image));
+            return bar;
         }
 
         /// <summary>A panel whose buttons are its children, as the game-over panels lay them out.</summary>
