@@ -30,10 +30,9 @@ namespace Tests.Models
             Directory.Delete(_root, true);
         }
 
-        // The storage appends the file name to persistentDataPath with no separator.
         private static string FileOf(string name)
         {
-            return Application.persistentDataPath + name;
+            return Path.Combine(Application.persistentDataPath, name);
         }
 
         private static MetricDatabase Profile()

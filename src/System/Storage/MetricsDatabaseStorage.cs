@@ -80,11 +80,8 @@ namespace Assets.Scripts.System.Storage
 
     public class GlobalMetricsDatabaseStorage : MetricsDatabaseStorage
     {
-        /// <summary>
-        /// persistentDataPath is joined with no separator, so the name is appended directly.
-        /// </summary>
         public GlobalMetricsDatabaseStorage()
-            : base(UnityEngine.Application.persistentDataPath, "stellarnet.json")
+            : base(UnityEngine.Application.persistentDataPath + "/", "stellarnet.json")
         {
         }
     }
@@ -92,7 +89,7 @@ namespace Assets.Scripts.System.Storage
     public class RunMetricsDatabaseStorage : MetricsDatabaseStorage
     {
         public RunMetricsDatabaseStorage()
-            : base(UnityEngine.Application.persistentDataPath, "run.json")
+            : base(UnityEngine.Application.persistentDataPath + "/", "run.json")
         {
         }
     }
