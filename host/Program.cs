@@ -36,6 +36,7 @@ namespace Host
             Start(scene);
             Run(frames, input);
             Console.WriteLine("stopped after " + Player.FrameCount + " frames" + (Player.QuitRequested ? " (quit)" : ""));
+            Close();
             return 0;
         }
 
@@ -47,6 +48,14 @@ namespace Host
             Player.SceneUnloaded += name => Console.WriteLine("scene unloaded: " + name);
             SceneTable.Register();
             Player.LoadScene(scene);
+        }
+
+        /// <summary>Closes the player's window: the game gets its quit message, as when the player closes it.</summary>
+        public static void Close()
+        {
+            if (Player.QuitRequested) return;
+            Application.Quit();
+            Player.Step();
         }
 
         /// <summary>Runs frames, applying each input event at the start of its frame.</summary>

@@ -108,6 +108,7 @@ namespace Host
             splash.SaveIndicator = Ui<OpeningFadeInOutBehaviour>();
             splash.AllSceneBehaviour = Ui<OpeningFadeInOutBehaviour>();
             Persistent<GameLifecycleBehavior>();
+            Root<SteamManager>();
             Persistent<SteamStatManager>();
         }
 
