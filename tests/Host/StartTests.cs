@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.System.Common;
+using Assets.Scripts.System.Controllers;
 using Assets.Scripts.Scenes.MainMenu.Views;
 using Host;
 using UnityEngine.Headless;
@@ -45,6 +49,29 @@ namespace Tests.Host
             Assert.NotNull(MainMenuView.Instance.MetricsController.Metrics);
             Program.Close();
             Assert.True(File.Exists(Path.Combine(_dataDir, "stellarnet.json")));
+        }
+    
+        [Fact]
+        public void AnEndlessRunStartedFromTheMenuSpawnsThePlayerAndDeploysTheFirstWave()
+        {
+            Start(Program.FirstScene);
+            Program.Run(400, new List<InputEvent>());
+            var selection = MainMenuView.Instance.MainMenuViewModel.SelectionViewModel;
+
+            MainMenuView.Instance.MainMenuViewModel.StartEndlessMode();
+            Program.Run(10, new List<InputEvent>());
+            selection.Initialize();
+            var ships = selection.PlayerController.SpacecraftController;
+            selection.Spacecraft = ships.GetNewSpacecraft(ships.GetPlayableSpacecrafts().First().Name);
+            selection.SelectionComplete();
+            Program.Run(120, new List<InputEvent>());
+
+            Assert.Contains("+Levels", _scenes);
+            var level = InjectionProxyContainer.CurrentContainer;
+            Assert.Same(selection.PlayerController.Spacecraft, level.GetInstance<SpacecraftMapper>().Player.Spacecraft);
+            var waves = level.GetInstance<WaveController>();
+            Assert.Equal(1, waves.CurrentWave);
+            Assert.True(waves.ShipsOnScreen > 0);
         }
     }
 }
