@@ -89,11 +89,10 @@ namespace Tests.Input
         }
 
         [Fact]
-        public void RemappedKeyDrivesTheActionAcrossStartsUntilReset()
+        public void RemappedKeyDrivesTheActionUntilReset()
         {
             var remap = new InputRemapController();
             Assert.True(remap.Bind("FireProjectile", KeyCode.F, _keyboard));
-            StartKeyboard();
 
             Hold(KeyCode.X, true);
             Assert.False(_input.FireSimple);
@@ -103,7 +102,6 @@ namespace Tests.Input
             Hold(KeyCode.F, false);
 
             remap.ResetToDefault(_keyboard);
-            StartKeyboard();
             Hold(KeyCode.X, true);
             Assert.True(_input.FireSimple);
         }

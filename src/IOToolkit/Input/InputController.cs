@@ -39,7 +39,6 @@ namespace Assets.Scripts.IOToolkit.Input {
             }
             _default = descriptor;
             _actionGroups = new Dictionary<string, int>(actionGroups);
-            InputRemapController.Restore(descriptor);
         }
 
         /// <summary>
@@ -54,7 +53,6 @@ namespace Assets.Scripts.IOToolkit.Input {
         public static void Connect(InputInterfaceDescriptor descriptor) {
             if (!Connected.Contains(descriptor)) {
                 Connected.Add(descriptor);
-                InputRemapController.Restore(descriptor);
             }
             _active = descriptor;
         }
