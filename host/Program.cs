@@ -40,14 +40,17 @@ namespace Host
             return 0;
         }
 
-        /// <summary>Resets the engine, registers the scene table and loads the scene, printing scene changes.</summary>
+        /// <summary>
+        /// Resets the engine, registers the scene table and loads the scene, or leads a run to it,
+        /// printing scene changes.
+        /// </summary>
         public static void Start(string scene)
         {
             Player.Reset();
             Player.SceneLoaded += name => Console.WriteLine("scene loaded: " + name);
             Player.SceneUnloaded += name => Console.WriteLine("scene unloaded: " + name);
             SceneTable.Register();
-            Player.LoadScene(scene);
+            if (!Runs.Lead(scene)) Player.LoadScene(scene);
         }
 
         /// <summary>Closes the player's window: the game gets its quit message, as when the player closes it.</summary>

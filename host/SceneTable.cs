@@ -4,11 +4,13 @@
 // sets them. Engine scenes are not written: every other serialized reference gets a blank
 // placeholder from the engine stand-in.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using Assets.Scripts.Scenes;
 using Assets.Scripts.Scenes.Components.GameOver;
 using Assets.Scripts.Scenes.Components.GameOver.Views;
 using Assets.Scripts.Scenes.Components.LevelEnd;
+using Assets.Scripts.Scenes.Components.LevelEnd.Views.Components;
 using Assets.Scripts.Scenes.Components.LevelEnd.Views;
 using Assets.Scripts.Scenes.Components.Ui;
 using Assets.Scripts.Scenes.Endless;
@@ -38,21 +40,46 @@ namespace Host
 {
     public static class SceneTable
     {
+        /// <summary>The root components of the scenes loaded since Register, in the order they were created.</summary>
+        public static readonly List<Component> Roots = new List<Component>();
+
         public static void Register()
         {
+            Roots.Clear();
             Scene("MainData", MainData);
-            Scene("MainMenu", () => { Root<MainMenuContext>(); Ui<MainMenuView>(); });
-            Scene("Nightmare", () => { Root<NightmareContext>(); Ui<GraphBackgroundController>(); });
+            Scene("MainMenu", () =>
+            {
+                Root<MainMenuContext>();
+                var menu = Ui<MainMenuView>();
+                menu.XboxUserObj = Child(menu, "XboxUser", typeof(Canvas));
+            });
+            Scene("Nightmare", () =>
+            {
+                Root<NightmareContext>();
+                // The map's rings are copies of a prefab that holds the ring's view.
+                Ui<GraphBackgroundController>().GraphBgCircle =
+                    Player.Prefab("GraphBgCircle", typeof(RectTransform), typeof(Image), typeof(GraphCircleBackgroundView));
+            });
             Scene("SpacecraftSelectionMenu", () => { Root<UiContextBase>(); Ui<SelectionBackgroundManager>(); });
             Scene("Levels", () =>
             {
                 Root<LevelsContext>();
                 Root<SceneriesView>();
+                // The area that ships on a transient path leave the level through.
+                Root<TransientControlView>().gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
                 Ui<HUDView>().gameObject.AddComponent<Canvas>();
                 Ui<LevelManagerView>();
             });
             Scene("LevelEnd", () => { Root<LevelEndContext>(); Ui<PerkListView>(); });
-            Scene("MissionRewards", () => { Root<UiContextBase>(); Ui<MissionRewardControllerView>(); });
+            Scene("MissionRewards", () =>
+            {
+                Root<UiContextBase>();
+                var rewards = Ui<MissionRewardControllerView>();
+                rewards.MainObject = Child(rewards, "Roulette").AddComponent<MissionRouletteControllerView>();
+                // The roulette's cartridge is hidden until it spins.
+                rewards.MainObject.Template = Child(rewards.MainObject, "Template").AddComponent<CartdridgeTemplate>();
+                rewards.MainObject.Template.gameObject.SetActive(false);
+            });
             Scene("GameOver", () => { Root<GameOverContext>(); Panel<MainPanelView>(); Ui<KillingLogPanelView>(); });
             Scene("RunCompleted", () => { Root<GameOverContext>(); Panel<RunEndedPanelView>(); Ui<KillingLogPanelView>(); });
             Scene("EndlessMode", () => { Root<UiContextBase>(); Ui<EndlessModeView>(); });
@@ -119,7 +146,9 @@ namespace Host
 
         private static T Root<T>() where T : Component
         {
-            return new GameObject(typeof(T).Name).AddComponent<T>();
+            var root = new GameObject(typeof(T).Name).AddComponent<T>();
+            Roots.Add(root);
+            return root;
         }
 
         /// <summary>A root of a UI scene: laid out by a RectTransform, as everything under a canvas.</summary>
@@ -130,6 +159,7 @@ namespace Host
             var go = new GameObject(typeof(T).Name);
             go.AddComponent<RectTransform>();
             var view = go.AddComponent<T>();
+            Roots.Add(view);
             SelectableButtons(view);
             return view;
         }

@@ -5,6 +5,7 @@ using System.Linq;
 using Assets.Scripts.Scenes.Components.Elements;
 using Assets.Scripts.Scenes.Levels;
 using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.Scenes.Levels.Views.Weapons;
 using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Model;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
@@ -107,7 +108,7 @@ namespace Tests.Controllers
             _player.Slots.Add(new Slot());
             _player.Arsenal.Add(new WeaponSlot { Slot = _player.Slots[0], Weapon = new Weapon { Name = "W.A.S.P.", Type = WeaponType.Cannon, FireRate = 4, Projectile = new Projectile { Name = "Cannon", Damage = 5, Speed = 12, Lifetime = 2 } } });
             var weapon = _player.Arsenal[0].Weapon;
-            StartLevel();
+            var ship = StartLevel().GetInstance<SpacecraftMapper>().Player;
             Assert.Equal(0f, weapon.NextFireTime);
 
             Player.SetKey(KeyCode.X, true);
@@ -115,6 +116,12 @@ namespace Tests.Controllers
 
             // The projectile was spawned and the weapon now waits for its fire rate.
             Assert.True(weapon.NextFireTime > Time.time);
+            // The shot flies at its projectile's speed, and is gone once it has left the screen.
+            var shot = ship.GetComponentInChildren<CannonView>();
+            Assert.Equal(12f, shot.GetComponent<Rigidbody2D>().velocity.magnitude, 3);
+            Player.SetKey(KeyCode.X, false);
+            Player.RunFrames(120);
+            Assert.False(shot);
         }
 
         [Fact]

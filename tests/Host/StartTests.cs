@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.Scenes.MainMenu.Views;
+using Assets.Scripts.Unity.Services;
 using Host;
 using UnityEngine.Headless;
 using Xunit;
@@ -34,6 +36,11 @@ namespace Tests.Host
 
         private void Start(string scene)
         {
+            // Each start is a new process to the game: its statics start unset.
+            typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, GameScenes.None);
+            LevelController.NextLevelConfiguration = null;
+            InjectionProxyContainer.CurrentContainer = null;
             Program.Start(scene);
             Player.SceneLoaded += name => _scenes.Add("+" + name);
             Player.SceneUnloaded += name => _scenes.Add("-" + name);
@@ -52,26 +59,46 @@ namespace Tests.Host
         }
     
         [Fact]
-        public void AnEndlessRunStartedFromTheMenuSpawnsThePlayerAndDeploysTheFirstWave()
+        public void StartingLevelsSpawnsThePlayerAndDeploysTheFirstWave()
         {
-            Start(Program.FirstScene);
-            Program.Run(400, new List<InputEvent>());
-            var selection = MainMenuView.Instance.MainMenuViewModel.SelectionViewModel;
-
-            MainMenuView.Instance.MainMenuViewModel.StartEndlessMode();
-            Program.Run(10, new List<InputEvent>());
-            selection.Initialize();
-            var ships = selection.PlayerController.SpacecraftController;
-            selection.Spacecraft = ships.GetNewSpacecraft(ships.GetPlayableSpacecrafts().First().Name);
-            selection.SelectionComplete();
+            Start("Levels");
             Program.Run(120, new List<InputEvent>());
 
-            Assert.Contains("+Levels", _scenes);
             var level = InjectionProxyContainer.CurrentContainer;
-            Assert.Same(selection.PlayerController.Spacecraft, level.GetInstance<SpacecraftMapper>().Player.Spacecraft);
+            var player = level.GetInstance<PlayerController>().Spacecraft;
+            Assert.NotNull(player);
+            Assert.Same(player, level.GetInstance<SpacecraftMapper>().Player.Spacecraft);
             var waves = level.GetInstance<WaveController>();
             Assert.Equal(1, waves.CurrentWave);
             Assert.True(waves.ShipsOnScreen > 0);
+        }
+
+        public static IEnumerable<object[]> Scenes()
+        {
+            var scenes = Enum.GetNames(typeof(GameScenes)).Except(new[] { "None", "Null" });
+            return new[] { Program.FirstScene }.Concat(scenes).Select(name => new object[] { name });
+        }
+
+        [Theory]
+        [MemberData(nameof(Scenes))]
+        public void EverySceneLoadsAndRunsFramesWithoutAnException(string scene)
+        {
+            var output = Console.Out;
+            var log = new StringWriter();
+            Console.SetOut(log);
+            try
+            {
+                Start(scene);
+                Program.Run(120, new List<InputEvent>());
+            }
+            finally
+            {
+                Console.SetOut(output);
+            }
+
+            Assert.Contains("scene loaded: " + scene, log.ToString());
+            // The engine logs each exception a script throws on a line of its own.
+            Assert.DoesNotMatch("(?m)^Exception: ", log.ToString());
         }
     }
 }

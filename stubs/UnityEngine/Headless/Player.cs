@@ -69,6 +69,26 @@ namespace UnityEngine.Headless
             SceneManager.table[name] = build;
         }
 
+        /// <summary>
+        /// A prefab that a scene's field refers to: an asset GameObject holding the components, which
+        /// takes no part in frames until instantiated.
+        /// </summary>
+        public static GameObject Prefab(string name, params Type[] components)
+        {
+            Runtime.creatingAsset++;
+            try
+            {
+                var go = new GameObject(name);
+                foreach (var type in components) go.AddComponent(type);
+                Placeholders.Fill(new System.Collections.Generic.List<GameObject> { go });
+                return go;
+            }
+            finally
+            {
+                Runtime.creatingAsset--;
+            }
+        }
+
         /// <summary>Loads a registered scene now (single mode), as the player loads the first scene.</summary>
         public static void LoadScene(string name)
         {

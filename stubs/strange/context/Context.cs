@@ -1,5 +1,6 @@
 // Stands in for the StrangeIoC framework: strange.extensions.context.impl.Context.
 using System.Collections.Generic;
+using System.Linq;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.context.api;
@@ -116,8 +117,10 @@ namespace strange.extensions.context.impl
                     context = holder.context as Context;
             }
             Live.RemoveAll(c => c.contextView == null);
+            // A view under no context view joins the newest context of its own scene, else the newest.
             if (context == null && Live.Count > 0)
-                context = Live[Live.Count - 1];
+                context = Live.LastOrDefault(c => c.contextView.gameObject.sceneHandle == view.gameObject.sceneHandle)
+                          ?? Live[Live.Count - 1];
             if (context == null)
             {
                 if (finalTry && !Waiting.Contains(view))
