@@ -50,6 +50,7 @@ namespace Host
                 if (frame == 3600) throw new InvalidOperationException("The boot did not reach the main menu.");
                 Player.Step();
             }
+            Player.SceneLoaded -= loaded.Add;
             way();
             return true;
         }

@@ -108,30 +108,18 @@ namespace UnityEngine
         // A prefab asset: a GameObject holding the listed components; it takes no part in frames until instantiated.
         private GameObject MakePrefab(string key)
         {
-            Headless.Runtime.creatingAsset++;
-            try
+            var listed = new List<Type>();
+            foreach (var typeName in assets[key] ?? new string[0])
             {
-                var go = new GameObject(Path.GetFileNameWithoutExtension(key));
-                var listed = new List<Type>();
-                foreach (var typeName in assets[key] ?? new string[0])
+                var type = FindType(typeName);
+                if (type == null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
                 {
-                    var type = FindType(typeName);
-                    if (type == null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
-                    {
-                        Debug.LogWarning("Bundle " + name + ": no component type " + typeName + " for " + key);
-                        continue;
-                    }
-                    // A type listed n times gives n components (required components count towards it).
-                    listed.Add(type);
-                    if (go.components.Count(c => type.IsInstanceOfType(c)) < listed.Count(t => t == type)) go.AddComponent(type);
+                    Debug.LogWarning("Bundle " + name + ": no component type " + typeName + " for " + key);
+                    continue;
                 }
-                Headless.Placeholders.Fill(new List<GameObject> { go });
-                return go;
+                listed.Add(type);
             }
-            finally
-            {
-                Headless.Runtime.creatingAsset--;
-            }
+            return Headless.Player.Prefab(Path.GetFileNameWithoutExtension(key), listed.ToArray());
         }
 
         private static Type FindType(string fullName)

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the player loop that a host drives (there is no Unity player here).
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine.Headless
@@ -70,8 +71,9 @@ namespace UnityEngine.Headless
         }
 
         /// <summary>
-        /// A prefab that a scene's field refers to: an asset GameObject holding the components, which
-        /// takes no part in frames until instantiated.
+        /// A prefab, as a bundle or a scene's field holds it: an asset GameObject holding the
+        /// components, which takes no part in frames until instantiated. A type given n times gives n
+        /// components; required components count towards it.
         /// </summary>
         public static GameObject Prefab(string name, params Type[] components)
         {
@@ -79,7 +81,11 @@ namespace UnityEngine.Headless
             try
             {
                 var go = new GameObject(name);
-                foreach (var type in components) go.AddComponent(type);
+                for (var i = 0; i < components.Length; i++)
+                {
+                    var type = components[i];
+                    if (go.components.Count(c => type.IsInstanceOfType(c)) <= components.Take(i).Count(t => t == type)) go.AddComponent(type);
+                }
                 Placeholders.Fill(new System.Collections.Generic.List<GameObject> { go });
                 return go;
             }
