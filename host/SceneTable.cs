@@ -52,6 +52,10 @@ namespace Host
                 Root<MainMenuContext>();
                 var menu = Ui<MainMenuView>();
                 menu.XboxUserObj = Child(menu, "XboxUser", typeof(Canvas));
+                // The entries stand in a column, top to bottom, so the arrows move between them.
+                Column(menu.ContinueButton, menu.StartButton, menu.EndlessModeButton, menu.TutorialButton,
+                    menu.OptionsButton, menu.StellarNetButton, menu.AboutButton, menu.QuitButton, menu.ReviewButton,
+                    menu.SwitchDLCButton, menu.OstDlc, menu.GoldDlc, menu.ShipDlc, menu.Fb, menu.Twitter, menu.Patreon);
             });
             Scene("Nightmare", () =>
             {
@@ -120,7 +124,8 @@ namespace Host
 
         /// <summary>
         /// The boot scene: the splash fades in, the bundles load, the main menu loads beside it, then
-        /// the boot scene unloads. The lifecycle, event system and Steam objects outlive it.
+        /// the boot scene unloads. The lifecycle and Steam objects outlive it; the boot scene has
+        /// nothing to select, so no event system.
         /// </summary>
         private static void MainData()
         {
@@ -131,17 +136,23 @@ namespace Host
             loader.Additive = true;
             var splash = boot.AddComponent<ActivateObjectsOnStart>();
             splash.LoadSceneBehaviour = loader;
-            splash.FadeBehaviour = Ui<OpeningFadeInOutBehaviour>();
-            splash.SaveIndicator = Ui<OpeningFadeInOutBehaviour>();
-            splash.AllSceneBehaviour = Ui<OpeningFadeInOutBehaviour>();
+            splash.FadeBehaviour = Laid<OpeningFadeInOutBehaviour>();
+            splash.SaveIndicator = Laid<OpeningFadeInOutBehaviour>();
+            splash.AllSceneBehaviour = Laid<OpeningFadeInOutBehaviour>();
             Persistent<GameLifecycleBehavior>();
             Root<SteamManager>();
             Persistent<SteamStatManager>();
         }
 
+        private static bool _eventSystemPlaced;
+
         private static void Scene(string name, Action build)
         {
-            Player.RegisterScene(name, build);
+            Player.RegisterScene(name, () =>
+            {
+                _eventSystemPlaced = false;
+                build();
+            });
         }
 
         private static T Root<T>() where T : Component
@@ -151,11 +162,20 @@ namespace Host
             return root;
         }
 
-        /// <summary>A root of a UI scene: laid out by a RectTransform, as everything under a canvas.</summary>
+        /// <summary>
+        /// A root of a UI scene: laid out by a RectTransform, as everything under a canvas. Every UI
+        /// scene holds its own event system, which keeps the selected object and reads the keys.
+        /// </summary>
         private static T Ui<T>() where T : Component
         {
-            // Every UI scene holds its event system, which keeps the selected object.
-            if (EventSystem.current == null) new GameObject("EventSystem").AddComponent<EventSystem>();
+            if (!_eventSystemPlaced) new GameObject("EventSystem").AddComponent<EventSystem>();
+            _eventSystemPlaced = true;
+            return Laid<T>();
+        }
+
+        /// <summary>A root laid out by a RectTransform.</summary>
+        private static T Laid<T>() where T : Component
+        {
             var go = new GameObject(typeof(T).Name);
             go.AddComponent<RectTransform>();
             var view = go.AddComponent<T>();
@@ -193,6 +213,13 @@ namespace Host
             label.transform.SetParent(button.transform, false);
             label.AddComponent<Text>();
             return button.AddComponent<Button>();
+        }
+
+        /// <summary>Lays the selectables out in a column, the first at the top.</summary>
+        private static void Column(params Selectable[] selectables)
+        {
+            for (var i = 0; i < selectables.Length; i++)
+                ((RectTransform)selectables[i].transform).anchoredPosition = new Vector2(0f, -40f * i);
         }
 
         /// <summary>A child laid out in the parent's UI tree, holding the given components.</summary>

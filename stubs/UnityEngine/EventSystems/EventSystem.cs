@@ -1,7 +1,11 @@
 // Stand-in for the Unity engine (UnityEngine.EventSystems.EventSystem): a plain headless replacement, not the engine.
-// Keeps the selected object, sends Deselect/Select to the objects concerned when it changes, and on a
-// "Submit" button press sends Submit to the selected object (a Button clicks).
+// Keeps the selected object, sends Deselect/Select to the objects concerned when it changes, and does
+// the standalone input module's part: a press of an arrow key, or the Horizontal/Vertical axis leaving
+// rest, moves the selection to the selected Selectable's neighbour by its Navigation; a "Submit" button
+// press sends Submit to the selected object (a Button clicks). The first enabled event system is the
+// current one; each scene may hold its own.
 using System.Collections.Generic;
+using UnityEngine.UI;
 
 namespace UnityEngine.EventSystems
 {
@@ -11,6 +15,7 @@ namespace UnityEngine.EventSystems
 
         private GameObject _currentSelected;
         private bool _selecting;
+        private Vector2 _lastAxes;
 
         public static EventSystem current
         {
@@ -62,8 +67,33 @@ namespace UnityEngine.EventSystems
         {
             if (current != this)
                 return;
-            if (_currentSelected != null && Input.GetButtonDown("Submit"))
+            var axes = new Vector2(Input.GetAxis("Horizontal"), Input.GetAxis("Vertical"));
+            var move = axes.sqrMagnitude > 0f && _lastAxes.sqrMagnitude == 0f ? axes : Vector2.zero;
+            _lastAxes = axes;
+            if (Input.GetKeyDown(KeyCode.LeftArrow)) move = Vector2.left;
+            if (Input.GetKeyDown(KeyCode.RightArrow)) move = Vector2.right;
+            if (Input.GetKeyDown(KeyCode.UpArrow)) move = Vector2.up;
+            if (Input.GetKeyDown(KeyCode.DownArrow)) move = Vector2.down;
+            if (_currentSelected == null)
+                return;
+            if (move != Vector2.zero)
+                Move(move);
+            if (Input.GetButtonDown("Submit"))
                 Send<ISubmitHandler>(_currentSelected, h => h.OnSubmit(new BaseEventData(this)));
+        }
+
+        private void Move(Vector2 move)
+        {
+            var selectable = _currentSelected.GetComponent<Selectable>();
+            if (selectable == null || !selectable.IsActive())
+                return;
+            Selectable next;
+            if (Mathf.Abs(move.x) > Mathf.Abs(move.y))
+                next = move.x > 0 ? selectable.FindSelectableOnRight() : selectable.FindSelectableOnLeft();
+            else
+                next = move.y > 0 ? selectable.FindSelectableOnUp() : selectable.FindSelectableOnDown();
+            if (next != null && next.IsActive())
+                SetSelectedGameObject(next.gameObject);
         }
 
         private static void Send<T>(GameObject target, System.Action<T> send) where T : class
