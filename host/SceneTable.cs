@@ -130,15 +130,21 @@ namespace Host
         private static void MainData()
         {
             Root<UiContextBase>();
+            // The splash starts first and holds the menu's loader disabled until the splash ends.
             var boot = new GameObject("Boot");
+            var splash = boot.AddComponent<ActivateObjectsOnStart>();
             var loader = boot.AddComponent<LoadSceneAfterAsyncSceneLoadBehaviour>();
             loader.LoadThisScene = GameScenes.MainMenu;
             loader.Additive = true;
-            var splash = boot.AddComponent<ActivateObjectsOnStart>();
             splash.LoadSceneBehaviour = loader;
             splash.FadeBehaviour = Laid<OpeningFadeInOutBehaviour>();
             splash.SaveIndicator = Laid<OpeningFadeInOutBehaviour>();
             splash.AllSceneBehaviour = Laid<OpeningFadeInOutBehaviour>();
+            Root<CameraResolutionControl>();
+            // The frame rate limiter is internal to the game's assembly; the scene holds it all the same.
+            var limiter = typeof(CameraResolutionControl).Assembly.GetType("Assets.Scripts.System.Behaviours.FrameRateLimiter");
+            Roots.Add(new GameObject(limiter.Name).AddComponent(limiter));
+            Root<HideMouseCursorBehaviour>();
             Persistent<GameLifecycleBehavior>();
             Root<SteamManager>();
             Persistent<SteamStatManager>();

@@ -50,7 +50,10 @@ namespace Tests.Host
         public void TheFirstSceneBootsIntoTheMainMenuWithTheProfileLoadedAndSavesItOnClose()
         {
             Start(Program.FirstScene);
-            Program.Run(400, new List<InputEvent>());
+            // The menu loads once the splash has faded in and out.
+            Program.Run(150, new List<InputEvent>());
+            Assert.Empty(_scenes);
+            Program.Run(250, new List<InputEvent>());
 
             Assert.Equal(new[] { "+MainMenu", "-MainData" }, _scenes.FindAll(s => !s.EndsWith("LangSelPop")));
             Assert.NotNull(MainMenuView.Instance.MetricsController.Metrics);
