@@ -13,6 +13,7 @@ using Assets.Scripts.Scenes.Components.LevelEnd;
 using Assets.Scripts.Scenes.Components.LevelEnd.Views.Components;
 using Assets.Scripts.Scenes.Components.LevelEnd.Views;
 using Assets.Scripts.Scenes.Components.Ui;
+using Assets.Scripts.Scenes.Components.Ui.Primitives;
 using Assets.Scripts.Scenes.Endless;
 using Assets.Scripts.Scenes.Levels;
 using Assets.Scripts.Scenes.Levels.Ui;
@@ -28,6 +29,7 @@ using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;
 using Assets.Scripts.Scenes.StellarNet.Views;
 using Assets.Scripts.Scenes.Tutorial.Views;
 using Assets.Scripts.System.Behaviours;
+using Assets.Scripts.System.Input;
 using Assets.Scripts.System.Integration.Steam;
 using Assets.Scripts.Unity.Services;
 using Assets.Scripts.Unity.Views;
@@ -50,6 +52,7 @@ namespace Host
             Scene("MainMenu", () =>
             {
                 Root<MainMenuContext>();
+                Root<MenuSceneriesView>();
                 var menu = Ui<MainMenuView>();
                 menu.XboxUserObj = Child(menu, "XboxUser", typeof(Canvas));
                 // The entries stand in a column, top to bottom, so the arrows move between them.
@@ -100,15 +103,34 @@ namespace Host
             Scene("Options", () =>
             {
                 Root<UiContextBase>();
-                var audio = Ui<OptionsAudioView>();
+                // The pages are the elements of the options list, which the horizontal axis pages.
+                var pages = Ui<OptionsListView>();
+                var audio = Page<OptionsAudioView>(pages);
                 audio.Background = Bar(audio, "Background");
                 audio.Sfx = Bar(audio, "Sfx");
                 audio.Laser = Bar(audio, "Laser");
                 audio.ExpNMisc = Bar(audio, "ExpNMisc");
-                Ui<GameDataView>();
-                var remapper = Ui<InputRemapperView>();
-                remapper.EditControlsButton = SelectableButton(remapper, "EditControls").gameObject;
-                remapper.SetDefaultButton = SelectableButton(remapper, "SetDefault").gameObject;
+                SelectableButtons(audio);
+                ExplicitColumn(audio.Background.GetComponentInParent<Button>(), audio.Sfx.GetComponentInParent<Button>(),
+                    audio.Laser.GetComponentInParent<Button>(), audio.ExpNMisc.GetComponentInParent<Button>(), audio.SetDefaultButton);
+                var game = Page<GameDataView>(pages);
+                SelectableButtons(game);
+                ExplicitColumn(game.DifficultyButton, game.GoldUiButton, game.GlassCannon, game.LostModeButton);
+                var remapper = Page<InputRemapperView>(pages);
+                var edit = SelectableButton(remapper, "EditControls");
+                var reset = SelectableButton(remapper, "SetDefault");
+                ExplicitColumn(edit, reset);
+                remapper.EditControlsButton = edit.gameObject;
+                remapper.SetDefaultButton = reset.gameObject;
+                remapper.ListParent = Child(remapper, "List");
+                // The row template: the action's name and its key's icon.
+                var row = Child(remapper.ListParent.transform, "Row").AddComponent<KeyMapperDisplay>();
+                row.Action = Child(row, "Action", typeof(Text)).GetComponent<Text>();
+                row.Key = Child(row, "Key").AddComponent<InputKeyDisplayController>();
+                remapper.ReferenceObj = row.gameObject;
+                pages.ItemCreator = ListView.CreateFromExisting<object>(new GameObject[] { audio.gameObject, game.gameObject, remapper.gameObject });
+                pages.Items = new List<object> { audio, game, remapper };
+                pages.SetKeyBindings(new AxisHoldController("Horizontal", 0.8f));
             });
             Scene("StellarNet", () => { Root<UiContextBase>(); Ui<StellarNetItemList>(); });
             Scene("Tutorial", () => { Root<UiContextBase>(); Ui<TutorialControlView>(); });
@@ -228,6 +250,27 @@ namespace Host
                 ((RectTransform)selectables[i].transform).anchoredPosition = new Vector2(0f, -40f * i);
         }
 
+        /// <summary>Lays the buttons out in a column, each naming its neighbours above and below.</summary>
+        private static void ExplicitColumn(params Selectable[] selectables)
+        {
+            Column(selectables);
+            for (var i = 0; i < selectables.Length; i++)
+            {
+                selectables[i].navigation = new Navigation
+                {
+                    mode = Navigation.Mode.Explicit,
+                    selectOnUp = i > 0 ? selectables[i - 1] : null,
+                    selectOnDown = i + 1 < selectables.Length ? selectables[i + 1] : null
+                };
+            }
+        }
+
+        /// <summary>A page of a list view: a child of the list.</summary>
+        private static T Page<T>(Component list) where T : Component
+        {
+            return Child(list, typeof(T).Name).AddComponent<T>();
+        }
+
         /// <summary>A child laid out in the parent's UI tree, holding the given components.</summary>
         private static GameObject Child(Component parent, string name, params Type[] components)
         {
@@ -244,7 +287,8 @@ namespace Host
         /// </summary>
         private static PropertyValueBarView Bar(Component parent, string name)
         {
-            var buttons = Child(parent, name + "Buttons", typeof(Button)).AddComponent<AudioButtonHandler>();
+            var buttons = Child(parent, name + "Buttons", typeof(Button), typeof(EventTrigger)).AddComponent<AudioButtonHandler>();
+            buttons.GetComponent<Button>().onClick.AddListener(buttons.Submit);
             var bar = Child(buttons, name).AddComponent<PropertyValueBarView>();
             bar.PropName = Child(bar, "Name", typeof(Text));
             bar.PropValue = Child(bar, "Value", typeof(Text), typeof(NumberAnimator));

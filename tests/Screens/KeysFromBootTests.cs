@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using Assets.Scripts.IOToolkit.Input;
 using System.Reflection;
 using Assets.Scripts.IOToolkit.Resources;
 using Assets.Scripts.IOToolkit.Resources.Data;
@@ -17,14 +19,14 @@ using Xunit;
 
 namespace Tests.Screens
 {
-    /// <summary>The main menu reached from the boot and driven by keys, as the host drives it.</summary>
-    public class MainMenuKeysTests : IDisposable
+    /// <summary>The menu and the screens it opens, reached from the boot and driven by keys, as the host drives them.</summary>
+    public class KeysFromBootTests : IDisposable
     {
         private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "menu-" + Guid.NewGuid().ToString("N"));
         private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
         private readonly List<string> _scenes = new List<string>();
 
-        public MainMenuKeysTests()
+        public KeysFromBootTests()
         {
             Directory.CreateDirectory(_dataDir);
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dataDir);
@@ -88,6 +90,61 @@ namespace Tests.Screens
             }
             Assert.Contains("+Options", _scenes);
             Assert.DoesNotMatch("(?m)^Exception: ", log.ToString());
+        }
+
+        [Fact]
+        public void OptionsChangeAVolumeAndTheDifficultyAndRemapAKeyByKeys()
+        {
+            Boot();
+            Program.Run(600, new List<InputEvent>());
+            Press(KeyCode.DownArrow);
+            Press(KeyCode.DownArrow);
+            Press(KeyCode.Return);
+            Program.Run(10, new List<InputEvent>());
+            var options = MainMenuView.Instance.MetricsController.Metrics.OptionsData;
+
+            // The first page: Return edits the background volume, held left lowers it, Return ends.
+            Press(KeyCode.Return);
+            Hold(KeyCode.LeftArrow, 60);
+            Press(KeyCode.Return);
+            Assert.InRange(options.AudioData.Background, 0.7f, 0.8f);
+
+            // Right turns to the game page, whose first button steps the difficulty.
+            Press(KeyCode.RightArrow);
+            var difficulty = options.Difficulty;
+            Press(KeyCode.Return);
+            Assert.NotEqual(difficulty, options.Difficulty);
+
+            // The controls page: edit, Return on the first row (Up) opens the pop-up, I is bound.
+            Press(KeyCode.RightArrow);
+            Press(KeyCode.Return);
+            Press(KeyCode.Return);
+            Press(KeyCode.I);
+            Assert.Equal("I", InputController.ActiveInterfaceDescriptor.Interface.GetMapping("Up").First());
+            // Escape leaves the rows; down to the default button, which resets the keys.
+            Press(KeyCode.Escape);
+            Press(KeyCode.DownArrow);
+            Press(KeyCode.Return);
+            Assert.Equal("UpArrow", InputController.ActiveInterfaceDescriptor.Interface.GetMapping("Up").First());
+
+            Press(KeyCode.Escape);
+            Program.Run(10, new List<InputEvent>());
+            Assert.Contains("-Options", _scenes);
+
+            // Closing saves the profile; the next start reads the options back.
+            difficulty = options.Difficulty;
+            Program.Close();
+            Boot();
+            Program.Run(600, new List<InputEvent>());
+            options = MainMenuView.Instance.MetricsController.Metrics.OptionsData;
+            Assert.Equal(difficulty, options.Difficulty);
+            Assert.InRange(options.AudioData.Background, 0.7f, 0.8f);
+        }
+
+        private static void Hold(KeyCode key, int frames)
+        {
+            Program.Run(frames, new List<InputEvent> { new InputEvent { Frame = 1, Name = key.ToString(), Down = true } });
+            Program.Run(2, new List<InputEvent> { new InputEvent { Frame = 1, Name = key.ToString(), Down = false } });
         }
     }
 }
