@@ -14,6 +14,7 @@ using Assets.Scripts.Scenes.Components.LevelEnd.Views.Components;
 using Assets.Scripts.Scenes.Components.LevelEnd.Views;
 using Assets.Scripts.Scenes.Components.Ui;
 using Assets.Scripts.Scenes.Endless;
+using Assets.Scripts.Scenes.LangSelPop.Views;
 using Assets.Scripts.Scenes.Levels;
 using Assets.Scripts.Scenes.Levels.Ui;
 using Assets.Scripts.Scenes.Levels.Ui.Consumables;
@@ -109,7 +110,15 @@ namespace Host
             Scene("StellarNet", () => { Root<UiContextBase>(); Ui<StellarNetItemList>(); });
             Scene("Tutorial", () => { Root<UiContextBase>(); Ui<TutorialControlView>(); });
             Scene("About", () => { Root<UiContextBase>(); });
-            Scene("LangSelPop", () => { Root<UiContextBase>(); Ui<LanguageListView>(); });
+            Scene("LangSelPop", () =>
+            {
+                Root<UiContextBase>();
+                var popUp = Ui<LanguageSelectionView>();
+                popUp.LanguageList = Child(popUp, "Languages").AddComponent<LanguageListView>();
+                // The row that each language's row copies: its name and its highlight.
+                popUp.ItemTemplate = Child(popUp.LanguageList, "Language").AddComponent<LanguageItemTemplate>();
+                popUp.ItemTemplate.Text = Child(popUp.ItemTemplate, "Name").AddComponent<Text>();
+            });
             Scene("LostGalaxy", () =>
             {
                 Root<UiContextBase>();

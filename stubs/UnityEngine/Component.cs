@@ -42,6 +42,11 @@ namespace UnityEngine
             return owner.GetComponentInChildren<T>();
         }
 
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            return owner.GetComponentInChildren<T>(includeInactive);
+        }
+
         public T[] GetComponentsInChildren<T>()
         {
             return owner.GetComponentsInChildren<T>();

@@ -36,7 +36,8 @@ namespace Assets.Scripts.IOToolkit.Resources
             get { return _currentLanguage; }
             set
             {
-                if (value == null || value == _currentLanguage) return;
+                // Choosing the current language again is still a choice: LanguageChanged is raised.
+                if (value == null) return;
                 _currentLanguage = value;
                 StringResources = LoadTable(value);
 

@@ -7,5 +7,7 @@ namespace Assets.Scripts.IOToolkit.Resources.Data
     {
         public static readonly Language English = new Language("English", "en");
         public static readonly Language Russian = new Language("Русский", "ru");
+
+        public static readonly Language[] All = { English, Russian };
     }
 }

@@ -78,11 +78,11 @@ namespace Assets.Scripts.Scenes.MainMenu.Views
         {
             StartButton.GetComponentInChildren<Text>().text = MenuStringResources.GameStart;
             QuitButton.GetComponentInChildren<Text>().text = MenuStringResources.GameQuit;
-            ContinueButton.GetComponentInChildren<Text>().text = MenuStringResources.GameContinue;
+            ContinueButton.GetComponentInChildren<Text>(true).text = MenuStringResources.GameContinue;
             TutorialButton.GetComponentInChildren<Text>().text = MenuStringResources.GameTutorial;
             AboutButton.GetComponentInChildren<Text>().text = MenuStringResources.GameAbout;
             OptionsButton.GetComponentInChildren<Text>().text = MenuStringResources.GameOptions;
-            EndlessModeButton.GetComponentInChildren<Text>().text = ResourceManager.GetString("EndlessMode");
+            EndlessModeButton.GetComponentInChildren<Text>(true).text = ResourceManager.GetString("EndlessMode");
 
             // Endless mode shows only once unlocked; Activated adds it to navigation under the
             // same flag.
