@@ -27,6 +27,7 @@ using Assets.Scripts.Scenes.MissionRewards.Views;
 using Assets.Scripts.Scenes.Nightmare;
 using Assets.Scripts.Scenes.Options.Controls;
 using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;
+using Assets.Scripts.Scenes.StellarNet.Controls;
 using Assets.Scripts.Scenes.StellarNet.Views;
 using Assets.Scripts.Scenes.Tutorial.Views;
 using Assets.Scripts.System.Behaviours;
@@ -133,7 +134,22 @@ namespace Host
                 pages.Items = new List<object> { audio, game, remapper };
                 pages.SetKeyBindings(new AxisHoldController("Horizontal", 0.8f));
             });
-            Scene("StellarNet", () => { Root<UiContextBase>(); Ui<StellarNetItemList>(); });
+            Scene("StellarNet", () =>
+            {
+                Root<UiContextBase>();
+                // The tabs are the children of Lists, paged by the horizontal axis; each has its
+                // header, a child of Headers in the same order.
+                var screen = Ui<StellarNetItemList>();
+                screen.Headers = Child(screen, "Headers", typeof(HeaderController));
+                screen.Lists = Child(screen, "Lists");
+                screen.RefGo = Child(screen, "Tab");
+                Tab(screen, "Overview", typeof(StellarNetItemList).Assembly.GetType("Assets.Scripts.Scenes.StellarNet.Views.OverviewListItemTemplate"));
+                Tab(screen, "Perks", typeof(FeatureListItemTemplate));
+                Tab<FeatureListItemTemplate>(screen, "Consumables").ShowConsumables = true;
+                Tab<BossListItemTemplate>(screen, "Bosses");
+                Tab<SpacecraftListItemTemplate>(screen, "Spacecrafts");
+                Tab<MissionListItemTemplate>(screen, "Missions");
+            });
             Scene("Tutorial", () => { Root<UiContextBase>(); Ui<TutorialControlView>(); });
             Scene("About", () => { Root<UiContextBase>(); });
             Scene("LangSelPop", () =>
@@ -274,6 +290,29 @@ namespace Host
             }
         }
 
+        private static T Tab<T>(StellarNetItemList screen, string name) where T : StellarNetItem
+        {
+            return (T)Tab(screen, name, typeof(T));
+        }
+
+        /// <summary>
+        /// A StellarNet tab and its header: its completion bar, and the list of its rows beside the
+        /// reference row that places them.
+        /// </summary>
+        private static StellarNetItem Tab(StellarNetItemList screen, string name, Type template)
+        {
+            Child(screen.Headers.transform, name);
+            var tab = (StellarNetItem)Child(screen.Lists.transform, name).AddComponent(template);
+            tab.CompletedPercentage = ValueBar(tab, "Completed");
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public;
+            foreach (var field in new[] { "ListParent", "ReferenceObj", "ListContainer", "SelectedElementReference" })
+            {
+                var list = template.GetField(field, flags);
+                if (list != null) list.SetValue(tab, Child(tab, field));
+            }
+            return tab;
+        }
+
         /// <summary>A page of a list view: a child of the list.</summary>
         private static T Page<T>(Component list) where T : Component
         {
@@ -290,15 +329,18 @@ namespace Host
             return child;
         }
 
-        /// <summary>
-        /// A volume bar inside the buttons that step it: its name, its animated number, the bar and
-        /// the preview bars.
-        /// </summary>
+        /// <summary>A volume bar inside the button that steps it (its AudioButtonHandler).</summary>
         private static PropertyValueBarView Bar(Component parent, string name)
         {
             var buttons = Child(parent, name + "Buttons", typeof(Button), typeof(EventTrigger)).AddComponent<AudioButtonHandler>();
             buttons.GetComponent<Button>().onClick.AddListener(buttons.Submit);
-            var bar = Child(buttons, name).AddComponent<PropertyValueBarView>();
+            return ValueBar(buttons, name);
+        }
+
+        /// <summary>A value bar: its name, its animated number, the bar and the preview bars.</summary>
+        private static PropertyValueBarView ValueBar(Component parent, string name)
+        {
+            var bar = Child(parent, name).AddComponent<PropertyValueBarView>();
             bar.PropName = Child(bar, "Name", typeof(Text));
             bar.PropValue = Child(bar, "Value", typeof(Text), typeof(NumberAnimator));
             bar.BarValue = Child(bar, "Bar", typeof(Image));

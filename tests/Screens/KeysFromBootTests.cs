@@ -4,10 +4,10 @@ using System.IO;
 using System.Linq;
 using Assets.Scripts.IOToolkit.Input;
 using System.Reflection;
-using Assets.Scripts.IOToolkit.Resources;
-using Assets.Scripts.IOToolkit.Resources.Data;
 using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.Scenes.Components.Ui.Primitives;
 using Assets.Scripts.Scenes.MainMenu.Views;
+using Assets.Scripts.Scenes.StellarNet.Views;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.Unity.Services;
@@ -35,25 +35,25 @@ namespace Tests.Screens
         public void Dispose()
         {
             Player.Reset();
-            ResourceManager.Instance.CurrentLanguage = Languages.English;
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _previousDataDir);
             Directory.Delete(_dataDir, true);
         }
 
-        /// <summary>Boots; as the menu loads, the language is picked as the language pop-up picks it.</summary>
+        /// <summary>Boots, and closes the language pop-up over the menu by Return on its first language.</summary>
         private void Boot()
         {
+            // Each start is a new process to the game: its statics start unset.
+            typeof(MainMenuView).GetField("_showedLang", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, GameScenes.None);
             LevelController.NextLevelConfiguration = null;
             InjectionProxyContainer.CurrentContainer = null;
             Program.Start(Program.FirstScene);
-            Player.SceneLoaded += name =>
-            {
-                if (name == "MainMenu") ResourceManager.Instance.CurrentLanguage = Languages.Russian;
-                _scenes.Add("+" + name);
-            };
+            Player.SceneLoaded += name => _scenes.Add("+" + name);
             Player.SceneUnloaded += name => _scenes.Add("-" + name);
+            Program.Run(300, new List<InputEvent>());
+            Press(KeyCode.Return);
+            Program.Run(300, new List<InputEvent>());
         }
 
         private static void Press(KeyCode key)
@@ -66,7 +66,6 @@ namespace Tests.Screens
         public void ArrowsMoveTheMenuSelectionAndReturnOpensTheEntryAfterTheBootSceneIsGone()
         {
             Boot();
-            Program.Run(600, new List<InputEvent>());
             Assert.Contains("-MainData", _scenes);
             var menu = MainMenuView.Instance;
             Assert.Same(menu.StartButton.gameObject, EventSystem.current.currentSelectedGameObject);
@@ -96,7 +95,6 @@ namespace Tests.Screens
         public void OptionsChangeAVolumeAndTheDifficultyAndRemapAKeyByKeys()
         {
             Boot();
-            Program.Run(600, new List<InputEvent>());
             Press(KeyCode.DownArrow);
             Press(KeyCode.DownArrow);
             Press(KeyCode.Return);
@@ -135,10 +133,34 @@ namespace Tests.Screens
             difficulty = options.Difficulty;
             Program.Close();
             Boot();
-            Program.Run(600, new List<InputEvent>());
             options = MainMenuView.Instance.MetricsController.Metrics.OptionsData;
             Assert.Equal(difficulty, options.Difficulty);
             Assert.InRange(options.AudioData.Background, 0.7f, 0.8f);
+        }
+
+        [Fact]
+        public void StellarNetTabsAreBrowsedByTheArrowsAndEachShowsItsFigures()
+        {
+            Boot();
+            for (var i = 0; i < 3; i++) Press(KeyCode.DownArrow);
+            Press(KeyCode.Return);
+            Program.Run(10, new List<InputEvent>());
+            var screen = SceneTable.Roots.OfType<StellarNetItemList>().Last();
+            var headers = screen.Headers.GetComponent<HeaderController>();
+
+            var shown = new List<string>();
+            for (var i = 0; i < 5; i++)
+            {
+                Press(KeyCode.RightArrow);
+                shown.Add(headers.ActiveHeader.name);
+            }
+            Assert.Equal(new[] { "Perks", "Consumables", "Bosses", "Spacecrafts", "Missions" }, shown);
+            var missions = screen.Lists.GetComponentInChildren<MissionListItemTemplate>();
+            Assert.Equal(missions.ViewModel.CompletedMissions + "/" + missions.ViewModel.TotalMissions, missions.UniqueComplete.text);
+
+            Press(KeyCode.Escape);
+            Program.Run(10, new List<InputEvent>());
+            Assert.Contains("-StellarNet", _scenes);
         }
 
         private static void Hold(KeyCode key, int frames)
