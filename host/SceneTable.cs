@@ -28,10 +28,12 @@ using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;
 using Assets.Scripts.Scenes.StellarNet.Views;
 using Assets.Scripts.Scenes.Tutorial.Views;
 using Assets.Scripts.System.Behaviours;
+using Assets.Scripts.System.Behaviours.UI;
 using Assets.Scripts.System.Integration.Steam;
 using Assets.Scripts.Unity.Services;
 using Assets.Scripts.Unity.Views;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.Headless;
@@ -67,7 +69,10 @@ namespace Host
                 Root<SceneriesView>();
                 // The area that ships on a transient path leave the level through.
                 Root<TransientControlView>().gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
-                Ui<HUDView>().gameObject.AddComponent<Canvas>();
+                var hud = Ui<HUDView>();
+                hud.gameObject.AddComponent<Canvas>();
+                hud.HealthGameObject = HealthBar(hud);
+                Meter(hud);
                 Ui<LevelManagerView>();
             });
             Scene("LevelEnd", () => { Root<LevelEndContext>(); Ui<PerkListView>(); });
@@ -75,15 +80,32 @@ namespace Host
             {
                 Root<UiContextBase>();
                 var rewards = Ui<MissionRewardControllerView>();
+                // The panel slides off through its parent as the player moves on.
+                var frame = new GameObject("Rewards");
+                frame.AddComponent<RectTransform>();
+                rewards.transform.SetParent(frame.transform, false);
+                // The OK button's label types out what the button does next.
+                rewards.Ok.GetComponentInChildren<Text>().gameObject.AddComponent<TextAnimator>();
+                rewards.Ok.onClick.AddListener(rewards.ButtonClick);
                 rewards.MainObject = Child(rewards, "Roulette").AddComponent<MissionRouletteControllerView>();
                 // The roulette's cartridge is hidden until it spins.
                 rewards.MainObject.Template = Child(rewards.MainObject, "Template").AddComponent<CartdridgeTemplate>();
                 rewards.MainObject.Template.gameObject.SetActive(false);
             });
-            Scene("GameOver", () => { Root<GameOverContext>(); Panel<MainPanelView>(); Ui<KillingLogPanelView>(); });
-            Scene("RunCompleted", () => { Root<GameOverContext>(); Panel<RunEndedPanelView>(); Ui<KillingLogPanelView>(); });
+            Scene("GameOver", () =>
+            {
+                Root<GameOverContext>();
+                Panel<MainPanelView>(panel => panel.OnRetry, panel => panel.OnMainMenu);
+                Ui<KillingLogPanelView>();
+            });
+            Scene("RunCompleted", () =>
+            {
+                Root<GameOverContext>();
+                Panel<RunEndedPanelView>(panel => panel.OnMainMenu);
+                Ui<KillingLogPanelView>();
+            });
             Scene("EndlessMode", () => { Root<UiContextBase>(); Ui<EndlessModeView>(); });
-            Scene("EndlessGameOver", () => { Root<GameOverContext>(); Panel<EndlessMainPanelView>(); });
+            Scene("EndlessGameOver", () => { Root<GameOverContext>(); Panel<EndlessMainPanelView>(panel => panel.OnRetry, panel => panel.OnMainMenu); });
             Scene("Consumables", () =>
             {
                 Root<UiContextBase>();
@@ -221,12 +243,47 @@ namespace Host
             return bar;
         }
 
-        /// <summary>A panel whose buttons are its children, as the game-over panels lay them out.</summary>
-        private static T Panel<T>() where T : Component
+        /// <summary>
+        /// A panel whose buttons are its children, one below the other, as the game-over panels lay
+        /// them out: each button named after the panel's handler its click calls.
+        /// </summary>
+        private static void Panel<T>(params Func<T, UnityAction>[] clicks) where T : Component
         {
             var panel = Ui<T>();
-            SelectableButton(panel, "Continue");
-            return panel;
+            for (var i = 0; i < clicks.Length; i++)
+            {
+                var click = clicks[i](panel);
+                var button = SelectableButton(panel, click.Method.Name.Substring(2));
+                button.transform.localPosition = new Vector3(0, -60 * i);
+                button.onClick.AddListener(click);
+            }
+        }
+
+        /// <summary>
+        /// The player's health bar: its frame, which pulses at low health, and the bar, which
+        /// flashes as it heals; it shakes as damage is taken. The effects are off until called for.
+        /// </summary>
+        private static GameObject HealthBar(Component hud)
+        {
+            var health = Child(hud, "Health", typeof(HealthBarDamageTakenBehaviour)).AddComponent<PlayerHealthView>();
+            health.HealthContainer = Child(health, "Container", typeof(Image), typeof(HealthBarLowHealthBehaviour));
+            health.HealthBar = Child(health, "Bar", typeof(Image), typeof(HealthBarHealingBehaviour));
+            foreach (var effect in health.GetComponentsInChildren<MonoBehaviour>())
+            {
+                if (!(effect is PlayerHealthView)) effect.enabled = false;
+            }
+            return health.gameObject;
+        }
+
+        /// <summary>The level's progress bar, 400 wide: the wave marker it copies for each wave, and the fill.</summary>
+        private static void Meter(Component hud)
+        {
+            var meter = Child(hud, "LevelMeter").AddComponent<LevelMeter>();
+            meter.GetComponent<RectTransform>().sizeDelta = new Vector2(400, 20);
+            meter.WaveParent = Child(meter, "Waves");
+            meter.WavePrefab = Child(meter.WaveParent.transform, "Wave", typeof(Image));
+            meter.CompletationObject = Child(meter, "Completion", typeof(Image)).GetComponent<RectTransform>();
+            meter.CompletationObject.sizeDelta = new Vector2(0, 20);
         }
 
         private static T Persistent<T>() where T : Component

@@ -11,8 +11,9 @@ namespace Assets.Scripts.IOToolkit.Views
 {
     /// <summary>
     /// The scene's context as a component. On Awake it creates its context, which maps the bindings
-    /// (MapBindings, then PostBindings), hands the views that awoke meanwhile their mediators, then
-    /// calls Launch.
+    /// (MapBindings, then PostBindings) and hands the views that awoke meanwhile their mediators. Launch
+    /// waits for Start: by then every view of the scene has awoken and has its mediator, since every
+    /// Awake of a scene runs before any Start.
     /// </summary>
     public class ContextViewBase : ContextView
     {
@@ -57,6 +58,11 @@ namespace Assets.Scripts.IOToolkit.Views
             _context = new SceneContext(this);
             Live.Add(this);
             _context.Start();
+        }
+
+        protected virtual void Start()
+        {
+            Launch();
         }
 
         public virtual void MapBindings()
@@ -138,11 +144,6 @@ namespace Assets.Scripts.IOToolkit.Views
             protected override void postBindings()
             {
                 _owner.PostBindings();
-            }
-
-            public override void Launch()
-            {
-                _owner.Launch();
             }
         }
     }

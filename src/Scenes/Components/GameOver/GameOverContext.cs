@@ -1,7 +1,9 @@
 namespace Assets.Scripts.Scenes.Components.GameOver
 {
     using Assets.Scripts.Scenes.Components.GameOver.Commands;
+    using Assets.Scripts.Scenes.Components.GameOver.Mediators;
     using Assets.Scripts.Scenes.Components.GameOver.Models.Signals;
+    using Assets.Scripts.Scenes.Components.GameOver.Views;
     using strange.extensions.context.impl;
 
     /// <summary>
@@ -38,6 +40,7 @@ namespace Assets.Scripts.Scenes.Components.GameOver
 
         private void Mediators()
         {
+            MediationBinder.Bind<KillingLogPanelView>().To<KillingLogPanelMediator>();
         }
     }
 }
