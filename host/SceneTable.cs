@@ -5,6 +5,7 @@
 // placeholder from the engine stand-in.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Assets.Scripts.Scenes;
 using Assets.Scripts.Scenes.Components.GameOver;
@@ -95,6 +96,8 @@ namespace Host
                 rewards.MainObject = Child(rewards, "Roulette").AddComponent<MissionRouletteControllerView>();
                 // The roulette's cartridge is hidden until it spins.
                 rewards.MainObject.Template = Child(rewards.MainObject, "Template").AddComponent<CartdridgeTemplate>();
+                // The reward's name types out as the roulette stops on it.
+                rewards.MainObject.Template.Name = Child(rewards.MainObject.Template, "Name", typeof(Text), typeof(TextAnimator)).GetComponent<Text>();
                 rewards.MainObject.Template.gameObject.SetActive(false);
             });
             Scene("GameOver", () =>
@@ -286,13 +289,14 @@ namespace Host
         private static void Panel<T>(params Func<T, UnityAction>[] clicks) where T : Component
         {
             var panel = Ui<T>();
-            for (var i = 0; i < clicks.Length; i++)
+            var buttons = new List<Selectable>();
+            foreach (var click in clicks.Select(click => click(panel)))
             {
-                var click = clicks[i](panel);
                 var button = SelectableButton(panel, click.Method.Name.Substring(2));
-                button.transform.localPosition = new Vector3(0, -60 * i);
                 button.onClick.AddListener(click);
+                buttons.Add(button);
             }
+            Column(buttons.ToArray());
         }
 
         /// <summary>

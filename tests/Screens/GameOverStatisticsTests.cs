@@ -1,33 +1,31 @@
-using Assets.Scripts.Scenes.Components.GameOver.Commands;
-using Assets.Scripts.Scenes.Components.GameOver.Models.Signals;
-using Assets.Scripts.Scenes.Components.Statistics.Models;
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Scripts.IOToolkit.Views;
+using Assets.Scripts.Scenes.Components.GameOver.Views;
 using Assets.Scripts.System.Controllers;
-using Assets.Scripts.System.Slam.Model;
+using Host;
+using UnityEngine.Headless;
 using Xunit;
 
 namespace Tests.Screens
 {
-    public class GameOverStatisticsTests
+    public class GameOverStatisticsTests : HostedSceneTests
     {
         [Fact]
-        public void KillsOfEveryEnemyAddUpToTheTotal()
+        public void TheKillingLogListsTheKillsOfEveryEnemyAndTheirTotal()
         {
-            var database = new MetricDatabase();
-            database.PlayerMetrics.KillTable.Increment("Minion");
-            database.PlayerMetrics.KillTable.Increment("Minion");
-            database.PlayerMetrics.KillTable.Increment("Squid");
-            var signal = new SendStatisticsSignal();
-            GameOverStatistics sent = null;
-            signal.AddListener(s => sent = s);
+            Start("GameOver");
+            var kills = SceneTable.Roots.OfType<ContextViewBase>().Last().InjectionBinder.GetInstance<MetricsController>()
+                .Metrics.PlayerMetrics.KillTable;
+            kills.Increment("Minion");
+            kills.Increment("Minion");
+            kills.Increment("Squid");
 
-            new RequestStatisticsCommand
-            {
-                MetricsController = new MetricsController { Metrics = database },
-                SendStatisticsSignal = signal
-            }.Execute();
-
-            Assert.Equal(3, sent.TotalKills);
-            Assert.Equal(2, sent.KillCountTable["Minion"]);
+            // The panel asks for the statistics as it appears.
+            Player.LoadScene("GameOver");
+            var log = SceneTable.Roots.OfType<KillingLogPanelView>().Last();
+            Assert.Equal("Total kills: 3", log.TotalKillsText.text);
+            Assert.Equal(new[] { "Minion\t2", "Squid\t1" }, log.KillListText.text.Split('\n').Where(row => row != "").OrderBy(row => row));
         }
     }
 }
