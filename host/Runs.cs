@@ -30,6 +30,8 @@ namespace Host
                     InLevel<LevelStateController>().PlayerKilled();
                 }
             },
+            // As a level that is not the final boss's ends.
+            { "LevelEnd", () => { Level(false); Get<LevelEndViewModel>().LevelEnded(); } },
             // As the final boss's level ends.
             { "RunCompleted", () => { Level(false); Get<LevelEndViewModel>().RunCompleted(); } },
             // The endless screen opens the ship selection over itself; the ship chosen starts the endless level.

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Assets.Scripts.Scenes;
+using Assets.Scripts.Scenes.About.Views;
 using Assets.Scripts.Scenes.Components.GameOver;
 using Assets.Scripts.Scenes.Components.GameOver.Views;
 using Assets.Scripts.Scenes.Components.LevelEnd;
@@ -25,6 +26,7 @@ using Assets.Scripts.Scenes.MainMenu.Views;
 using Assets.Scripts.Scenes.MissionRewards.Views;
 using Assets.Scripts.Scenes.Nightmare;
 using Assets.Scripts.Scenes.Options.Controls;
+using Assets.Scripts.Scenes.PauseMenu.Views;
 using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;
 using Assets.Scripts.Scenes.StellarNet.Views;
 using Assets.Scripts.Scenes.Tutorial.Views;
@@ -71,7 +73,17 @@ namespace Host
                 Ui<HUDView>().gameObject.AddComponent<Canvas>();
                 Ui<LevelManagerView>();
             });
-            Scene("LevelEnd", () => { Root<LevelEndContext>(); Ui<PerkListView>(); });
+            Scene("LevelEnd", () =>
+            {
+                Root<LevelEndContext>();
+                var choice = Ui<PerkSelectionView>();
+                choice.PerkList = Child(choice, "Perks").AddComponent<PerkListView>();
+                // The row that each perk's row copies, hidden: its name and its background.
+                var perk = choice.PerkTemplate = Child(choice.PerkList, "Perk").AddComponent<PerkDataTemplate>();
+                perk.PerkName = Child(perk, "Name", typeof(Text));
+                perk.PerkBg = Child(perk, "Background", typeof(Image));
+                perk.gameObject.SetActive(false);
+            });
             Scene("MissionRewards", () =>
             {
                 Root<UiContextBase>();
@@ -93,7 +105,7 @@ namespace Host
                 view.ConsumableName = Child(view, "Name", typeof(Text));
                 view.ConsumableCount = Child(view, "Count", typeof(Text));
             });
-            Scene("PauseMenu", () => { Root<UiContextBase>(); Ui<ButtonStateManager>(); });
+            Scene("PauseMenu", () => { Root<UiContextBase>(); Ui<PauseMenuView>(); });
             Scene("Options", () =>
             {
                 Root<UiContextBase>();
@@ -109,7 +121,7 @@ namespace Host
             });
             Scene("StellarNet", () => { Root<UiContextBase>(); Ui<StellarNetItemList>(); });
             Scene("Tutorial", () => { Root<UiContextBase>(); Ui<TutorialControlView>(); });
-            Scene("About", () => { Root<UiContextBase>(); });
+            Scene("About", () => { Root<UiContextBase>(); Ui<AboutView>(); });
             Scene("LangSelPop", () =>
             {
                 Root<UiContextBase>();
@@ -118,6 +130,7 @@ namespace Host
                 // The row that each language's row copies: its name and its highlight.
                 popUp.ItemTemplate = Child(popUp.LanguageList, "Language").AddComponent<LanguageItemTemplate>();
                 popUp.ItemTemplate.Text = Child(popUp.ItemTemplate, "Name").AddComponent<Text>();
+                popUp.ItemTemplate.gameObject.SetActive(false);
             });
             Scene("LostGalaxy", () =>
             {

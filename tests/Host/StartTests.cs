@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests.Host
 {
     /// <summary>The program started the way the host starts it, through its scene table.</summary>
-    public class StartTests : IDisposable
+    public partial class StartTests : IDisposable
     {
         private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "host-" + Guid.NewGuid().ToString("N"));
         private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");

@@ -1,5 +1,6 @@
 namespace Assets.Scripts.Scenes.Components.LevelEnd
 {
+    using Assets.Scripts.System.ViewModels;
     using strange.extensions.context.impl;
 
     /// <summary>
@@ -20,6 +21,7 @@ namespace Assets.Scripts.Scenes.Components.LevelEnd
 
         private void Classes()
         {
+            InjectionBinder.Bind<PerkSelectionViewModel>().ToSingleton();
         }
 
         private void SingletonSignals()

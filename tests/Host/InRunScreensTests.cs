@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Scripts.Scenes.Components.LevelEnd.Views;
+using Assets.Scripts.System.Common;
+using Assets.Scripts.System.Controllers;
+using Assets.Scripts.System.Features.Perks;
+using Assets.Scripts.System.Models.Levels;
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Host
+{
+    /// <summary>The screens a run opens over a level or at its end, driven by keys through the host.</summary>
+    public partial class StartTests
+    {
+        private static void Press(string key, int frames = 30)
+        {
+            Program.Run(1, InputEvent.Read(new[] { "1 " + key + " down" }));
+            Program.Run(frames, InputEvent.Read(new[] { "1 " + key + " up" }));
+        }
+
+        [Fact]
+        public void EscapePausesTheLevelResumeLetsGameTimeRunAgain()
+        {
+            Start("Levels");
+            Program.Run(60, new List<InputEvent>());
+
+            Press("Escape");
+            Assert.Equal(0f, Time.timeScale);
+            var paused = Time.time;
+            // The first entry, resume, holds the focus.
+            Press("Return");
+            Assert.Equal(new[] { "+PauseMenu", "-PauseMenu" }, _scenes);
+            Assert.Equal(LevelState.Resume, InjectionProxyContainer.CurrentContainer.GetInstance<LevelStateController>().CurrentState);
+            Assert.True(Time.time > paused);
+        }
+
+        [Fact]
+        public void APerkPickedByKeysAtTheLevelsEndIsActiveBackOnTheMap()
+        {
+            Start("Levels");
+            var level = InjectionProxyContainer.CurrentContainer;
+            // The waves' ships leave the screen, and the level ends.
+            for (var frame = 0; !_scenes.Contains("+LevelEnd"); frame++)
+            {
+                Assert.True(frame < 3000, "The level did not end.");
+                Program.Run(1, new List<InputEvent>());
+            }
+            Program.Run(30, new List<InputEvent>());
+            var offered = global::Host.SceneTable.Roots.OfType<PerkSelectionView>().Last().PerkList.Items.Cast<IPerk>().ToList();
+
+            Press("DownArrow");
+            Press("Return");
+
+            Assert.Equal("+Nightmare", _scenes.Last());
+            var perks = level.GetInstance<PerkController>();
+            Assert.Equal(new[] { offered[1] }, perks.ActivePerks);
+        }
+    }
+}
