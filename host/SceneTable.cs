@@ -23,8 +23,10 @@ using Assets.Scripts.Scenes.MainMenu;
 using Assets.Scripts.Scenes.MainMenu.Views;
 using Assets.Scripts.Scenes.MissionRewards.Views;
 using Assets.Scripts.Scenes.Nightmare;
+using Assets.Scripts.Scenes.Nightmare.Views;
 using Assets.Scripts.Scenes.Options.Controls;
 using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;
+using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views;
 using Assets.Scripts.Scenes.StellarNet.Views;
 using Assets.Scripts.Scenes.Tutorial.Views;
 using Assets.Scripts.System.Behaviours;
@@ -56,11 +58,31 @@ namespace Host
             Scene("Nightmare", () =>
             {
                 Root<NightmareContext>();
+                var background = Ui<GraphBackgroundController>();
                 // The map's rings are copies of a prefab that holds the ring's view.
-                Ui<GraphBackgroundController>().GraphBgCircle =
+                background.GraphBgCircle =
                     Player.Prefab("GraphBgCircle", typeof(RectTransform), typeof(Image), typeof(GraphCircleBackgroundView));
+                var map = Ui<GraphView>();
+                map.GraphBackground = background;
+                map.Canvas = Child(map, "Canvas");
+                map.Pointer = Child(map.Canvas.transform, "Pointer", typeof(Image));
             });
-            Scene("SpacecraftSelectionMenu", () => { Root<UiContextBase>(); Ui<SelectionBackgroundManager>(); });
+            Scene("SpacecraftSelectionMenu", () =>
+            {
+                Root<UiContextBase>();
+                var selection = Ui<SpacecraftSelectionView>();
+                selection.Backgrounds = Ui<SelectionBackgroundManager>();
+                selection.SpacecraftPage = Child(selection, "Spacecrafts");
+                selection.ConsumableView = Child(selection.SpacecraftPage.transform, "Consumable").AddComponent<PlayerConsumableView>();
+                selection.WeaponPage = Child(selection, "Weapons");
+                selection.ConsumablePage = Child(selection, "Consumables");
+                selection.ConfirmationPage = Child(selection, "Confirmation", typeof(SetupConfirmationDataTemplate));
+                selection.SpacecraftTemplate =
+                    Player.Prefab("SpacecraftTemplate", typeof(RectTransform), typeof(Image), typeof(SpacecraftSelectionDataTemplate));
+                selection.SpacecraftWithSlotsTemplate =
+                    Player.Prefab("SpacecraftWithSlotsTemplate", typeof(RectTransform), typeof(Image), typeof(SpacecraftSelectionWithSlotsTemplate));
+                selection.ItemTemplate = Player.Prefab("ItemTemplate", typeof(RectTransform), typeof(Text));
+            });
             Scene("Levels", () =>
             {
                 Root<LevelsContext>();

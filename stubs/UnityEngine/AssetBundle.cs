@@ -1,9 +1,10 @@
 // Stand-in for the Unity engine (UnityEngine.AssetBundle): reads placeholder bundles. A bundle is a text
 // file under streamingAssetsPath that lists the asset names the scripts load, one a line; a prefab name
 // is followed by ':' and the full names of the component types it must hold, comma separated (a type
-// named n times gives n of them):
+// named n times gives n of them); a sprite sheet's name is followed by ':' and its number of frames:
 //     assets/content/ships/hero.prefab: Assets.Scripts.Scenes.Levels.Views.SpacecraftView, UnityEngine.Rigidbody2D
 //     assets/content/sprites/hero.png
+//     assets/content/sprites/spacecrafts/hero.png: 4
 // Loading a listed name gives a blank placeholder of the asked type (art is blank); an unlisted name, null.
 // Blank lines and lines starting with '#' are skipped.
 using System;
@@ -56,7 +57,7 @@ namespace UnityEngine
         {
             var key = Find(name);
             if (key == null) return null;
-            var prefab = assets[key] != null || key.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase);
+            var prefab = (assets[key] != null && Frames(key) == 0) || key.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase);
             if (type == typeof(Object)) type = prefab ? typeof(GameObject) : ByExtension(key);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
@@ -71,7 +72,17 @@ namespace UnityEngine
         public T[] LoadAssetWithSubAssets<T>(string name) where T : Object
         {
             var asset = LoadAsset<T>(name);
-            return asset == null ? new T[0] : new[] { asset };
+            if (asset == null) return new T[0];
+            var key = Find(name);
+            return new[] { asset }.Concat(Enumerable.Range(1, Math.Max(0, Frames(key) - 1))
+                .Select(i => (T)Cached(key + "#" + i, typeof(T), () => Headless.Placeholders.Make(typeof(T), Path.GetFileNameWithoutExtension(key) + "_" + i, null, null, null)))).ToArray();
+        }
+
+        // The number of frames listed for a sprite sheet, else 0.
+        private int Frames(string key)
+        {
+            int frames;
+            return assets[key] != null && assets[key].Length == 1 && int.TryParse(assets[key][0], out frames) ? frames : 0;
         }
 
         public Object[] LoadAllAssets()

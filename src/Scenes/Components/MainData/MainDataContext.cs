@@ -188,6 +188,7 @@ namespace Assets.Scripts.Scenes.Components.MainData
         {
             InjectionBinder.Bind<MainMenuViewModel>().ToSingleton().CrossContext();
             InjectionBinder.Bind<SelectionViewModel>().ToSingleton().CrossContext();
+            InjectionBinder.Bind<MerchantViewModel>().ToSingleton().CrossContext();
             InjectionBinder.Bind<LevelManagerViewModel>().ToSingleton().CrossContext();
             InjectionBinder.Bind<LevelEndViewModel>().ToSingleton().CrossContext();
             InjectionBinder.Bind<ConsumableViewModel>().ToSingleton().CrossContext();

@@ -15,5 +15,16 @@ namespace Assets.Scripts.System.Models.Spacecraft
         public float Y { get; set; }
         public int Rotation { get; set; }
         public float Scale { get; set; }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as Slot;
+            return other != null && X == other.X && Y == other.Y && Rotation == other.Rotation && Scale == other.Scale;
+        }
+
+        public override int GetHashCode()
+        {
+            return X.GetHashCode() ^ (Y.GetHashCode() * 31) ^ (Rotation * 397) ^ Scale.GetHashCode();
+        }
     }
 }
