@@ -1,13 +1,14 @@
 // The scenes that the game opens only inside a run: the level, the consumables screen it opens over
 // itself, the screens a level ends in, and the endless screen, which opens the ship selection over
-// itself. Loaded alone they would read a run that is not there, so the host boots the game and makes
-// the player's choices through the menus' view models (the ship selection and run map views that call
-// them are not in the first commit); the game's own code then loads the scene.
+// itself. Loaded alone they would read a run that is not there, so the host boots the game and plays
+// the keys of a README input file (inputs/), as a player: the ship selection and the run map choose
+// by keys, and the game's own code loads the scene. The main menu answers no key yet, so its Start
+// (or Endless mode) is pressed through the menu's view model.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Assets.Scripts.IOToolkit.Views;
-using Assets.Scripts.Scenes.Components.Ui;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.ViewModels;
@@ -56,60 +57,37 @@ namespace Host
         }
 
         /// <summary>
-        /// From the main menu: a new run (or an endless one), the first playable ship armed with the
-        /// cheapest weapon, and for a run the map's first level.
+        /// From the main menu: a new run (or an endless one), then the input file's keys: the second
+        /// ship, armed, and for a run the map's first level.
         /// </summary>
         private static void Level(bool endless)
         {
+            var loaded = new List<string>();
+            Player.SceneLoaded += loaded.Add;
             var menu = Get<MainMenuViewModel>();
             if (endless) menu.StartEndlessMode(); else menu.StartGame();
-            Frames(2);
-            var map = Get<LevelManagerViewModel>();
-            if (!endless)
-            {
-                map.Initialize();
-                Frames(2);
-                // The map view draws the run's rings, which give each level its scenery.
-                var controller = map.LevelController;
-                Root<GraphBackgroundController>().Initialize(controller.Map, controller.NrOfBosses);
-            }
-            Frames(2);
-            var selection = Get<SelectionViewModel>();
-            selection.Initialize();
-            selection.SpacecraftSelected(selection.AvailableSpacecrafts.First());
-            // Each slot takes the cheapest weapon on offer while the ship's RAM lasts.
-            foreach (var slot in selection.WeaponSlots.ToList())
-            {
-                selection.SelectedSlot = slot;
-                selection.InstallWeapon(selection.AvailableWeapons.First(weapon => weapon != selection.EmptySlot));
-            }
-            selection.SelectionComplete();
-            Frames(2);
-            if (!endless) map.StartLevel(map.LevelController.Map.FirstPoint);
-            Frames(10);
+            var keys = InputEvent.Read(File.ReadAllLines(InputFile(endless ? "endless.txt" : "level.txt")));
+            Program.Run(keys.Last().Frame + 10, keys);
+            Player.SceneLoaded -= loaded.Add;
+            if (!loaded.Contains("Levels")) throw new InvalidOperationException("The keys did not reach the level.");
         }
 
-        /// <summary>The game's own instance, from the newest live scene context.</summary>
+        /// <summary>A README input file, in inputs/ at the repository root.</summary>
+        public static string InputFile(string name)
+        {
+            return Path.Combine(Path.GetDirectoryName(Player.StreamingAssetsPath), "inputs", name);
+        }
+
+        /// <summary>The game's instance, from the newest live scene context.</summary>
         private static T Get<T>()
         {
-            return Root<ContextViewBase>().InjectionBinder.GetInstance<T>();
-        }
-
-        /// <summary>The newest live root of the type in the scenes loaded.</summary>
-        private static T Root<T>() where T : Component
-        {
-            return SceneTable.Roots.OfType<T>().Last(root => root);
+            return SceneTable.Roots.OfType<ContextViewBase>().Last(root => root).InjectionBinder.GetInstance<T>();
         }
 
         /// <summary>The level's instance, from the container the level's context set up.</summary>
         private static T InLevel<T>()
         {
             return InjectionProxyContainer.CurrentContainer.GetInstance<T>();
-        }
-
-        private static void Frames(int count)
-        {
-            for (var i = 0; i < count; i++) Player.Step();
         }
     }
 }

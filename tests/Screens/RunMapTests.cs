@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Assets.Scripts.IOToolkit.Views;
+using Assets.Scripts.System.Common;
+using Assets.Scripts.System.Controllers;
+using Assets.Scripts.System.Models.Levels;
+using Assets.Scripts.System.ViewModels;
+using Assets.Scripts.Unity.Services;
+using Host;
+using UnityEngine;
+using UnityEngine.Headless;
+using Xunit;
+
+namespace Tests.Screens
+{
+    /// <summary>The ship selection and the run map, started through the host and driven by keys.</summary>
+    public class RunMapTests : IDisposable
+    {
+        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "runmap-" + Guid.NewGuid().ToString("N"));
+
+        public RunMapTests()
+        {
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dataDir);
+            // Each start is a new process to the game: its statics start unset.
+            typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, GameScenes.None);
+            LevelController.NextLevelConfiguration = null;
+            InjectionProxyContainer.CurrentContainer = null;
+        }
+
+        public void Dispose()
+        {
+            Player.Reset();
+            if (Directory.Exists(_dataDir)) Directory.Delete(_dataDir, true);
+        }
+
+        private static T Get<T>()
+        {
+            return SceneTable.Roots.OfType<ContextViewBase>().Last(root => root).InjectionBinder.GetInstance<T>();
+        }
+
+        private static void Tap(KeyCode key, int times = 1)
+        {
+            for (var i = 0; i < times; i++)
+            {
+                Player.SetKey(key, true);
+                Player.Step();
+                Player.SetKey(key, false);
+                Player.RunFrames(15);
+            }
+        }
+
+        [Fact]
+        public void KeysChooseTheSecondShipArmItAndStartTheMapsTopFirstLevel()
+        {
+            Program.Start("Levels");
+
+            var ship = Get<PlayerController>().Spacecraft;
+            Assert.Equal(Get<SelectionViewModel>().AvailableSpacecrafts[1].Name, ship.Name);
+            Assert.Single(ship.Arsenal, slot => slot.Weapon != null);
+            var map = Get<LevelController>();
+            var top = map.Map.Where(p => p.Level == 1).OrderByDescending(p => p.Position.y).First();
+            Assert.Same(top, map.CompletedLevels.Single());
+        }
+
+        [Fact]
+        public void TheMerchantKeepsTheWeaponInstalledAndSellsAnotherByKeys()
+        {
+            Program.Start("Nightmare");
+            var keys = InputEvent.Read(File.ReadAllLines(Runs.InputFile("level.txt"))).Where(e => e.Frame < 160).ToList();
+            Program.Run(160, keys);
+            var levels = Get<LevelController>();
+            var bought = Get<PlayerController>().Spacecraft.Arsenal.Single(slot => slot.Weapon != null).Weapon.Name;
+
+            // As if the level before the merchant had been played: the map offers what follows it.
+            var merchant = levels.Map.Single(p => p.Item.LevelType == LevelType.Merchant);
+            var before = levels.Map.First(p => p.Connections.Any(line => line.End == merchant));
+            levels.CompletedLevels.Add(before);
+            var next = before.Connections.Select(line => line.End).OrderByDescending(p => p.Position.y).ToList();
+            Tap(KeyCode.DownArrow, next.IndexOf(merchant));
+            Tap(KeyCode.Return);
+            Assert.Equal(1, levels.NrOfMerchantVisits);
+            Assert.False(Get<LevelManagerViewModel>().IsGraphViewFocused);
+
+            // The second slot, the cheapest weapon, then on to the confirmation.
+            Tap(KeyCode.DownArrow);
+            Tap(KeyCode.Return);
+            Tap(KeyCode.DownArrow);
+            Tap(KeyCode.Return);
+            Tap(KeyCode.RightArrow, 2);
+            Tap(KeyCode.Return);
+
+            var arsenal = Get<PlayerController>().Spacecraft.Arsenal;
+            Assert.Equal(bought, arsenal[0].Weapon.Name);
+            Assert.NotNull(arsenal[1].Weapon);
+            Assert.True(Get<LevelManagerViewModel>().IsGraphViewFocused);
+        }
+    }
+}
