@@ -69,6 +69,7 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views
         private ListView<Weapon> _weapons;
         private ListView<IFeature> _consumables;
         private bool _choosingWeapon;
+        private bool _paused;
 
         public SpacecraftSelectionView() : base(true)
         {
@@ -169,11 +170,11 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views
         }
 
         /// <summary>
-        /// Only the lists of the page shown take the vertical keys.
+        /// Only the lists of the page shown take the vertical keys, none while paused.
         /// </summary>
         private void PageShown()
         {
-            var page = _pageObjects[_pages.SelectedIndex];
+            var page = _paused ? null : _pageObjects[_pages.SelectedIndex];
             Bind(_spacecrafts, page == SpacecraftPage);
             Bind(_slots, page == WeaponPage);
             Bind(_weapons, false);
@@ -190,7 +191,7 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views
 
         private void Update()
         {
-            if (_pages == null || SelectionViewModel.IsPopUpShowing) return;
+            if (_pages == null || Paused()) return;
             var page = _pageObjects[_pages.SelectedIndex];
             if (page == SpacecraftPage && InputManager.ConsumableCycleRight)
             {
@@ -209,6 +210,20 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views
                 var picked = MerchantViewModel.UnlockedConsumables[MerchantViewModel.CurrentConsumableIdx] as IConsumable;
                 if (picked != null) ConsumableView.SetConsumable(picked);
             }
+        }
+
+        /// <summary>
+        /// While a pop-up shows over the selection, no list takes keys.
+        /// </summary>
+        private bool Paused()
+        {
+            var paused = SelectionViewModel.IsPopUpShowing;
+            if (paused == _paused) return paused;
+            _paused = paused;
+            ChooseWeapon(false);
+            _pages.SetKeyBindingActive(!paused);
+            PageShown();
+            return paused;
         }
 
         /// <summary>
