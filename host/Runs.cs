@@ -1,9 +1,10 @@
 // The scenes that the game opens only inside a run: the level, the consumables screen it opens over
 // itself, the screens a level ends in, and the endless screen, which opens the ship selection over
 // itself. Loaded alone they would read a run that is not there, so the host boots the game and plays
-// the keys of a README input file (inputs/), as a player: the ship selection and the run map choose
-// by keys, and the game's own code loads the scene. The main menu answers no key yet, so its Start
-// (or Endless mode) is pressed through the menu's view model.
+// the keys of a README input file (inputs/), as a player: the main menu's Start, a ship and a weapon
+// chosen, the map's first level; the game's own code loads the scene. The menu shows Endless mode
+// only once a run has unlocked it, so for the endless screen the host boots to the menu and presses
+// that entry through the menu's view model, then plays the selection's keys.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +20,8 @@ namespace Host
 {
     public static class Runs
     {
+        private const int EndlessFrame = 400;
+
         private static readonly Dictionary<string, Action> Ways = new Dictionary<string, Action>
         {
             { "Levels", () => Level(false) },
@@ -43,30 +46,28 @@ namespace Host
         {
             Action way;
             if (!Ways.TryGetValue(scene, out way)) return false;
-            var loaded = new List<string>();
-            Player.SceneLoaded += loaded.Add;
             Player.LoadScene(Program.FirstScene);
-            for (var frame = 0; !loaded.Contains("MainMenu"); frame++)
-            {
-                if (frame == 3600) throw new InvalidOperationException("The boot did not reach the main menu.");
-                Player.Step();
-            }
-            Player.SceneLoaded -= loaded.Add;
             way();
             return true;
         }
 
         /// <summary>
-        /// From the main menu: a new run (or an endless one), then the input file's keys: the second
-        /// ship, armed, and for a run the map's first level.
+        /// A run by the keys of inputs/level.txt from the boot, or an endless one by those of
+        /// inputs/endless.txt, with the menu's Endless mode pressed at frame EndlessFrame: the
+        /// second ship, armed, and for a run the map's first level.
         /// </summary>
         private static void Level(bool endless)
         {
             var loaded = new List<string>();
             Player.SceneLoaded += loaded.Add;
-            var menu = Get<MainMenuViewModel>();
-            if (endless) menu.StartEndlessMode(); else menu.StartGame();
             var keys = InputEvent.Read(File.ReadAllLines(InputFile(endless ? "endless.txt" : "level.txt")));
+            if (endless)
+            {
+                Program.Run(EndlessFrame, keys.Where(key => key.Frame <= EndlessFrame).ToList());
+                Get<MainMenuViewModel>().StartEndlessMode();
+                keys = keys.Where(key => key.Frame > EndlessFrame).ToList();
+                keys.ForEach(key => key.Frame -= EndlessFrame);
+            }
             Program.Run(keys.Last().Frame + 10, keys);
             Player.SceneLoaded -= loaded.Add;
             if (!loaded.Contains("Levels")) throw new InvalidOperationException("The keys did not reach the level.");

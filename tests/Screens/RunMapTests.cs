@@ -68,9 +68,10 @@ namespace Tests.Screens
         [Fact]
         public void TheMerchantKeepsTheWeaponInstalledAndSellsAnotherByKeys()
         {
-            Program.Start("Nightmare");
-            var keys = InputEvent.Read(File.ReadAllLines(Runs.InputFile("level.txt"))).Where(e => e.Frame < 160).ToList();
-            Program.Run(160, keys);
+            // The boot, the run's ship and weapon, up to the map's choice.
+            Program.Start(Program.FirstScene);
+            var keys = InputEvent.Read(File.ReadAllLines(Runs.InputFile("level.txt"))).Where(e => e.Frame < 560).ToList();
+            Program.Run(560, keys);
             var levels = Get<LevelController>();
             var bought = Get<PlayerController>().Spacecraft.Arsenal.Single(slot => slot.Weapon != null).Weapon.Name;
 
