@@ -1,8 +1,12 @@
 // Stand-in for the Unity engine (UnityEngine.AssetBundle): reads placeholder bundles. A bundle is a text
 // file under streamingAssetsPath that lists the asset names the scripts load, one a line; a prefab name
 // is followed by ':' and the full names of the component types it must hold, comma separated (a type
-// named n times gives n of them):
-//     assets/content/ships/hero.prefab: Assets.Scripts.Scenes.Levels.Views.SpacecraftView, UnityEngine.Rigidbody2D
+// named n times gives n of them). A type may follow a child path ('Trail/UnityEngine.TrailRenderer': the
+// child named Trail, made if the prefab has none, holds one), and be followed by settings of its members
+// ('UnityEngine.BoxCollider2D isTrigger=true', 'UnityEngine.Rigidbody2D drag=1'; a reference to an object
+// of the prefab is its path, '.' for the root: 'Zone/Some.View Owner=.'; an asset, a blank one named so:
+// 'UnityEngine.SpriteRenderer sprite=hull'):
+//     assets/content/ships/hero.prefab: Assets.Scripts.Scenes.Levels.Views.SpacecraftView, UnityEngine.Rigidbody2D drag=1
 //     assets/content/sprites/hero.png
 // Loading a listed name gives a blank placeholder of the asked type (art is blank); an unlisted name, null.
 // Blank lines and lines starting with '#' are skipped.
@@ -108,18 +112,82 @@ namespace UnityEngine
         // A prefab asset: a GameObject holding the listed components; it takes no part in frames until instantiated.
         private GameObject MakePrefab(string key)
         {
-            var listed = new List<Type>();
-            foreach (var typeName in assets[key] ?? new string[0])
+            var entries = new List<KeyValuePair<string, Type>>();
+            var settings = new List<string[]>();
+            foreach (var entry in assets[key] ?? new string[0])
             {
-                var type = FindType(typeName);
+                var words = entry.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                var slash = words[0].LastIndexOf('/');
+                var type = FindType(words[0].Substring(slash + 1));
                 if (type == null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
                 {
-                    Debug.LogWarning("Bundle " + name + ": no component type " + typeName + " for " + key);
+                    Debug.LogWarning("Bundle " + name + ": no component type " + words[0] + " for " + key);
                     continue;
                 }
-                listed.Add(type);
+                entries.Add(new KeyValuePair<string, Type>(slash < 0 ? null : words[0].Substring(0, slash), type));
+                settings.Add(words.Skip(1).ToArray());
             }
-            return Headless.Player.Prefab(Path.GetFileNameWithoutExtension(key), listed.ToArray());
+            var prefab = Headless.Player.Prefab(Path.GetFileNameWithoutExtension(key), entries.Where(e => e.Key == null).Select(e => e.Value).ToArray());
+            Headless.Runtime.creatingAsset++;
+            try
+            {
+                for (var i = 0; i < entries.Count; i++)
+                {
+                    var path = entries[i].Key;
+                    var type = entries[i].Value;
+                    var component = path == null
+                        ? prefab.GetComponents<Component>().Where(type.IsInstanceOfType).ElementAt(entries.Take(i).Count(e => e.Key == null && e.Value == type))
+                        : Child(prefab.transform, path).gameObject.GetComponent(type) ?? Child(prefab.transform, path).gameObject.AddComponent(type);
+                    foreach (var setting in settings[i]) Set(component, setting, prefab);
+                }
+                Headless.Placeholders.Fill(new List<GameObject> { prefab });
+            }
+            finally
+            {
+                Headless.Runtime.creatingAsset--;
+            }
+            return prefab;
+        }
+
+        private static Transform Child(Transform parent, string path)
+        {
+            foreach (var part in path.Split('/'))
+            {
+                var child = parent.Find(part);
+                if (child == null)
+                {
+                    var go = new GameObject(part);
+                    if (parent is RectTransform) go.AddComponent<RectTransform>();
+                    child = go.transform;
+                    child.SetParent(parent, false);
+                }
+                parent = child;
+            }
+            return parent;
+        }
+
+        // "member=value": a public property or field of the component, set to the value in its type; a
+        // reference to an object of the prefab is given by its path from the root ('.' for the root).
+        private static void Set(Component component, string setting, GameObject prefab)
+        {
+            var parts = setting.Split('=');
+            var property = component.GetType().GetProperty(parts[0]);
+            var field = property == null ? component.GetType().GetField(parts[0]) : null;
+            var type = property != null ? property.PropertyType : field != null ? field.FieldType : null;
+            if (type == null) throw new ArgumentException("No member " + parts[0] + " on " + component.GetType().Name);
+            object value;
+            if (typeof(Object).IsAssignableFrom(type) && type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
+            {
+                value = Headless.Placeholders.Make(type, parts[1], null, null, null);
+            }
+            else if (typeof(Object).IsAssignableFrom(type))
+            {
+                var target = parts[1] == "." ? prefab : Child(prefab.transform, parts[1]).gameObject;
+                value = type == typeof(GameObject) ? (object)target : target.GetComponent(type);
+            }
+            else value = type.IsEnum ? Enum.Parse(type, parts[1]) : Convert.ChangeType(parts[1], type, System.Globalization.CultureInfo.InvariantCulture);
+            if (property != null) property.SetValue(component, value);
+            else field.SetValue(component, value);
         }
 
         private static Type FindType(string fullName)

@@ -15,9 +15,10 @@ namespace UnityEngine
             set { m_Enabled = value; }
         }
 
+        // The renderer's own material; a blank one once asked for, when the (unwritten) prefab data set none.
         public Material material
         {
-            get { return m_Material; }
+            get { return m_Material ?? (m_Material = new Material { name = "Default-Material" }); }
             set { m_Material = value; }
         }
 

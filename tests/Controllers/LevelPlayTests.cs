@@ -148,9 +148,7 @@ namespace Tests.Controllers
 
         private static void Shoot(SpawnController spawner, Weapon weapon, GameObject source, Vector3 at)
         {
-            var projectile = spawner.SpawnWeapon(Weapon.Clone(weapon), at, Quaternion.identity, source, "Player");
-            // The projectile prefab's collider is a trigger; prefab data is not written here.
-            projectile.GetComponent<Collider2D>().isTrigger = true;
+            spawner.SpawnWeapon(Weapon.Clone(weapon), at, Quaternion.identity, source, "Player");
             Player.RunFrames(3);
         }
     }

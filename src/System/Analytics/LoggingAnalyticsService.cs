@@ -36,7 +36,14 @@ namespace Assets.Scripts.System.Analytics
 
         public void ReportLevel(MetricDatabase levelMetrics)
         {
-            Report("Level", levelMetrics);
+            var player = levelMetrics.PlayerMetrics;
+            Report("Level", "completed " + levelMetrics.LevelMetrics.CompletedLevels.Values.Sum(), "kills " + Count(player.KillTable),
+                   "boss kills " + Count(player.BossKillTable));
+        }
+
+        private static string Count(IDictionary<string, int> table)
+        {
+            return table.Values.Sum() + (table.Count == 0 ? "" : " (" + string.Join(" ", table.Select(t => t.Key + " " + t.Value).ToArray()) + ")");
         }
 
         public void ReportRun(MetricDatabase runMetrics, RunEndedReason reason)

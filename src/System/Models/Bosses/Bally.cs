@@ -12,6 +12,12 @@ namespace Assets.Scripts.System.Models.Bosses
     {
         public const string StageChangePropertyName = "StageChange";
 
+        public Bally()
+        {
+            Name = "Bally";
+            DisplayName = "Bally";
+        }
+
         [JsonIgnore]
         public BallyBossData Data { get; private set; }
 

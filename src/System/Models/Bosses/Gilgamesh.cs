@@ -14,6 +14,11 @@ namespace Assets.Scripts.System.Models.Bosses
     /// </summary>
     public class Gilgamesh : Spacecraft.Spacecraft
     {
+        public Gilgamesh()
+        {
+            DisplayName = "Gilgamesh";
+        }
+
         [JsonIgnore]
         public GilgameshConfig Config { get; set; }
 

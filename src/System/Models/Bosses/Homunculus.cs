@@ -11,6 +11,11 @@ namespace Assets.Scripts.System.Models.Bosses
     /// </summary>
     public class Homunculus : Spacecraft.Spacecraft
     {
+        public Homunculus()
+        {
+            DisplayName = "Homunculus";
+        }
+
         private float[] _stageLives = new float[0];
 
         public int CurrentStage { get; set; }

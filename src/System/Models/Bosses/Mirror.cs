@@ -12,6 +12,12 @@ namespace Assets.Scripts.System.Models.Bosses
     {
         public const string StageChangePropertyName = "StageChange";
 
+        public Mirror()
+        {
+            Name = "Mirror";
+            DisplayName = "Mirror";
+        }
+
         [JsonIgnore]
         public MirrorBossData Data { get; private set; }
 

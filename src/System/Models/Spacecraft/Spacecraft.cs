@@ -10,8 +10,8 @@ namespace Assets.Scripts.System.Models.Spacecraft
 {
     /// <summary>
     /// A ship, the player's or an enemy: its stats, its weapon mounts and weapons, and how it
-    /// behaves as an enemy. Health and MaxHealth raise PropertyChanged. The first Speed assigned
-    /// is also kept as InitialSpeed unless that is already set. Copies are made with
+    /// behaves as an enemy. Health and MaxHealth raise PropertyChanged. The first Health assigned
+    /// is also kept as MaxHealth, and the first Speed as InitialSpeed, unless already set. Copies are made with
     /// Cloner.Clone, so everything that must survive a copy is serialized (PrefabName and
     /// VirtualHealth only when set, so a copy keeps following Name and Health).
     /// </summary>
@@ -58,6 +58,7 @@ namespace Assets.Scripts.System.Models.Spacecraft
             {
                 if (_health == value) return;
                 _health = value;
+                if (_maxHealth == null) MaxHealth = value;
                 RaisePropertyChanged(HealthPropertyName);
             }
         }
