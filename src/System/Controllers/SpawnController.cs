@@ -70,7 +70,10 @@ namespace Assets.Scripts.System.Controllers
 
         public MirrorView SpawnMirror(Mirror mirror)
         {
-            return SpawnBoss<MirrorView>(mirror, new EnemySpacecraftViewConfigOptions { Spacecraft = mirror });
+            // The mirror copies the player's ship, and looks it up from its Start.
+            var view = SpawnBoss<MirrorView>(mirror, new EnemySpacecraftViewConfigOptions { Spacecraft = mirror });
+            view.Player = SpacecraftMapper.Player;
+            return view;
         }
 
         public GilgameshView SpawnGilgamesh(Gilgamesh gilgamesh)
