@@ -4,7 +4,8 @@ namespace Assets.Scripts.Scenes.Components.MainData.Commands
 {
     /// <summary>
     /// Loads the game's data into its controllers. The metrics come first, since every other load
-    /// reads them, and the spacecraft catalogue before the StellarNet unlocks that are applied to it.
+    /// reads them, and the spacecraft catalogue before the StellarNet unlocks that are applied to it;
+    /// the ships' power is rated as soon as the catalogue is there.
     /// </summary>
     public class GameInitializer
     {
@@ -13,6 +14,9 @@ namespace Assets.Scripts.Scenes.Components.MainData.Commands
 
         [Inject]
         public SpacecraftController SpacecraftController { get; set; }
+
+        [Inject]
+        public MetadataController MetadataController { get; set; }
 
         [Inject]
         public StellarNetController StellarNetController { get; set; }
@@ -39,6 +43,7 @@ namespace Assets.Scripts.Scenes.Components.MainData.Commands
         {
             MetricsController.Load();
             SpacecraftController.Load();
+            MetadataController.Load();
             StellarNetController.Load();
             LevelController.Load();
             CartdridgeController.Load();
