@@ -42,10 +42,22 @@ namespace UnityEngine
             Headless.Player.QuitRequested = true;
         }
 
+        // As in Unity, a handler's exception reaches neither the code that logged nor the other handlers.
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             var handler = logMessageReceived;
-            if (handler != null) handler(condition, stackTrace, type);
+            if (handler == null) return;
+            foreach (LogCallback callback in handler.GetInvocationList())
+            {
+                try
+                {
+                    callback(condition, stackTrace, type);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("Exception in a log callback: " + e.GetType().Name + ": " + e.Message);
+                }
+            }
         }
 
         internal static void ResetLog()

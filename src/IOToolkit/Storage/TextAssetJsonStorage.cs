@@ -26,7 +26,8 @@ namespace Assets.Scripts.IOToolkit.Storage
         }
 
         /// <summary>
-        /// Empty when there is no such asset.
+        /// Empty when there is no such asset; a document that is not valid JSON is logged and read
+        /// as null, which its callers report.
         /// </summary>
         public IEnumerable<T> LoadAll()
         {
@@ -35,7 +36,15 @@ namespace Assets.Scripts.IOToolkit.Storage
             {
                 return new T[0];
             }
-            return new[] { JsonConvert.DeserializeObject<T>(asset.text) };
+            try
+            {
+                return new[] { JsonConvert.DeserializeObject<T>(asset.text) };
+            }
+            catch (JsonException e)
+            {
+                Debug.LogWarning(Path + " is not valid JSON: " + e.Message);
+                return new[] { default(T) };
+            }
         }
 
         public void Save(T data)
