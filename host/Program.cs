@@ -3,6 +3,7 @@
 // runs frames at a fixed step until the game quits or --frames N is reached.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -74,12 +75,17 @@ namespace Host
         }
     }
 
-    /// <summary>One line of an input script: <c>frame name down|up</c>, name a KeyCode or a button.</summary>
+    /// <summary>
+    /// One line of an input script: <c>frame name down|up</c>, name a KeyCode or a button;
+    /// <c>frame name VALUE</c> sets the axis name (a pad's <c>Axis 7</c>) to a number;
+    /// <c>frame name connect|disconnect</c> plugs in or pulls out the game pad of that name.
+    /// A name may hold spaces.
+    /// </summary>
     public class InputEvent
     {
         public int Frame;
         public string Name;
-        public bool Down;
+        public string State;
 
         public static List<InputEvent> Read(IEnumerable<string> lines)
         {
@@ -89,9 +95,11 @@ namespace Host
                 var line = raw.Trim();
                 if (line.Length == 0 || line.StartsWith("#")) continue;
                 var parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                if (parts.Length != 3 || (parts[2] != "down" && parts[2] != "up"))
-                    throw new FormatException("input line is not 'frame name down|up': " + line);
-                events.Add(new InputEvent { Frame = int.Parse(parts[0]), Name = parts[1], Down = parts[2] == "down" });
+                var state = parts[parts.Length - 1];
+                float value;
+                if (parts.Length < 3 || !new[] { "down", "up", "connect", "disconnect" }.Contains(state) && !float.TryParse(state, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                    throw new FormatException("input line is not 'frame name down|up|connect|disconnect|VALUE': " + line);
+                events.Add(new InputEvent { Frame = int.Parse(parts[0]), Name = string.Join(" ", parts, 1, parts.Length - 2), State = state });
             }
             return events.OrderBy(e => e.Frame).ToList();
         }
@@ -99,10 +107,15 @@ namespace Host
         public void Apply()
         {
             KeyCode key;
-            if (Enum.TryParse(Name, out key))
-                Player.SetKey(key, Down);
+            float value;
+            if (State == "connect" || State == "disconnect")
+                Player.SetJoystick(Name, State == "connect");
+            else if (float.TryParse(State, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                Player.SetAxis(Name, value);
+            else if (Enum.TryParse(Name, out key))
+                Player.SetKey(key, State == "down");
             else
-                Player.SetButton(Name, Down);
+                Player.SetButton(Name, State == "down");
         }
     }
 }

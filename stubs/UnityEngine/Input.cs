@@ -11,6 +11,7 @@ namespace UnityEngine
         private static readonly HashSet<string> heldLastFrame = new HashSet<string>();
         private static readonly HashSet<string> heldThisFrame = new HashSet<string>();
         private static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        private static readonly List<string> joysticks = new List<string>();
 
         // Unity's default Input Manager: the keys that also press a named button.
         private static readonly Dictionary<string, KeyCode[]> buttonKeys = new Dictionary<string, KeyCode[]>
@@ -54,6 +55,12 @@ namespace UnityEngine
             return axes.TryGetValue(axisName, out value) ? value : 0f;
         }
 
+        // The names of the connected game pads, in the order the host connected them.
+        public static string[] GetJoystickNames()
+        {
+            return joysticks.ToArray();
+        }
+
         private static bool Down(string id)
         {
             return heldThisFrame.Contains(id) && !heldLastFrame.Contains(id);
@@ -89,6 +96,12 @@ namespace UnityEngine
             axes[name] = value;
         }
 
+        internal static void SetJoystick(string name, bool connected)
+        {
+            if (!connected) joysticks.Remove(name);
+            else if (!joysticks.Contains(name)) joysticks.Add(name);
+        }
+
         private static void Set(string id, bool down)
         {
             if (down) held.Add(id);
@@ -114,6 +127,7 @@ namespace UnityEngine
             heldLastFrame.Clear();
             heldThisFrame.Clear();
             axes.Clear();
+            joysticks.Clear();
         }
     }
 }

@@ -47,11 +47,11 @@ namespace Assets.Scripts.IOToolkit.Input {
         }
 
         /// <summary>
-        /// Names of the connected controllers. The headless engine has no joystick list, so the
-        /// base reports none and subclasses add the controllers they can find themselves.
+        /// Names of the connected controllers: the engine's joysticks (an empty name is a slot whose
+        /// pad was pulled out); subclasses add the controllers they find themselves.
         /// </summary>
         protected virtual List<string> GetConnectedControllers() {
-            return new List<string>();
+            return UnityEngine.Input.GetJoystickNames().Where(n => !string.IsNullOrEmpty(n)).ToList();
         }
 
         private void RefreshControllers() {

@@ -136,6 +136,12 @@ namespace UnityEngine.Headless
             Input.SetAxis(name, value);
         }
 
+        /// <summary>Plugs a game pad in (or pulls it out); Input.GetJoystickNames lists it by name.</summary>
+        public static void SetJoystick(string name, bool connected)
+        {
+            Input.SetJoystick(name, connected);
+        }
+
         /// <summary>Tells the game that the window gained or lost focus (OnApplicationFocus, OnApplicationPause).</summary>
         public static void SetFocus(bool focused)
         {
