@@ -102,14 +102,25 @@ namespace Assets.Scripts.System.Slam
                 Database.FeatureMetrics.PerksCounter.DeclareAction(selectedPerk);
         }
 
+        /// <summary>
+        /// Nothing is recorded: the metrics model has no place for the weapons offered or bought
+        /// (WeaponMetrics holds nothing).
+        /// </summary>
         public void MerchantSelected(IEnumerable<Weapon> availableWeapons, IEnumerable<Weapon> selectedWeapons)
         {
         }
 
+        /// <summary>
+        /// Nothing is recorded: the ship flown is counted when it spawns (PlayerSpawn), and the
+        /// metrics model has no place for the ships offered.
+        /// </summary>
         public void SpacecraftSelected(IEnumerable<Spacecraft> availablespacecrafts, IEnumerable<Spacecraft> selectedSpacecrafts)
         {
         }
 
+        /// <summary>
+        /// Nothing is recorded: WeaponMetrics holds nothing.
+        /// </summary>
         public void WeaponDealsDamage(Weapon w, bool isPlayer)
         {
         }
@@ -176,10 +187,18 @@ namespace Assets.Scripts.System.Slam
             }
         }
 
+        /// <summary>
+        /// Nothing is recorded: the player's cartridges (PlayerMetrics.AvailableCartridges) are
+        /// added and used up by CartdridgeController itself before it reports.
+        /// </summary>
         public void ReportCartdridge(bool used, int count, params Cartdridge[] cartdridges)
         {
         }
 
+        /// <summary>
+        /// Nothing is recorded: the metrics model keeps no damage, only whether the player's health
+        /// changed over a level (PlayerMetrics.Clear).
+        /// </summary>
         public void ReportDamage(DamageInfo info, bool forPlayer)
         {
         }
