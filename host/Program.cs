@@ -85,6 +85,8 @@ namespace Host
     {
         public int Frame;
         public string Name;
+        public bool Down;
+        /// <summary>connect, disconnect or an axis value; null for a key or button.</summary>
         public string State;
 
         public static List<InputEvent> Read(IEnumerable<string> lines)
@@ -99,7 +101,8 @@ namespace Host
                 float value;
                 if (parts.Length < 3 || !new[] { "down", "up", "connect", "disconnect" }.Contains(state) && !float.TryParse(state, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                     throw new FormatException("input line is not 'frame name down|up|connect|disconnect|VALUE': " + line);
-                events.Add(new InputEvent { Frame = int.Parse(parts[0]), Name = string.Join(" ", parts, 1, parts.Length - 2), State = state });
+                var key = state == "down" || state == "up";
+                events.Add(new InputEvent { Frame = int.Parse(parts[0]), Name = string.Join(" ", parts, 1, parts.Length - 2), Down = state == "down", State = key ? null : state });
             }
             return events.OrderBy(e => e.Frame).ToList();
         }
@@ -107,15 +110,14 @@ namespace Host
         public void Apply()
         {
             KeyCode key;
-            float value;
             if (State == "connect" || State == "disconnect")
                 Player.SetJoystick(Name, State == "connect");
-            else if (float.TryParse(State, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
-                Player.SetAxis(Name, value);
+            else if (State != null)
+                Player.SetAxis(Name, float.Parse(State, CultureInfo.InvariantCulture));
             else if (Enum.TryParse(Name, out key))
-                Player.SetKey(key, State == "down");
+                Player.SetKey(key, Down);
             else
-                Player.SetButton(Name, State == "down");
+                Player.SetButton(Name, Down);
         }
     }
 }

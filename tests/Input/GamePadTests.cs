@@ -14,7 +14,7 @@ namespace Tests.Input
     public class GamePadTests
     {
         [Fact]
-        public void APadConnectedByTheInputScriptSteersTheShipAndOpensThePauseMenu()
+        public void ThePadOfTheReadmeInputScriptSteersTheShipAndOpensThePauseMenu()
         {
             var dataDir = Path.Combine(Path.GetTempPath(), "pad-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
@@ -25,12 +25,7 @@ namespace Tests.Input
                 Player.SceneLoaded += name => scenes += name + " ";
                 var ship = InjectionProxyContainer.CurrentContainer.GetInstance<SpacecraftMapper>().Player.transform;
                 var x = ship.position.x;
-                Program.Run(400, InputEvent.Read(new[]
-                {
-                    "1 Controller (Xbox 360 For Windows) connect",
-                    "1 Axis 1 -1",
-                    "380 JoystickButton7 down",
-                }));
+                Program.Run(440, InputEvent.Read(File.ReadAllLines(Path.Combine(Player.ResourcesPath, "..", "inputs", "pad-ship.txt"))));
 
                 Assert.IsType<Xbox360ControllerDefaultInterface>(InputController.ActiveInterfaceDescriptor.Interface);
                 Assert.True(ship.position.x < x - 1f);
