@@ -150,7 +150,25 @@ namespace Host
                 Tab<SpacecraftListItemTemplate>(screen, "Spacecrafts");
                 Tab<MissionListItemTemplate>(screen, "Missions");
             });
-            Scene("Tutorial", () => { Root<UiContextBase>(); Ui<TutorialControlView>(); });
+            Scene("Tutorial", () =>
+            {
+                Root<UiContextBase>();
+                // The pages side by side under one parent, beside the page that places them; the
+                // last one leads back to the menu.
+                var tutorial = Ui<TutorialControlView>();
+                var pages = Child(tutorial, "Pages").transform;
+                tutorial.GameSetupDataTemplate = Child(pages, "Page");
+                tutorial.Intro = Child(pages, "Intro", typeof(TutorialDataTemplate));
+                tutorial.TutorialPanels = new[]
+                {
+                    Child(pages, "Panel1", typeof(TutorialDataTemplate)),
+                    Child(pages, "Panel2", typeof(TutorialDataTemplate)),
+                    Child(pages, "Panel3", typeof(TutorialDataTemplate))
+                };
+                tutorial.Confirmation = Child(pages, "Confirmation", typeof(ConfirmationDataTemplate));
+                tutorial.LeftArrow = Child(tutorial, "LeftArrow", typeof(Animator));
+                tutorial.RightArrow = Child(tutorial, "RightArrow", typeof(Animator));
+            });
             Scene("About", () => { Root<UiContextBase>(); });
             Scene("LangSelPop", () =>
             {
@@ -165,7 +183,11 @@ namespace Host
             {
                 Root<UiContextBase>();
                 var script = Ui<LostGalaxyScript>();
-                script.Buttons = new[] { SelectableButton(script, "Back").gameObject };
+                var back = SelectableButton(script, "Back");
+                back.onClick.AddListener(script.CancelClicked);
+                script.Buttons = new[] { back.gameObject };
+                // The description, a bullet before each of its lines.
+                Child(script, "Description", typeof(Text)).AddComponent<DescTextSetter>().ResourceId = "LostGalaxyDesc";
             });
         }
 

@@ -20,13 +20,13 @@ using Xunit;
 namespace Tests.Screens
 {
     /// <summary>The menu and the screens it opens, reached from the boot and driven by keys, as the host drives them.</summary>
-    public class KeysFromBootTests : IDisposable
+    public class ScreenKeysTests : IDisposable
     {
         private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "menu-" + Guid.NewGuid().ToString("N"));
         private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
         private readonly List<string> _scenes = new List<string>();
 
-        public KeysFromBootTests()
+        public ScreenKeysTests()
         {
             Directory.CreateDirectory(_dataDir);
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dataDir);
@@ -161,6 +161,43 @@ namespace Tests.Screens
             Press(KeyCode.Escape);
             Program.Run(10, new List<InputEvent>());
             Assert.Contains("-StellarNet", _scenes);
+        }
+
+        [Fact]
+        public void TheTutorialIsPagedThroughByTheArrowsAndItsLastPageReturnsToTheMenu()
+        {
+            Boot();
+            Press(KeyCode.DownArrow);
+            Press(KeyCode.Return);
+            Program.Run(10, new List<InputEvent>());
+            var output = Console.Out;
+            var log = new StringWriter();
+            Console.SetOut(log);
+            try
+            {
+                for (var i = 0; i < 4; i++) Press(KeyCode.RightArrow);
+                // The last page takes keys two seconds after it started.
+                Program.Run(120, new List<InputEvent>());
+                Press(KeyCode.Return);
+                Program.Run(10, new List<InputEvent>());
+            }
+            finally
+            {
+                Console.SetOut(output);
+            }
+            Assert.Equal(new[] { "+Tutorial", "+MainMenu" }, _scenes.SkipWhile(s => s != "+Tutorial").Where(s => s.StartsWith("+")));
+            Assert.DoesNotMatch("(?m)^Exception: ", log.ToString());
+        }
+
+        [Fact]
+        public void LostGalaxyClosesOnReturnOnItsBackButton()
+        {
+            Program.Start("LostGalaxy");
+            Player.SceneUnloaded += name => _scenes.Add("-" + name);
+            Program.Run(60, new List<InputEvent>());
+            Press(KeyCode.Return);
+            Program.Run(10, new List<InputEvent>());
+            Assert.Equal(new[] { "-LostGalaxy" }, _scenes);
         }
 
         private static void Hold(KeyCode key, int frames)
