@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Assets.Scripts.IOToolkit.Input;
 using System.Reflection;
-using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.IOToolkit.Input;
 using Assets.Scripts.Scenes.Components.Ui.Primitives;
+using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.Scenes.MainMenu.Views;
 using Assets.Scripts.Scenes.StellarNet.Views;
 using Assets.Scripts.System.Common;
@@ -13,16 +13,18 @@ using Assets.Scripts.System.Controllers;
 using Assets.Scripts.Unity.Services;
 using Host;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.Headless;
 using Xunit;
 
 namespace Tests.Screens
 {
-    /// <summary>The menu and the screens it opens, reached from the boot and driven by keys, as the host drives them.</summary>
+    /// <summary>
+    /// The menu and the screens it opens, started as the host starts them and driven by keys: the
+    /// README's input files, and the keys themselves where a screen's state is read between them.
+    /// </summary>
     public class ScreenKeysTests : IDisposable
     {
-        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "menu-" + Guid.NewGuid().ToString("N"));
+        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N"));
         private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
         private readonly List<string> _scenes = new List<string>();
 
@@ -39,8 +41,7 @@ namespace Tests.Screens
             Directory.Delete(_dataDir, true);
         }
 
-        /// <summary>Boots, and closes the language pop-up over the menu by Return on its first language.</summary>
-        private void Boot()
+        private void Start(string scene)
         {
             // Each start is a new process to the game: its statics start unset.
             typeof(MainMenuView).GetField("_showedLang", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
@@ -48,12 +49,49 @@ namespace Tests.Screens
                 .SetValue(null, GameScenes.None);
             LevelController.NextLevelConfiguration = null;
             InjectionProxyContainer.CurrentContainer = null;
-            Program.Start(Program.FirstScene);
+            Program.Start(scene);
             Player.SceneLoaded += name => _scenes.Add("+" + name);
             Player.SceneUnloaded += name => _scenes.Add("-" + name);
+        }
+
+        /// <summary>Boots, and closes the language pop-up over the menu by Return on its first language.</summary>
+        private void Boot()
+        {
+            Start(Program.FirstScene);
             Program.Run(300, new List<InputEvent>());
             Press(KeyCode.Return);
             Program.Run(300, new List<InputEvent>());
+        }
+
+        private static List<InputEvent> Input(string file)
+        {
+            var repository = Path.GetDirectoryName(Player.StreamingAssetsPath);
+            return InputEvent.Read(File.ReadAllLines(Path.Combine(repository, "inputs", file)));
+        }
+
+        /// <summary>Runs the frames of an input file from one frame to another, the events of those frames applied.</summary>
+        private static void Run(List<InputEvent> input, int from, int to)
+        {
+            var part = input.Where(e => e.Frame > from && e.Frame <= to)
+                .Select(e => new InputEvent { Frame = e.Frame - from, Name = e.Name, Down = e.Down }).ToList();
+            Program.Run(to - from, part);
+        }
+
+        /// <summary>Runs and returns what the game printed meanwhile.</summary>
+        private static string Logged(Action run)
+        {
+            var output = Console.Out;
+            var log = new StringWriter();
+            Console.SetOut(log);
+            try
+            {
+                run();
+            }
+            finally
+            {
+                Console.SetOut(output);
+            }
+            return log.ToString();
         }
 
         private static void Press(KeyCode key)
@@ -63,71 +101,36 @@ namespace Tests.Screens
         }
 
         [Fact]
-        public void ArrowsMoveTheMenuSelectionAndReturnOpensTheEntryAfterTheBootSceneIsGone()
+        public void TheMenuInputOpensAndClosesEachEntryPagesTheTutorialBackAndQuits()
         {
-            Boot();
-            Assert.Contains("-MainData", _scenes);
-            var menu = MainMenuView.Instance;
-            Assert.Same(menu.StartButton.gameObject, EventSystem.current.currentSelectedGameObject);
+            Start(Program.FirstScene);
+            var log = Logged(() => Program.Run(1500, Input("menu.txt")));
 
-            Press(KeyCode.DownArrow);
-            Press(KeyCode.DownArrow);
-            Press(KeyCode.UpArrow);
-            Press(KeyCode.DownArrow);
-            Assert.Same(menu.OptionsButton.gameObject, EventSystem.current.currentSelectedGameObject);
-            var output = Console.Out;
-            var log = new StringWriter();
-            Console.SetOut(log);
-            try
+            Assert.Equal(new[]
             {
-                Press(KeyCode.Return);
-                Program.Run(10, new List<InputEvent>());
-            }
-            finally
-            {
-                Console.SetOut(output);
-            }
-            Assert.Contains("+Options", _scenes);
-            Assert.DoesNotMatch("(?m)^Exception: ", log.ToString());
+                "+MainMenu", "+LangSelPop", "-LangSelPop", "-MainData", "+StellarNet", "-StellarNet", "+Options", "-Options",
+                "-MainMenu", "+Tutorial", "-Tutorial", "+MainMenu"
+            }, _scenes);
+            Assert.True(Player.QuitRequested);
+            // The engine logs each exception a script throws on a line of its own.
+            Assert.DoesNotMatch("(?m)^Exception: ", log);
         }
 
         [Fact]
-        public void OptionsChangeAVolumeAndTheDifficultyAndRemapAKeyByKeys()
+        public void TheOptionsInputChangesAVolumeAndTheDifficultyRemapsAKeyAndResetsItAndTheNextStartReadsThemBack()
         {
-            Boot();
-            Press(KeyCode.DownArrow);
-            Press(KeyCode.DownArrow);
-            Press(KeyCode.Return);
-            Program.Run(10, new List<InputEvent>());
+            Start(Program.FirstScene);
+            var input = Input("options.txt");
+            Run(input, 0, 590);
             var options = MainMenuView.Instance.MetricsController.Metrics.OptionsData;
-
-            // The first page: Return edits the background volume, held left lowers it, Return ends.
-            Press(KeyCode.Return);
-            Hold(KeyCode.LeftArrow, 60);
-            Press(KeyCode.Return);
-            Assert.InRange(options.AudioData.Background, 0.7f, 0.8f);
-
-            // Right turns to the game page, whose first button steps the difficulty.
-            Press(KeyCode.RightArrow);
             var difficulty = options.Difficulty;
-            Press(KeyCode.Return);
+            Assert.InRange(options.AudioData.Background, 0.7f, 0.8f);
+            Run(input, 590, 750);
             Assert.NotEqual(difficulty, options.Difficulty);
-
-            // The controls page: edit, Return on the first row (Up) opens the pop-up, I is bound.
-            Press(KeyCode.RightArrow);
-            Press(KeyCode.Return);
-            Press(KeyCode.Return);
-            Press(KeyCode.I);
             Assert.Equal("I", InputController.ActiveInterfaceDescriptor.Interface.GetMapping("Up").First());
-            // Escape leaves the rows; down to the default button, which resets the keys.
-            Press(KeyCode.Escape);
-            Press(KeyCode.DownArrow);
-            Press(KeyCode.Return);
+            Run(input, 750, 900);
             Assert.Equal("UpArrow", InputController.ActiveInterfaceDescriptor.Interface.GetMapping("Up").First());
-
-            Press(KeyCode.Escape);
-            Program.Run(10, new List<InputEvent>());
-            Assert.Contains("-Options", _scenes);
+            Assert.Equal("-Options", _scenes.Last());
 
             // Closing saves the profile; the next start reads the options back.
             difficulty = options.Difficulty;
@@ -157,53 +160,14 @@ namespace Tests.Screens
             Assert.Equal(new[] { "Perks", "Consumables", "Bosses", "Spacecrafts", "Missions" }, shown);
             var missions = screen.Lists.GetComponentInChildren<MissionListItemTemplate>();
             Assert.Equal(missions.ViewModel.CompletedMissions + "/" + missions.ViewModel.TotalMissions, missions.UniqueComplete.text);
-
-            Press(KeyCode.Escape);
-            Program.Run(10, new List<InputEvent>());
-            Assert.Contains("-StellarNet", _scenes);
         }
 
         [Fact]
-        public void TheTutorialIsPagedThroughByTheArrowsAndItsLastPageReturnsToTheMenu()
+        public void TheLostGalaxyInputClosesItByItsBackButton()
         {
-            Boot();
-            Press(KeyCode.DownArrow);
-            Press(KeyCode.Return);
-            Program.Run(10, new List<InputEvent>());
-            var output = Console.Out;
-            var log = new StringWriter();
-            Console.SetOut(log);
-            try
-            {
-                for (var i = 0; i < 4; i++) Press(KeyCode.RightArrow);
-                // The last page takes keys two seconds after it started.
-                Program.Run(120, new List<InputEvent>());
-                Press(KeyCode.Return);
-                Program.Run(10, new List<InputEvent>());
-            }
-            finally
-            {
-                Console.SetOut(output);
-            }
-            Assert.Equal(new[] { "+Tutorial", "+MainMenu" }, _scenes.SkipWhile(s => s != "+Tutorial").Where(s => s.StartsWith("+")));
-            Assert.DoesNotMatch("(?m)^Exception: ", log.ToString());
-        }
-
-        [Fact]
-        public void LostGalaxyClosesOnReturnOnItsBackButton()
-        {
-            Program.Start("LostGalaxy");
-            Player.SceneUnloaded += name => _scenes.Add("-" + name);
-            Program.Run(60, new List<InputEvent>());
-            Press(KeyCode.Return);
-            Program.Run(10, new List<InputEvent>());
+            Start("LostGalaxy");
+            Program.Run(120, Input("lostgalaxy.txt"));
             Assert.Equal(new[] { "-LostGalaxy" }, _scenes);
-        }
-
-        private static void Hold(KeyCode key, int frames)
-        {
-            Program.Run(frames, new List<InputEvent> { new InputEvent { Frame = 1, Name = key.ToString(), Down = true } });
-            Program.Run(2, new List<InputEvent> { new InputEvent { Frame = 1, Name = key.ToString(), Down = false } });
         }
     }
 }
