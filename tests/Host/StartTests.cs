@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
@@ -15,47 +14,18 @@ using Xunit;
 namespace Tests.Host
 {
     /// <summary>The program started the way the host starts it, through its scene table.</summary>
-    public class StartTests : IDisposable
+    public class StartTests : HostedSceneTests
     {
-        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "host-" + Guid.NewGuid().ToString("N"));
-        private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-        private readonly List<string> _scenes = new List<string>();
-
-        public StartTests()
-        {
-            Directory.CreateDirectory(_dataDir);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dataDir);
-        }
-
-        public void Dispose()
-        {
-            Player.Reset();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _previousDataDir);
-            Directory.Delete(_dataDir, true);
-        }
-
-        private void Start(string scene)
-        {
-            // Each start is a new process to the game: its statics start unset.
-            typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, GameScenes.None);
-            LevelController.NextLevelConfiguration = null;
-            InjectionProxyContainer.CurrentContainer = null;
-            Program.Start(scene);
-            Player.SceneLoaded += name => _scenes.Add("+" + name);
-            Player.SceneUnloaded += name => _scenes.Add("-" + name);
-        }
-
         [Fact]
         public void TheFirstSceneBootsIntoTheMainMenuWithTheProfileLoadedAndSavesItOnClose()
         {
             Start(Program.FirstScene);
             Program.Run(400, new List<InputEvent>());
 
-            Assert.Equal(new[] { "+MainMenu", "-MainData" }, _scenes.FindAll(s => !s.EndsWith("LangSelPop")));
+            Assert.Equal(new[] { "+MainMenu", "-MainData" }, SceneChanges.FindAll(s => !s.EndsWith("LangSelPop")));
             Assert.NotNull(MainMenuView.Instance.MetricsController.Metrics);
             Program.Close();
-            Assert.True(File.Exists(Path.Combine(_dataDir, "stellarnet.json")));
+            Assert.True(File.Exists(Path.Combine(DataDir, "stellarnet.json")));
         }
     
         [Fact]

@@ -24,7 +24,7 @@ namespace Tests.Screens
             Press(KeyCode.Return);
             Program.Run(5, new List<InputEvent>());
 
-            Assert.Contains("+MainMenu", Scenes);
+            Assert.Contains("+MainMenu", SceneChanges);
         }
 
         [Fact]
@@ -41,7 +41,7 @@ namespace Tests.Screens
             Assert.NotEmpty(rewards.MainObject.Template.Name.text);
             Press(KeyCode.Return);
             Program.Run(40, new List<InputEvent>());
-            Assert.Equal(new[] { "+MissionRewards", "+GameOver" }, Scenes);
+            Assert.Equal(new[] { "+MissionRewards", "-MissionRewards", "+GameOver" }, SceneChanges);
         }
 
         [Fact]

@@ -10,26 +10,26 @@ using UnityEngine;
 using UnityEngine.Headless;
 using Xunit;
 
-namespace Tests.Screens
+namespace Tests
 {
     /// <summary>Scenes started as the host starts them, each start a new process to the game, with a data folder of its own.</summary>
     public abstract class HostedSceneTests : IDisposable
     {
-        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "hosted-" + Guid.NewGuid().ToString("N"));
+        protected readonly string DataDir = Path.Combine(Path.GetTempPath(), "hosted-" + Guid.NewGuid().ToString("N"));
         private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-        protected readonly List<string> Scenes = new List<string>();
+        protected readonly List<string> SceneChanges = new List<string>();
 
         protected HostedSceneTests()
         {
-            Directory.CreateDirectory(_dataDir);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dataDir);
+            Directory.CreateDirectory(DataDir);
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", DataDir);
         }
 
         public void Dispose()
         {
             Player.Reset();
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _previousDataDir);
-            Directory.Delete(_dataDir, true);
+            Directory.Delete(DataDir, true);
         }
 
         /// <summary>Starts the scene as the host does, as a new process with the game's statics unset.</summary>
@@ -40,7 +40,8 @@ namespace Tests.Screens
             LevelController.NextLevelConfiguration = null;
             InjectionProxyContainer.CurrentContainer = null;
             Program.Start(scene);
-            Player.SceneLoaded += name => Scenes.Add("+" + name);
+            Player.SceneLoaded += name => SceneChanges.Add("+" + name);
+            Player.SceneUnloaded += name => SceneChanges.Add("-" + name);
         }
 
         protected static void Press(KeyCode key)
@@ -48,6 +49,5 @@ namespace Tests.Screens
             Program.Run(2, new List<InputEvent> { new InputEvent { Frame = 1, Name = key.ToString(), Down = true } });
             Program.Run(2, new List<InputEvent> { new InputEvent { Frame = 1, Name = key.ToString(), Down = false } });
         }
-
     }
 }
