@@ -109,7 +109,12 @@ namespace Host
                 view.ConsumableName = Child(view, "Name", typeof(Text));
                 view.ConsumableCount = Child(view, "Count", typeof(Text));
             });
-            Scene("PauseMenu", () => { Root<UiContextBase>(); Ui<PauseMenuView>(); });
+            Scene("PauseMenu", () =>
+            {
+                Root<UiContextBase>();
+                var menu = Ui<PauseMenuView>();
+                Column(menu.ResumeButton, menu.MainMenuButton, menu.OptionsButton, menu.ExitButton);
+            });
             Scene("Options", () =>
             {
                 Root<UiContextBase>();

@@ -5,8 +5,8 @@ using UnityEngine;
 namespace Assets.Scripts.System.Helpers
 {
     /// <summary>
-    /// Runs coroutines for code that is no MonoBehaviour, on a hidden object that outlives scene
-    /// loads.
+    /// Runs coroutines for code that is no MonoBehaviour, on a hidden object in the active scene:
+    /// they end with that scene, so a level's delayed calls die with the level that is left.
     /// </summary>
     public static class Coroutiner
     {
@@ -37,7 +37,6 @@ namespace Assets.Scripts.System.Helpers
                 if (_runner == null)
                 {
                     var holder = new GameObject("Coroutiner");
-                    UnityEngine.Object.DontDestroyOnLoad(holder);
                     _runner = holder.AddComponent<CoroutineRunner>();
                 }
 
