@@ -5,6 +5,7 @@
 // placeholder from the engine stand-in.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Assets.Scripts.Scenes;
 using Assets.Scripts.Scenes.About.Views;
@@ -14,6 +15,7 @@ using Assets.Scripts.Scenes.Components.LevelEnd;
 using Assets.Scripts.Scenes.Components.LevelEnd.Views.Components;
 using Assets.Scripts.Scenes.Components.LevelEnd.Views;
 using Assets.Scripts.Scenes.Components.Ui;
+using Assets.Scripts.Scenes.Components.Ui.Primitives;
 using Assets.Scripts.Scenes.Endless;
 using Assets.Scripts.Scenes.LangSelPop.Views;
 using Assets.Scripts.Scenes.Levels;
@@ -25,16 +27,22 @@ using Assets.Scripts.Scenes.MainMenu;
 using Assets.Scripts.Scenes.MainMenu.Views;
 using Assets.Scripts.Scenes.MissionRewards.Views;
 using Assets.Scripts.Scenes.Nightmare;
+using Assets.Scripts.Scenes.Nightmare.Views;
 using Assets.Scripts.Scenes.Options.Controls;
 using Assets.Scripts.Scenes.PauseMenu.Views;
 using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;
+using Assets.Scripts.Scenes.StellarNet.Controls;
+using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views;
 using Assets.Scripts.Scenes.StellarNet.Views;
 using Assets.Scripts.Scenes.Tutorial.Views;
 using Assets.Scripts.System.Behaviours;
+using Assets.Scripts.System.Behaviours.UI;
+using Assets.Scripts.System.Input;
 using Assets.Scripts.System.Integration.Steam;
 using Assets.Scripts.Unity.Services;
 using Assets.Scripts.Unity.Views;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.Headless;
@@ -53,6 +61,7 @@ namespace Host
             Scene("MainMenu", () =>
             {
                 Root<MainMenuContext>();
+                Root<MenuSceneriesView>();
                 var menu = Ui<MainMenuView>();
                 menu.XboxUserObj = Child(menu, "XboxUser", typeof(Canvas));
                 // The entries stand in a column, top to bottom, so the arrows move between them.
@@ -63,18 +72,41 @@ namespace Host
             Scene("Nightmare", () =>
             {
                 Root<NightmareContext>();
+                var background = Ui<GraphBackgroundController>();
                 // The map's rings are copies of a prefab that holds the ring's view.
-                Ui<GraphBackgroundController>().GraphBgCircle =
+                background.GraphBgCircle =
                     Player.Prefab("GraphBgCircle", typeof(RectTransform), typeof(Image), typeof(GraphCircleBackgroundView));
+                var map = Ui<GraphView>();
+                map.GraphBackground = background;
+                map.Canvas = Child(map, "Canvas");
+                map.Pointer = Child(map.Canvas.transform, "Pointer", typeof(Image));
             });
-            Scene("SpacecraftSelectionMenu", () => { Root<UiContextBase>(); Ui<SelectionBackgroundManager>(); });
+            Scene("SpacecraftSelectionMenu", () =>
+            {
+                Root<UiContextBase>();
+                var selection = Ui<SpacecraftSelectionView>();
+                selection.Backgrounds = Ui<SelectionBackgroundManager>();
+                selection.SpacecraftPage = Child(selection, "Spacecrafts");
+                selection.ConsumableView = Child(selection.SpacecraftPage.transform, "Consumable").AddComponent<PlayerConsumableView>();
+                selection.WeaponPage = Child(selection, "Weapons");
+                selection.ConsumablePage = Child(selection, "Consumables");
+                selection.ConfirmationPage = Child(selection, "Confirmation", typeof(SetupConfirmationDataTemplate));
+                selection.SpacecraftTemplate =
+                    Player.Prefab("SpacecraftTemplate", typeof(RectTransform), typeof(Image), typeof(SpacecraftSelectionDataTemplate));
+                selection.SpacecraftWithSlotsTemplate =
+                    Player.Prefab("SpacecraftWithSlotsTemplate", typeof(RectTransform), typeof(Image), typeof(SpacecraftSelectionWithSlotsTemplate));
+                selection.ItemTemplate = Player.Prefab("ItemTemplate", typeof(RectTransform), typeof(Text));
+            });
             Scene("Levels", () =>
             {
                 Root<LevelsContext>();
                 Root<SceneriesView>();
                 // The area that ships on a transient path leave the level through.
                 Root<TransientControlView>().gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
-                Ui<HUDView>().gameObject.AddComponent<Canvas>();
+                var hud = Ui<HUDView>();
+                hud.gameObject.AddComponent<Canvas>();
+                hud.HealthGameObject = HealthBar(hud);
+                Meter(hud);
                 Ui<LevelManagerView>();
             });
             Scene("LevelEnd", () =>
@@ -92,15 +124,34 @@ namespace Host
             {
                 Root<UiContextBase>();
                 var rewards = Ui<MissionRewardControllerView>();
+                // The panel slides off through its parent as the player moves on.
+                var frame = new GameObject("Rewards");
+                frame.AddComponent<RectTransform>();
+                rewards.transform.SetParent(frame.transform, false);
+                // The OK button's label types out what the button does next.
+                rewards.Ok.GetComponentInChildren<Text>().gameObject.AddComponent<TextAnimator>();
+                rewards.Ok.onClick.AddListener(rewards.ButtonClick);
                 rewards.MainObject = Child(rewards, "Roulette").AddComponent<MissionRouletteControllerView>();
                 // The roulette's cartridge is hidden until it spins.
                 rewards.MainObject.Template = Child(rewards.MainObject, "Template").AddComponent<CartdridgeTemplate>();
+                // The reward's name types out as the roulette stops on it.
+                rewards.MainObject.Template.Name = Child(rewards.MainObject.Template, "Name", typeof(Text), typeof(TextAnimator)).GetComponent<Text>();
                 rewards.MainObject.Template.gameObject.SetActive(false);
             });
-            Scene("GameOver", () => { Root<GameOverContext>(); Panel<MainPanelView>(); Ui<KillingLogPanelView>(); });
-            Scene("RunCompleted", () => { Root<GameOverContext>(); Panel<RunEndedPanelView>(); Ui<KillingLogPanelView>(); });
+            Scene("GameOver", () =>
+            {
+                Root<GameOverContext>();
+                Panel<MainPanelView>(panel => panel.OnRetry, panel => panel.OnMainMenu);
+                Ui<KillingLogPanelView>();
+            });
+            Scene("RunCompleted", () =>
+            {
+                Root<GameOverContext>();
+                Panel<RunEndedPanelView>(panel => panel.OnMainMenu);
+                Ui<KillingLogPanelView>();
+            });
             Scene("EndlessMode", () => { Root<UiContextBase>(); Ui<EndlessModeView>(); });
-            Scene("EndlessGameOver", () => { Root<GameOverContext>(); Panel<EndlessMainPanelView>(); });
+            Scene("EndlessGameOver", () => { Root<GameOverContext>(); Panel<EndlessMainPanelView>(panel => panel.OnRetry, panel => panel.OnMainMenu); });
             Scene("Consumables", () =>
             {
                 Root<UiContextBase>();
@@ -118,17 +169,51 @@ namespace Host
             Scene("Options", () =>
             {
                 Root<UiContextBase>();
-                var audio = Ui<OptionsAudioView>();
+                // The pages are the elements of the options list, which the horizontal axis pages.
+                var pages = Ui<OptionsListView>();
+                var audio = Page<OptionsAudioView>(pages);
                 audio.Background = Bar(audio, "Background");
                 audio.Sfx = Bar(audio, "Sfx");
                 audio.Laser = Bar(audio, "Laser");
                 audio.ExpNMisc = Bar(audio, "ExpNMisc");
-                Ui<GameDataView>();
-                var remapper = Ui<InputRemapperView>();
-                remapper.EditControlsButton = SelectableButton(remapper, "EditControls").gameObject;
-                remapper.SetDefaultButton = SelectableButton(remapper, "SetDefault").gameObject;
+                SelectableButtons(audio);
+                ExplicitColumn(audio.Background.GetComponentInParent<Button>(), audio.Sfx.GetComponentInParent<Button>(),
+                    audio.Laser.GetComponentInParent<Button>(), audio.ExpNMisc.GetComponentInParent<Button>(), audio.SetDefaultButton);
+                var game = Page<GameDataView>(pages);
+                SelectableButtons(game);
+                ExplicitColumn(game.DifficultyButton, game.GoldUiButton, game.GlassCannon, game.LostModeButton);
+                var remapper = Page<InputRemapperView>(pages);
+                var edit = SelectableButton(remapper, "EditControls");
+                var reset = SelectableButton(remapper, "SetDefault");
+                ExplicitColumn(edit, reset);
+                remapper.EditControlsButton = edit.gameObject;
+                remapper.SetDefaultButton = reset.gameObject;
+                remapper.ListParent = Child(remapper, "List");
+                // The row template: the action's name and its key's icon.
+                var row = Child(remapper.ListParent.transform, "Row").AddComponent<KeyMapperDisplay>();
+                row.Action = Child(row, "Action", typeof(Text)).GetComponent<Text>();
+                row.Key = Child(row, "Key").AddComponent<InputKeyDisplayController>();
+                remapper.ReferenceObj = row.gameObject;
+                pages.ItemCreator = ListView.CreateFromExisting<object>(new GameObject[] { audio.gameObject, game.gameObject, remapper.gameObject });
+                pages.Items = new List<object> { audio, game, remapper };
+                pages.SetKeyBindings(new AxisHoldController("Horizontal", 0.8f));
             });
-            Scene("StellarNet", () => { Root<UiContextBase>(); Ui<StellarNetItemList>(); });
+            Scene("StellarNet", () =>
+            {
+                Root<UiContextBase>();
+                // The tabs are the children of Lists, paged by the horizontal axis; each has its
+                // header, a child of Headers in the same order.
+                var screen = Ui<StellarNetItemList>();
+                screen.Headers = Child(screen, "Headers", typeof(HeaderController));
+                screen.Lists = Child(screen, "Lists");
+                screen.RefGo = Child(screen, "Tab");
+                Tab(screen, "Overview", typeof(StellarNetItemList).Assembly.GetType("Assets.Scripts.Scenes.StellarNet.Views.OverviewListItemTemplate"));
+                Tab(screen, "Perks", typeof(FeatureListItemTemplate));
+                Tab<FeatureListItemTemplate>(screen, "Consumables").ShowConsumables = true;
+                Tab<BossListItemTemplate>(screen, "Bosses");
+                Tab<SpacecraftListItemTemplate>(screen, "Spacecrafts");
+                Tab<MissionListItemTemplate>(screen, "Missions");
+            });
             Scene("Tutorial", () => { Root<UiContextBase>(); Ui<TutorialControlView>(); });
             Scene("About", () => { Root<UiContextBase>(); Ui<AboutView>(); });
             Scene("LangSelPop", () =>
@@ -157,15 +242,21 @@ namespace Host
         private static void MainData()
         {
             Root<UiContextBase>();
+            // The splash starts first and holds the menu's loader disabled until the splash ends.
             var boot = new GameObject("Boot");
+            var splash = boot.AddComponent<ActivateObjectsOnStart>();
             var loader = boot.AddComponent<LoadSceneAfterAsyncSceneLoadBehaviour>();
             loader.LoadThisScene = GameScenes.MainMenu;
             loader.Additive = true;
-            var splash = boot.AddComponent<ActivateObjectsOnStart>();
             splash.LoadSceneBehaviour = loader;
             splash.FadeBehaviour = Laid<OpeningFadeInOutBehaviour>();
             splash.SaveIndicator = Laid<OpeningFadeInOutBehaviour>();
             splash.AllSceneBehaviour = Laid<OpeningFadeInOutBehaviour>();
+            Root<CameraResolutionControl>();
+            // The frame rate limiter is internal to the game's assembly; the scene holds it all the same.
+            var limiter = typeof(CameraResolutionControl).Assembly.GetType("Assets.Scripts.System.Behaviours.FrameRateLimiter");
+            Roots.Add(new GameObject(limiter.Name).AddComponent(limiter));
+            Root<HideMouseCursorBehaviour>();
             Persistent<GameLifecycleBehavior>();
             Root<SteamManager>();
             Persistent<SteamStatManager>();
@@ -249,6 +340,50 @@ namespace Host
                 ((RectTransform)selectables[i].transform).anchoredPosition = new Vector2(0f, -40f * i);
         }
 
+        /// <summary>Lays the buttons out in a column, each naming its neighbours above and below.</summary>
+        private static void ExplicitColumn(params Selectable[] selectables)
+        {
+            Column(selectables);
+            for (var i = 0; i < selectables.Length; i++)
+            {
+                selectables[i].navigation = new Navigation
+                {
+                    mode = Navigation.Mode.Explicit,
+                    selectOnUp = i > 0 ? selectables[i - 1] : null,
+                    selectOnDown = i + 1 < selectables.Length ? selectables[i + 1] : null
+                };
+            }
+        }
+
+        private static T Tab<T>(StellarNetItemList screen, string name) where T : StellarNetItem
+        {
+            return (T)Tab(screen, name, typeof(T));
+        }
+
+        /// <summary>
+        /// A StellarNet tab and its header: its completion bar, and the list of its rows beside the
+        /// reference row that places them.
+        /// </summary>
+        private static StellarNetItem Tab(StellarNetItemList screen, string name, Type template)
+        {
+            Child(screen.Headers.transform, name);
+            var tab = (StellarNetItem)Child(screen.Lists.transform, name).AddComponent(template);
+            tab.CompletedPercentage = ValueBar(tab, "Completed");
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public;
+            foreach (var field in new[] { "ListParent", "ReferenceObj", "ListContainer", "SelectedElementReference" })
+            {
+                var list = template.GetField(field, flags);
+                if (list != null) list.SetValue(tab, Child(tab, field));
+            }
+            return tab;
+        }
+
+        /// <summary>A page of a list view: a child of the list.</summary>
+        private static T Page<T>(Component list) where T : Component
+        {
+            return Child(list, typeof(T).Name).AddComponent<T>();
+        }
+
         /// <summary>A child laid out in the parent's UI tree, holding the given components.</summary>
         private static GameObject Child(Component parent, string name, params Type[] components)
         {
@@ -259,14 +394,18 @@ namespace Host
             return child;
         }
 
-        /// <summary>
-        /// A volume bar inside the buttons that step it: its name, its animated number, the bar and
-        /// the preview bars.
-        /// </summary>
+        /// <summary>A volume bar inside the button that steps it (its AudioButtonHandler).</summary>
         private static PropertyValueBarView Bar(Component parent, string name)
         {
-            var buttons = Child(parent, name + "Buttons", typeof(Button)).AddComponent<AudioButtonHandler>();
-            var bar = Child(buttons, name).AddComponent<PropertyValueBarView>();
+            var buttons = Child(parent, name + "Buttons", typeof(Button), typeof(EventTrigger)).AddComponent<AudioButtonHandler>();
+            buttons.GetComponent<Button>().onClick.AddListener(buttons.Submit);
+            return ValueBar(buttons, name);
+        }
+
+        /// <summary>A value bar: its name, its animated number, the bar and the preview bars.</summary>
+        private static PropertyValueBarView ValueBar(Component parent, string name)
+        {
+            var bar = Child(parent, name).AddComponent<PropertyValueBarView>();
             bar.PropName = Child(bar, "Name", typeof(Text));
             bar.PropValue = Child(bar, "Value", typeof(Text), typeof(NumberAnimator));
             bar.BarValue = Child(bar, "Bar", typeof(Image));
@@ -275,12 +414,48 @@ namespace Host
             return bar;
         }
 
-        /// <summary>A panel whose buttons are its children, as the game-over panels lay them out.</summary>
-        private static T Panel<T>() where T : Component
+        /// <summary>
+        /// A panel whose buttons are its children, one below the other, as the game-over panels lay
+        /// them out: each button named after the panel's handler its click calls.
+        /// </summary>
+        private static void Panel<T>(params Func<T, UnityAction>[] clicks) where T : Component
         {
             var panel = Ui<T>();
-            SelectableButton(panel, "Continue");
-            return panel;
+            var buttons = new List<Selectable>();
+            foreach (var click in clicks.Select(click => click(panel)))
+            {
+                var button = SelectableButton(panel, click.Method.Name.Substring(2));
+                button.onClick.AddListener(click);
+                buttons.Add(button);
+            }
+            Column(buttons.ToArray());
+        }
+
+        /// <summary>
+        /// The player's health bar: its frame, which pulses at low health, and the bar, which
+        /// flashes as it heals; it shakes as damage is taken. The effects are off until called for.
+        /// </summary>
+        private static GameObject HealthBar(Component hud)
+        {
+            var health = Child(hud, "Health", typeof(HealthBarDamageTakenBehaviour)).AddComponent<PlayerHealthView>();
+            health.HealthContainer = Child(health, "Container", typeof(Image), typeof(HealthBarLowHealthBehaviour));
+            health.HealthBar = Child(health, "Bar", typeof(Image), typeof(HealthBarHealingBehaviour));
+            foreach (var effect in health.GetComponentsInChildren<MonoBehaviour>())
+            {
+                if (!(effect is PlayerHealthView)) effect.enabled = false;
+            }
+            return health.gameObject;
+        }
+
+        /// <summary>The level's progress bar, 400 wide: the wave marker it copies for each wave, and the fill.</summary>
+        private static void Meter(Component hud)
+        {
+            var meter = Child(hud, "LevelMeter").AddComponent<LevelMeter>();
+            meter.GetComponent<RectTransform>().sizeDelta = new Vector2(400, 20);
+            meter.WaveParent = Child(meter, "Waves");
+            meter.WavePrefab = Child(meter.WaveParent.transform, "Wave", typeof(Image));
+            meter.CompletationObject = Child(meter, "Completion", typeof(Image)).GetComponent<RectTransform>();
+            meter.CompletationObject.sizeDelta = new Vector2(0, 20);
         }
 
         private static T Persistent<T>() where T : Component
