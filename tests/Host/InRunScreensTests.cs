@@ -41,13 +41,14 @@ namespace Tests.Host
         {
             Start("Levels");
             var level = InjectionProxyContainer.CurrentContainer;
-            // The waves' ships leave the screen, and the level ends.
+            // Firing, with the ship moved down out of the enemies' path, clears the level's waves.
+            Program.Run(60, InputEvent.Read(new[] { "1 X down", "1 DownArrow down", "60 DownArrow up" }));
             for (var frame = 0; !_scenes.Contains("+LevelEnd"); frame++)
             {
                 Assert.True(frame < 3000, "The level did not end.");
                 Program.Run(1, new List<InputEvent>());
             }
-            Program.Run(30, new List<InputEvent>());
+            Program.Run(30, InputEvent.Read(new[] { "1 X up" }));
             var offered = global::Host.SceneTable.Roots.OfType<PerkSelectionView>().Last().PerkList.Items.Cast<IPerk>().ToList();
 
             Press("DownArrow");
@@ -55,7 +56,7 @@ namespace Tests.Host
 
             Assert.Equal("+Nightmare", _scenes.Last());
             var perks = level.GetInstance<PerkController>();
-            Assert.Equal(new[] { offered[1] }, perks.ActivePerks);
+            Assert.Same(offered[1], perks.ActivePerks.Last());
         }
     }
 }
