@@ -16,6 +16,8 @@ namespace Assets.Scripts.System.Models.Bosses
         public HomunculusPart(Homunculus parent)
         {
             Parent = parent;
+            Name = parent.Name;
+            DisplayName = parent.DisplayName;
         }
 
         [JsonIgnore]
