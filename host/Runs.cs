@@ -1,13 +1,15 @@
 // The scenes that the game opens only inside a run: the level, the consumables screen it opens over
 // itself, the screens a level ends in, and the endless screen, which opens the ship selection over
-// itself. Loaded alone they would read a run that is not there, so the host boots the game and makes
-// the player's choices through the menus' view models (the ship selection and run map views that call
-// them are not in the first commit); the game's own code then loads the scene.
+// itself. Loaded alone they would read a run that is not there, so the host boots the game and plays
+// the keys of a README input file (inputs/), as a player: the main menu's Start, a ship and a weapon
+// chosen, the map's first level; the game's own code loads the scene. The menu shows Endless mode
+// only once a run has unlocked it, so for the endless screen the host boots to the menu and presses
+// that entry through the menu's view model, then plays the selection's keys.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Assets.Scripts.IOToolkit.Views;
-using Assets.Scripts.Scenes.Components.Ui;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.ViewModels;
@@ -18,6 +20,8 @@ namespace Host
 {
     public static class Runs
     {
+        private const int EndlessFrame = 400;
+
         private static readonly Dictionary<string, Action> Ways = new Dictionary<string, Action>
         {
             { "Levels", () => Level(false) },
@@ -30,6 +34,8 @@ namespace Host
                     InLevel<LevelStateController>().PlayerKilled();
                 }
             },
+            // As a level that is not the final boss's ends.
+            { "LevelEnd", () => { Level(false); Get<LevelEndViewModel>().LevelEnded(); } },
             // As the final boss's level ends.
             { "RunCompleted", () => { Level(false); Get<LevelEndViewModel>().RunCompleted(); } },
             // The endless screen opens the ship selection over itself; the ship chosen starts the endless level.
@@ -42,74 +48,49 @@ namespace Host
         {
             Action way;
             if (!Ways.TryGetValue(scene, out way)) return false;
-            var loaded = new List<string>();
-            Player.SceneLoaded += loaded.Add;
             Player.LoadScene(Program.FirstScene);
-            for (var frame = 0; !loaded.Contains("MainMenu"); frame++)
-            {
-                if (frame == 3600) throw new InvalidOperationException("The boot did not reach the main menu.");
-                Player.Step();
-            }
-            Player.SceneLoaded -= loaded.Add;
             way();
             return true;
         }
 
         /// <summary>
-        /// From the main menu: a new run (or an endless one), the first playable ship armed with the
-        /// cheapest weapon, and for a run the map's first level.
+        /// A run by the keys of inputs/level.txt from the boot, or an endless one by those of
+        /// inputs/endless.txt, with the menu's Endless mode pressed at frame EndlessFrame: the
+        /// second ship, armed, and for a run the map's first level.
         /// </summary>
         private static void Level(bool endless)
         {
-            var menu = Get<MainMenuViewModel>();
-            if (endless) menu.StartEndlessMode(); else menu.StartGame();
-            Frames(2);
-            var map = Get<LevelManagerViewModel>();
-            if (!endless)
+            var loaded = new List<string>();
+            Player.SceneLoaded += loaded.Add;
+            var keys = InputEvent.Read(File.ReadAllLines(InputFile(endless ? "endless.txt" : "level.txt")));
+            if (endless)
             {
-                map.Initialize();
-                Frames(2);
-                // The map view draws the run's rings, which give each level its scenery.
-                var controller = map.LevelController;
-                Root<GraphBackgroundController>().Initialize(controller.Map, controller.NrOfBosses);
+                Program.Run(EndlessFrame, keys.Where(key => key.Frame <= EndlessFrame).ToList());
+                Get<MainMenuViewModel>().StartEndlessMode();
+                keys = keys.Where(key => key.Frame > EndlessFrame).ToList();
+                keys.ForEach(key => key.Frame -= EndlessFrame);
             }
-            Frames(2);
-            var selection = Get<SelectionViewModel>();
-            selection.Initialize();
-            selection.SpacecraftSelected(selection.AvailableSpacecrafts.First());
-            // Each slot takes the cheapest weapon on offer while the ship's RAM lasts.
-            foreach (var slot in selection.WeaponSlots.ToList())
-            {
-                selection.SelectedSlot = slot;
-                selection.InstallWeapon(selection.AvailableWeapons.First(weapon => weapon != selection.EmptySlot));
-            }
-            selection.SelectionComplete();
-            Frames(2);
-            if (!endless) map.StartLevel(map.LevelController.Map.FirstPoint);
-            Frames(10);
+            Program.Run(keys.Last().Frame + 10, keys);
+            Player.SceneLoaded -= loaded.Add;
+            if (!loaded.Contains("Levels")) throw new InvalidOperationException("The keys did not reach the level.");
         }
 
-        /// <summary>The game's own instance, from the newest live scene context.</summary>
+        /// <summary>A README input file, in inputs/ at the repository root.</summary>
+        public static string InputFile(string name)
+        {
+            return Path.Combine(Path.GetDirectoryName(Player.StreamingAssetsPath), "inputs", name);
+        }
+
+        /// <summary>The game's instance, from the newest live scene context.</summary>
         private static T Get<T>()
         {
-            return Root<ContextViewBase>().InjectionBinder.GetInstance<T>();
-        }
-
-        /// <summary>The newest live root of the type in the scenes loaded.</summary>
-        private static T Root<T>() where T : Component
-        {
-            return SceneTable.Roots.OfType<T>().Last(root => root);
+            return SceneTable.Roots.OfType<ContextViewBase>().Last(root => root).InjectionBinder.GetInstance<T>();
         }
 
         /// <summary>The level's instance, from the container the level's context set up.</summary>
         private static T InLevel<T>()
         {
             return InjectionProxyContainer.CurrentContainer.GetInstance<T>();
-        }
-
-        private static void Frames(int count)
-        {
-            for (var i = 0; i < count; i++) Player.Step();
         }
     }
 }

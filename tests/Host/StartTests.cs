@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests.Host
 {
     /// <summary>The program started the way the host starts it, through its scene table.</summary>
-    public class StartTests : IDisposable
+    public partial class StartTests : IDisposable
     {
         private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "host-" + Guid.NewGuid().ToString("N"));
         private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
@@ -50,7 +50,10 @@ namespace Tests.Host
         public void TheFirstSceneBootsIntoTheMainMenuWithTheProfileLoadedAndSavesItOnClose()
         {
             Start(Program.FirstScene);
-            Program.Run(400, new List<InputEvent>());
+            // The menu loads once the splash has faded in and out.
+            Program.Run(150, new List<InputEvent>());
+            Assert.Empty(_scenes);
+            Program.Run(250, new List<InputEvent>());
 
             Assert.Equal(new[] { "+MainMenu", "-MainData" }, _scenes.FindAll(s => !s.EndsWith("LangSelPop")));
             Assert.NotNull(MainMenuView.Instance.MetricsController.Metrics);
