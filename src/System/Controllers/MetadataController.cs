@@ -12,16 +12,19 @@ namespace Assets.Scripts.System.Controllers
         public SpacecraftController SpacecraftController { get; set; }
 
         /// <summary>
-        /// Rates every playable ship against the lowest health, speed and ram among the playable
-        /// ships, so the weakest in each stat sets that stat's baseline.
+        /// Rates the ships a player can fly (playable, lost and DLC ones) against the lowest
+        /// health, speed and ram among them, so the weakest in each stat sets that stat's baseline.
         /// </summary>
         public void Load()
         {
-            var playable = SpacecraftController.GetPlayableSpacecrafts();
+            var rated = SpacecraftController.GetPlayableSpacecrafts()
+                .Union(SpacecraftController.GetLostSpacecrafts())
+                .Union(SpacecraftController.GetDlcSpacecrafts())
+                .ToList();
             SpacecraftController.CalculateRelativePower(
-                playable.Min(s => s.VirtualHealth),
-                playable.Min(s => s.InitialSpeed ?? s.Speed),
-                playable.Min(s => s.Ram));
+                rated.Min(s => s.VirtualHealth),
+                rated.Min(s => s.InitialSpeed ?? s.Speed),
+                rated.Min(s => s.Ram));
         }
     }
 }
