@@ -5,13 +5,10 @@ using System.Linq;
 using System.Reflection;
 using Assets.Scripts.IOToolkit.Input;
 using Assets.Scripts.Scenes.Components.Ui.Primitives;
-using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.Scenes.MainMenu.Views;
 using Assets.Scripts.Scenes.StellarNet.Views;
-using Assets.Scripts.System.Common;
-using Assets.Scripts.System.Controllers;
-using Assets.Scripts.Unity.Services;
 using Host;
+using Tests.Host;
 using UnityEngine;
 using UnityEngine.Headless;
 using Xunit;
@@ -45,11 +42,7 @@ namespace Tests.Screens
         {
             // Each start is a new process to the game: its statics start unset.
             typeof(MainMenuView).GetField("_showedLang", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, GameScenes.None);
-            LevelController.NextLevelConfiguration = null;
-            InjectionProxyContainer.CurrentContainer = null;
-            Program.Start(scene);
+            FreshStart.Start(scene);
             Player.SceneLoaded += name => _scenes.Add("+" + name);
             Player.SceneUnloaded += name => _scenes.Add("-" + name);
         }
@@ -65,8 +58,7 @@ namespace Tests.Screens
 
         private static List<InputEvent> Input(string file)
         {
-            var repository = Path.GetDirectoryName(Player.StreamingAssetsPath);
-            return InputEvent.Read(File.ReadAllLines(Path.Combine(repository, "inputs", file)));
+            return InputEvent.Read(File.ReadAllLines(Runs.InputFile(file)));
         }
 
         /// <summary>Runs the frames of an input file from one frame to another, the events of those frames applied.</summary>
