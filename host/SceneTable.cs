@@ -181,7 +181,7 @@ namespace Host
                     audio.Laser.GetComponentInParent<Button>(), audio.ExpNMisc.GetComponentInParent<Button>(), audio.SetDefaultButton);
                 var game = Page<GameDataView>(pages);
                 SelectableButtons(game);
-                ExplicitColumn(game.DifficultyButton, game.GoldUiButton, game.GlassCannon, game.LostModeButton);
+                ExplicitColumn(game.DifficultyButton, game.GlassCannon, game.GoldUiButton, game.LostModeButton);
                 var remapper = Page<InputRemapperView>(pages);
                 var edit = SelectableButton(remapper, "EditControls");
                 var reset = SelectableButton(remapper, "SetDefault");
