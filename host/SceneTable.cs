@@ -208,7 +208,7 @@ namespace Host
                 screen.Lists = Child(screen, "Lists");
                 screen.RefGo = Child(screen, "Tab");
                 Tab(screen, "Overview", typeof(StellarNetItemList).Assembly.GetType("Assets.Scripts.Scenes.StellarNet.Views.OverviewListItemTemplate"));
-                Tab(screen, "Perks", typeof(FeatureListItemTemplate));
+                Tab<FeatureListItemTemplate>(screen, "Perks");
                 Tab<FeatureListItemTemplate>(screen, "Consumables").ShowConsumables = true;
                 Tab<BossListItemTemplate>(screen, "Bosses");
                 Tab<SpacecraftListItemTemplate>(screen, "Spacecrafts");
@@ -394,8 +394,8 @@ namespace Host
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public;
             foreach (var field in new[] { "ListParent", "ReferenceObj", "ListContainer", "SelectedElementReference" })
             {
-                var list = template.GetField(field, flags);
-                if (list != null) list.SetValue(tab, Child(tab, field));
+                var placed = template.GetField(field, flags);
+                if (placed != null) placed.SetValue(tab, Child(tab, field));
             }
             return tab;
         }
