@@ -146,6 +146,29 @@ namespace Tests.Controllers
             Assert.Equal(0f, shield.CurrentPoints);
         }
 
+        [Fact]
+        public void AfterADashTheShipSteersAgain()
+        {
+            var ship = StartLevel().GetInstance<SpacecraftMapper>().Player;
+            var controller = InjectionProxyContainer.CurrentContainer.GetInstance<PlayerController>();
+
+            Player.SetKey(KeyCode.C, true);
+            Player.RunFrames(2);
+            Player.SetKey(KeyCode.C, false);
+            // The dash shows the ship's trail while it lasts.
+            var trail = ship.GetComponentInChildren<TrailRenderer>();
+            Assert.True(controller.IsDashing);
+            Assert.True(trail.enabled);
+            Player.RunFrames(60);
+            Assert.False(controller.IsDashing);
+            Assert.False(trail.enabled);
+
+            var before = ship.transform.position.y;
+            Player.SetKey(KeyCode.UpArrow, true);
+            Player.RunFrames(10);
+            Assert.True(ship.transform.position.y > before);
+        }
+
         private static void Shoot(SpawnController spawner, Weapon weapon, GameObject source, Vector3 at)
         {
             spawner.SpawnWeapon(Weapon.Clone(weapon), at, Quaternion.identity, source, "Player");
