@@ -8,15 +8,14 @@ using Xunit;
 namespace Tests.Host
 {
     /// <summary>A ship catalogue that cannot be read is reported, and the game still boots into its menu.</summary>
-    public class CatalogueErrorTests
+    public class CatalogueErrorTests : HostedSceneTests
     {
         [Theory]
         [InlineData("null")]
         [InlineData("[{\"Name\": \"Mole\",, }")]
         public void AnUnreadableShipCatalogueIsReportedAndTheBootGoesOnToTheMainMenu(string catalogue)
         {
-            var root = Path.Combine(Path.GetTempPath(), "catalogue-" + Guid.NewGuid().ToString("N"));
-            var resources = Path.Combine(root, "Resources");
+            var resources = Path.Combine(DataDir, "Resources");
             foreach (var file in Directory.GetFiles(Player.ResourcesPath, "*", SearchOption.AllDirectories))
             {
                 var copy = Path.Combine(resources, Path.GetRelativePath(Player.ResourcesPath, file));
@@ -24,28 +23,23 @@ namespace Tests.Host
                 File.Copy(file, copy);
             }
             File.WriteAllText(Path.Combine(resources, "Data", "Spacecrafts.json"), catalogue);
-            var previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", root);
             Player.ResourcesPath = resources;
             var output = Console.Out;
             var log = new StringWriter();
             Console.SetOut(log);
             try
             {
-                FreshStart.Start(Program.FirstScene);
+                Start(Program.FirstScene);
                 Program.Run(400, new List<InputEvent>());
             }
             finally
             {
                 Console.SetOut(output);
-                Player.Reset();
                 Player.ResourcesPath = null;
-                Environment.SetEnvironmentVariable("GAME_DATA_DIR", previousDataDir);
-                Directory.Delete(root, true);
             }
 
             Assert.Contains("Error: Unable to load the spacacrafts json. Check formating.", log.ToString());
-            Assert.Contains("scene loaded: MainMenu", log.ToString());
+            Assert.Contains("+MainMenu", SceneChanges);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using Assets.Scripts.IOToolkit.Input;
 using Assets.Scripts.Scenes.Levels.Models;
@@ -6,24 +5,19 @@ using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Input;
 using Host;
 using UnityEngine;
-using Tests.Host;
 using UnityEngine.Headless;
 using Xunit;
 
 namespace Tests.Input
 {
-    public class GamePadTests
+    public class GamePadTests : HostedSceneTests
     {
         [Fact]
         public void ThePadOfTheReadmeInputScriptSteersTheShipAndOpensThePauseMenu()
         {
-            var dataDir = Path.Combine(Path.GetTempPath(), "pad-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
-            var scenes = "";
             try
             {
-                FreshStart.Start("Levels");
-                Player.SceneLoaded += name => scenes += name + " ";
+                Start("Levels");
                 var ship = InjectionProxyContainer.CurrentContainer.GetInstance<SpacecraftMapper>().Player.transform;
                 var x = ship.position.x;
                 // A fire prompt with the pad's icons: one child for each of its keys.
@@ -38,14 +32,12 @@ namespace Tests.Input
                 Assert.IsType<Xbox360ControllerDefaultInterface>(InputController.ActiveInterfaceDescriptor.Interface);
                 Assert.True(icons.gameObject.activeSelf && bumper.activeSelf);
                 Assert.True(ship.position.x < x - 1f);
-                Assert.Contains("PauseMenu", scenes);
+                Assert.Contains("+PauseMenu", SceneChanges);
             }
             finally
             {
                 // The next start is a new process to the game: no pad is connected there.
                 InputController.Disconnect(InputController.ActiveInterfaceDescriptor);
-                Player.Reset();
-                Directory.Delete(dataDir, true);
             }
         }
     }
