@@ -3,6 +3,7 @@
 // runs frames at a fixed step until the game quits or --frames N is reached.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -74,12 +75,19 @@ namespace Host
         }
     }
 
-    /// <summary>One line of an input script: <c>frame name down|up</c>, name a KeyCode or a button.</summary>
+    /// <summary>
+    /// One line of an input script: <c>frame name down|up</c>, name a KeyCode or a button;
+    /// <c>frame name VALUE</c> sets the axis name (a pad's <c>Axis 7</c>) to a number;
+    /// <c>frame name connect|disconnect</c> plugs in or pulls out the game pad of that name.
+    /// A name may hold spaces.
+    /// </summary>
     public class InputEvent
     {
         public int Frame;
         public string Name;
         public bool Down;
+        /// <summary>connect, disconnect or an axis value; null for a key or button.</summary>
+        public string State;
 
         public static List<InputEvent> Read(IEnumerable<string> lines)
         {
@@ -89,9 +97,12 @@ namespace Host
                 var line = raw.Trim();
                 if (line.Length == 0 || line.StartsWith("#")) continue;
                 var parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                if (parts.Length != 3 || (parts[2] != "down" && parts[2] != "up"))
-                    throw new FormatException("input line is not 'frame name down|up': " + line);
-                events.Add(new InputEvent { Frame = int.Parse(parts[0]), Name = parts[1], Down = parts[2] == "down" });
+                var state = parts[parts.Length - 1];
+                float value;
+                if (parts.Length < 3 || !new[] { "down", "up", "connect", "disconnect" }.Contains(state) && !float.TryParse(state, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                    throw new FormatException("input line is not 'frame name down|up|connect|disconnect|VALUE': " + line);
+                var key = state == "down" || state == "up";
+                events.Add(new InputEvent { Frame = int.Parse(parts[0]), Name = string.Join(" ", parts, 1, parts.Length - 2), Down = state == "down", State = key ? null : state });
             }
             return events.OrderBy(e => e.Frame).ToList();
         }
@@ -99,7 +110,11 @@ namespace Host
         public void Apply()
         {
             KeyCode key;
-            if (Enum.TryParse(Name, out key))
+            if (State == "connect" || State == "disconnect")
+                Player.SetJoystick(Name, State == "connect");
+            else if (State != null)
+                Player.SetAxis(Name, float.Parse(State, CultureInfo.InvariantCulture));
+            else if (Enum.TryParse(Name, out key))
                 Player.SetKey(key, Down);
             else
                 Player.SetButton(Name, Down);

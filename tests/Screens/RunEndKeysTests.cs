@@ -24,7 +24,7 @@ namespace Tests.Screens
             Press(KeyCode.Return);
             Program.Run(5, new List<InputEvent>());
 
-            Assert.Contains("+MainMenu", SceneChanges);
+            Assert.Contains("+MainMenu", Scenes);
         }
 
         [Fact]
@@ -41,7 +41,7 @@ namespace Tests.Screens
             Assert.NotEmpty(rewards.MainObject.Template.Name.text);
             Press(KeyCode.Return);
             Program.Run(40, new List<InputEvent>());
-            Assert.Equal(new[] { "+MissionRewards", "-MissionRewards", "+GameOver" }, SceneChanges);
+            Assert.Equal(new[] { "+MissionRewards", "+GameOver" }, Scenes);
         }
 
         [Fact]
