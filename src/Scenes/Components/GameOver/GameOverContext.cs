@@ -7,8 +7,8 @@ namespace Assets.Scripts.Scenes.Components.GameOver
     using strange.extensions.context.impl;
 
     /// <summary>
-    /// Wires the game over screen: one statistics signal shared by all, and requests answered by a
-    /// command.
+    /// Wires the game over screen: one statistics signal shared by all, requests answered by a
+    /// command, and the killing log's mediator, which asks for them.
     /// </summary>
     public class GameOverContext : UiContextBase
     {
