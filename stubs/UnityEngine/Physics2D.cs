@@ -82,15 +82,8 @@ namespace UnityEngine
             }
             foreach (var pair in previous)
             {
-                // A contact whose collider was destroyed ends with no message here: the engine ends
-                // it while the object still holds its components, which are gone by now.
-                if (!now.ContainsKey(pair.Key) && IsAlive(pair.Value.A) && IsAlive(pair.Value.B)) Send(pair.Value, "Exit2D");
+                if (!now.ContainsKey(pair.Key)) Send(pair.Value, "Exit2D");
             }
-        }
-
-        private static bool IsAlive(Collider2D c)
-        {
-            return !c.destroyed && c.gameObject != null && !c.gameObject.destroyed;
         }
 
         private static List<Collider2D> ActiveColliders()
