@@ -8,7 +8,6 @@ using Assets.Scripts.Scenes.Components.Ui.Primitives;
 using Assets.Scripts.Scenes.MainMenu.Views;
 using Assets.Scripts.Scenes.StellarNet.Views;
 using Host;
-using Tests.Host;
 using UnityEngine;
 using UnityEngine.Headless;
 using Xunit;
@@ -19,38 +18,19 @@ namespace Tests.Screens
     /// The menu and the screens it opens, started as the host starts them and driven by keys: the
     /// README's input files, and the keys themselves where a screen's state is read between them.
     /// </summary>
-    public class ScreenKeysTests : IDisposable
+    public class ScreenKeysTests : HostedSceneTests
     {
-        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N"));
-        private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-        private readonly List<string> _scenes = new List<string>();
-
-        public ScreenKeysTests()
+        /// <summary>Starts the scene; the language pop-up is yet to be shown in this process.</summary>
+        private void StartWithPopUp(string scene)
         {
-            Directory.CreateDirectory(_dataDir);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dataDir);
-        }
-
-        public void Dispose()
-        {
-            Player.Reset();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _previousDataDir);
-            Directory.Delete(_dataDir, true);
-        }
-
-        private void Start(string scene)
-        {
-            // Each start is a new process to the game: its statics start unset.
             typeof(MainMenuView).GetField("_showedLang", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            FreshStart.Start(scene);
-            Player.SceneLoaded += name => _scenes.Add("+" + name);
-            Player.SceneUnloaded += name => _scenes.Add("-" + name);
+            Start(scene);
         }
 
         /// <summary>Boots, and closes the language pop-up over the menu by Return on its first language.</summary>
         private void Boot()
         {
-            Start(Program.FirstScene);
+            StartWithPopUp(Program.FirstScene);
             Program.Run(300, new List<InputEvent>());
             Press(KeyCode.Return);
             Program.Run(300, new List<InputEvent>());
@@ -86,23 +66,17 @@ namespace Tests.Screens
             return log.ToString();
         }
 
-        private static void Press(KeyCode key)
-        {
-            Program.Run(2, new List<InputEvent> { new InputEvent { Frame = 1, Name = key.ToString(), Down = true } });
-            Program.Run(2, new List<InputEvent> { new InputEvent { Frame = 1, Name = key.ToString(), Down = false } });
-        }
-
         [Fact]
         public void TheMenuInputOpensAndClosesEachEntryPagesTheTutorialBackAndQuits()
         {
-            Start(Program.FirstScene);
+            StartWithPopUp(Program.FirstScene);
             var log = Logged(() => Program.Run(1500, Input("menu.txt")));
 
             Assert.Equal(new[]
             {
                 "+MainMenu", "+LangSelPop", "-LangSelPop", "-MainData", "+StellarNet", "-StellarNet", "+Options", "-Options",
                 "-MainMenu", "+Tutorial", "-Tutorial", "+MainMenu"
-            }, _scenes);
+            }, SceneChanges);
             Assert.True(Player.QuitRequested);
             // The engine logs each exception a script throws on a line of its own.
             Assert.DoesNotMatch("(?m)^Exception: ", log);
@@ -111,7 +85,7 @@ namespace Tests.Screens
         [Fact]
         public void TheOptionsInputChangesAVolumeAndTheDifficultyRemapsAKeyAndResetsItAndTheNextStartReadsThemBack()
         {
-            Start(Program.FirstScene);
+            StartWithPopUp(Program.FirstScene);
             var input = Input("options.txt");
             Run(input, 0, 590);
             var options = MainMenuView.Instance.MetricsController.Metrics.OptionsData;
@@ -122,7 +96,7 @@ namespace Tests.Screens
             Assert.Equal("I", InputController.ActiveInterfaceDescriptor.Interface.GetMapping("Up").First());
             Run(input, 750, 900);
             Assert.Equal("UpArrow", InputController.ActiveInterfaceDescriptor.Interface.GetMapping("Up").First());
-            Assert.Equal("-Options", _scenes.Last());
+            Assert.Equal("-Options", SceneChanges.Last());
 
             // Closing saves the profile; the next start reads the options back.
             difficulty = options.Difficulty;
@@ -159,7 +133,7 @@ namespace Tests.Screens
         {
             Start("LostGalaxy");
             Program.Run(120, Input("lostgalaxy.txt"));
-            Assert.Equal(new[] { "-LostGalaxy" }, _scenes);
+            Assert.Equal(new[] { "-LostGalaxy" }, SceneChanges);
         }
     }
 }
