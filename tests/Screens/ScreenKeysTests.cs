@@ -8,7 +8,6 @@ using Assets.Scripts.Scenes.Components.Ui.Primitives;
 using Assets.Scripts.Scenes.MainMenu.Views;
 using Assets.Scripts.Scenes.StellarNet.Views;
 using Host;
-using Tests.Host;
 using UnityEngine;
 using UnityEngine.Headless;
 using Xunit;
