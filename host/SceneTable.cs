@@ -159,6 +159,7 @@ namespace Host
                 view.Panel = Child(view, "Panel", typeof(Image));
                 view.ConsumableName = Child(view, "Name", typeof(Text));
                 view.ConsumableCount = Child(view, "Count", typeof(Text));
+                view.IncreaseFx = Child(view, "IncreaseFx", typeof(Animator));
             });
             Scene("PauseMenu", () =>
             {
