@@ -1,8 +1,8 @@
 // The scenes that the game opens only inside a run: the level, the consumables screen it opens over
 // itself, the screens a level ends in, and the endless screen, which opens the ship selection over
 // itself. Loaded alone they would read a run that is not there, so the host boots the game and plays
-// the keys of a README input file (inputs/), as a player: the main menu's Start, a ship and a weapon
-// chosen, the map's first level; the game's own code loads the scene. The menu shows Endless mode
+// the keys of a README input file (inputs/), as a player: the main menu's Start, a ship armed, the
+// map's first level; the game's own code loads the scene. The menu shows Endless mode
 // only once a run has unlocked it, so for the endless screen the host boots to the menu and presses
 // that entry through the menu's view model, then plays the selection's keys.
 using System;
@@ -54,15 +54,15 @@ namespace Host
         }
 
         /// <summary>
-        /// A run by the keys of inputs/level.txt from the boot, or an endless one by those of
-        /// inputs/endless.txt, with the menu's Endless mode pressed at frame EndlessFrame: the
-        /// second ship, armed, and for a run the map's first level.
+        /// A run by the keys of inputs/run.txt from the boot, or an endless one by those of
+        /// inputs/endless.txt, with the menu's Endless mode pressed at frame EndlessFrame: a ship
+        /// armed, and for a run the map's first level.
         /// </summary>
         private static void Level(bool endless)
         {
             var loaded = new List<string>();
             Player.SceneLoaded += loaded.Add;
-            var keys = InputEvent.Read(File.ReadAllLines(InputFile(endless ? "endless.txt" : "level.txt")));
+            var keys = InputEvent.Read(File.ReadAllLines(InputFile(endless ? "endless.txt" : "run.txt")));
             if (endless)
             {
                 Program.Run(EndlessFrame, keys.Where(key => key.Frame <= EndlessFrame).ToList());

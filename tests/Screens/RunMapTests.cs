@@ -55,7 +55,8 @@ namespace Tests.Screens
         [Fact]
         public void KeysChooseTheSecondShipArmItAndStartTheMapsTopFirstLevel()
         {
-            Program.Start("Levels");
+            Program.Start(Program.FirstScene);
+            Program.Run(600, InputEvent.Read(File.ReadAllLines(Runs.InputFile("level.txt"))));
 
             var ship = Get<PlayerController>().Spacecraft;
             Assert.Equal(Get<SelectionViewModel>().AvailableSpacecrafts[1].Name, ship.Name);
