@@ -159,8 +159,14 @@ namespace Host
                 view.Panel = Child(view, "Panel", typeof(Image));
                 view.ConsumableName = Child(view, "Name", typeof(Text));
                 view.ConsumableCount = Child(view, "Count", typeof(Text));
+                view.IncreaseFx = Child(view, "IncreaseFx", typeof(Animator));
             });
-            Scene("PauseMenu", () => { Root<UiContextBase>(); Ui<PauseMenuView>(); });
+            Scene("PauseMenu", () =>
+            {
+                Root<UiContextBase>();
+                var menu = Ui<PauseMenuView>();
+                Column(menu.ResumeButton, menu.MainMenuButton, menu.OptionsButton, menu.ExitButton);
+            });
             Scene("Options", () =>
             {
                 Root<UiContextBase>();
@@ -176,7 +182,7 @@ namespace Host
                     audio.Laser.GetComponentInParent<Button>(), audio.ExpNMisc.GetComponentInParent<Button>(), audio.SetDefaultButton);
                 var game = Page<GameDataView>(pages);
                 SelectableButtons(game);
-                ExplicitColumn(game.DifficultyButton, game.GoldUiButton, game.GlassCannon, game.LostModeButton);
+                ExplicitColumn(game.DifficultyButton, game.GlassCannon, game.GoldUiButton, game.LostModeButton);
                 var remapper = Page<InputRemapperView>(pages);
                 var edit = SelectableButton(remapper, "EditControls");
                 var reset = SelectableButton(remapper, "SetDefault");
@@ -203,13 +209,31 @@ namespace Host
                 screen.Lists = Child(screen, "Lists");
                 screen.RefGo = Child(screen, "Tab");
                 Tab(screen, "Overview", typeof(StellarNetItemList).Assembly.GetType("Assets.Scripts.Scenes.StellarNet.Views.OverviewListItemTemplate"));
-                Tab(screen, "Perks", typeof(FeatureListItemTemplate));
+                Tab<FeatureListItemTemplate>(screen, "Perks");
                 Tab<FeatureListItemTemplate>(screen, "Consumables").ShowConsumables = true;
                 Tab<BossListItemTemplate>(screen, "Bosses");
                 Tab<SpacecraftListItemTemplate>(screen, "Spacecrafts");
                 Tab<MissionListItemTemplate>(screen, "Missions");
             });
-            Scene("Tutorial", () => { Root<UiContextBase>(); Ui<TutorialControlView>(); });
+            Scene("Tutorial", () =>
+            {
+                Root<UiContextBase>();
+                // The pages side by side under one parent, beside the page that places them; the
+                // last one leads back to the menu.
+                var tutorial = Ui<TutorialControlView>();
+                var pages = Child(tutorial, "Pages").transform;
+                tutorial.GameSetupDataTemplate = Child(pages, "Page");
+                tutorial.Intro = Child(pages, "Intro", typeof(TutorialDataTemplate));
+                tutorial.TutorialPanels = new[]
+                {
+                    Child(pages, "Panel1", typeof(TutorialDataTemplate)),
+                    Child(pages, "Panel2", typeof(TutorialDataTemplate)),
+                    Child(pages, "Panel3", typeof(TutorialDataTemplate))
+                };
+                tutorial.Confirmation = Child(pages, "Confirmation", typeof(ConfirmationDataTemplate));
+                tutorial.LeftArrow = Child(tutorial, "LeftArrow", typeof(Animator));
+                tutorial.RightArrow = Child(tutorial, "RightArrow", typeof(Animator));
+            });
             Scene("About", () => { Root<UiContextBase>(); Ui<AboutView>(); });
             Scene("LangSelPop", () =>
             {
@@ -225,7 +249,11 @@ namespace Host
             {
                 Root<UiContextBase>();
                 var script = Ui<LostGalaxyScript>();
-                script.Buttons = new[] { SelectableButton(script, "Back").gameObject };
+                var back = SelectableButton(script, "Back");
+                back.onClick.AddListener(script.CancelClicked);
+                script.Buttons = new[] { back.gameObject };
+                // The description, a bullet before each of its lines.
+                Child(script, "Description", typeof(Text)).AddComponent<DescTextSetter>().ResourceId = "LostGalaxyDesc";
             });
         }
 
@@ -367,8 +395,8 @@ namespace Host
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public;
             foreach (var field in new[] { "ListParent", "ReferenceObj", "ListContainer", "SelectedElementReference" })
             {
-                var list = template.GetField(field, flags);
-                if (list != null) list.SetValue(tab, Child(tab, field));
+                var placed = template.GetField(field, flags);
+                if (placed != null) placed.SetValue(tab, Child(tab, field));
             }
             return tab;
         }

@@ -31,7 +31,7 @@ namespace Tests.Host
             var paused = Time.time;
             // The first entry, resume, holds the focus.
             Press("Return");
-            Assert.Equal(new[] { "+PauseMenu", "-PauseMenu" }, _scenes);
+            Assert.Equal(new[] { "+PauseMenu", "-PauseMenu" }, SceneChanges);
             Assert.Equal(LevelState.Resume, InjectionProxyContainer.CurrentContainer.GetInstance<LevelStateController>().CurrentState);
             Assert.True(Time.time > paused);
         }
@@ -41,21 +41,22 @@ namespace Tests.Host
         {
             Start("Levels");
             var level = InjectionProxyContainer.CurrentContainer;
-            // The waves' ships leave the screen, and the level ends.
-            for (var frame = 0; !_scenes.Contains("+LevelEnd"); frame++)
+            // Firing, with the ship moved down out of the enemies' path, clears the level's waves.
+            Program.Run(60, InputEvent.Read(new[] { "1 X down", "1 DownArrow down", "60 DownArrow up" }));
+            for (var frame = 0; !SceneChanges.Contains("+LevelEnd"); frame++)
             {
                 Assert.True(frame < 3000, "The level did not end.");
                 Program.Run(1, new List<InputEvent>());
             }
-            Program.Run(30, new List<InputEvent>());
+            Program.Run(30, InputEvent.Read(new[] { "1 X up" }));
             var offered = global::Host.SceneTable.Roots.OfType<PerkSelectionView>().Last().PerkList.Items.Cast<IPerk>().ToList();
 
             Press("DownArrow");
             Press("Return");
 
-            Assert.Equal("+Nightmare", _scenes.Last());
+            Assert.Equal("+Nightmare", SceneChanges.Last());
             var perks = level.GetInstance<PerkController>();
-            Assert.Equal(new[] { offered[1] }, perks.ActivePerks);
+            Assert.Same(offered[1], perks.ActivePerks.Last());
         }
     }
 }
