@@ -1,13 +1,9 @@
-using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Assets.Scripts.IOToolkit.Views;
-using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Models.Levels;
 using Assets.Scripts.System.ViewModels;
-using Assets.Scripts.Unity.Services;
 using Host;
 using UnityEngine;
 using UnityEngine.Headless;
@@ -16,26 +12,8 @@ using Xunit;
 namespace Tests.Screens
 {
     /// <summary>The ship selection and the run map, started through the host and driven by keys.</summary>
-    public class RunMapTests : IDisposable
+    public class RunMapTests : HostedSceneTests
     {
-        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "runmap-" + Guid.NewGuid().ToString("N"));
-
-        public RunMapTests()
-        {
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dataDir);
-            // Each start is a new process to the game: its statics start unset.
-            typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, GameScenes.None);
-            LevelController.NextLevelConfiguration = null;
-            InjectionProxyContainer.CurrentContainer = null;
-        }
-
-        public void Dispose()
-        {
-            Player.Reset();
-            if (Directory.Exists(_dataDir)) Directory.Delete(_dataDir, true);
-        }
-
         private static T Get<T>()
         {
             return SceneTable.Roots.OfType<ContextViewBase>().Last(root => root).InjectionBinder.GetInstance<T>();
@@ -55,7 +33,7 @@ namespace Tests.Screens
         [Fact]
         public void KeysChooseTheSecondShipArmItAndStartTheMapsTopFirstLevel()
         {
-            Program.Start(Program.FirstScene);
+            Start(Program.FirstScene);
             Program.Run(600, InputEvent.Read(File.ReadAllLines(Runs.InputFile("level.txt"))));
 
             var ship = Get<PlayerController>().Spacecraft;
@@ -64,13 +42,14 @@ namespace Tests.Screens
             var map = Get<LevelController>();
             var top = map.Map.Where(p => p.Level == 1).OrderByDescending(p => p.Position.y).First();
             Assert.Same(top, map.CompletedLevels.Single());
+            Assert.Contains("+Levels", SceneChanges);
         }
 
         [Fact]
         public void TheMerchantKeepsTheWeaponInstalledAndSellsAnotherByKeys()
         {
             // The boot, the run's ship and weapon, up to the map's choice.
-            Program.Start(Program.FirstScene);
+            Start(Program.FirstScene);
             var keys = InputEvent.Read(File.ReadAllLines(Runs.InputFile("level.txt"))).Where(e => e.Frame < 560).ToList();
             Program.Run(560, keys);
             var levels = Get<LevelController>();
