@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.Scenes.Levels.Ui;
+using Assets.Scripts.Scenes.Levels.Views.Weapons;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Models;
@@ -13,13 +15,17 @@ using Assets.Scripts.System.Models.Weapons;
 using Assets.Scripts.System.ViewModels;
 using Assets.Scripts.Unity.Services;
 using Host;
+using strange.extensions.injector.api;
 using UnityEngine;
 using UnityEngine.Headless;
 using Xunit;
 
 namespace Tests.Host
 {
-    /// <summary>A run's boss level, started from the run map's last point as the map starts it.</summary>
+    /// <summary>
+    /// A run's final boss level, started from the run map's last point as the map starts it, with a
+    /// profile whose earlier bosses are beaten.
+    /// </summary>
     public class BossLevelTests : IDisposable
     {
         private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "boss-" + Guid.NewGuid().ToString("N"));
@@ -39,35 +45,81 @@ namespace Tests.Host
             Directory.Delete(_dataDir, true);
         }
 
-        [Fact]
-        public void TheFirstRunsBossIsDeployedWithItsNamedBarAndDiesToTheShotsThatHitIt()
+        /// <summary>A profile with the first bosses beaten, saved as the game saves it on quitting.</summary>
+        private static void BeatBosses(int count)
         {
+            Program.Start(Program.FirstScene);
+            Program.Run(300, new List<InputEvent>());
+            var menu = SceneTable.Roots.OfType<ContextViewBase>().Last(root => root).InjectionBinder;
+            foreach (var boss in menu.GetInstance<StellarNetController>().GetBosses().Take(count))
+            {
+                menu.GetInstance<MetricsController>().Metrics.PlayerMetrics.BossKillTable.Increment(boss.Name);
+            }
+            Program.Close();
+        }
+
+        /// <summary>The run's final boss level, started from the map's last point as the map starts it; the boss is deployed.</summary>
+        private static IInjectionBinder StartBossLevel(int beaten)
+        {
+            BeatBosses(beaten);
             typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, GameScenes.None);
             InjectionProxyContainer.CurrentContainer = null;
             Program.Start("Levels");
             var run = InjectionProxyContainer.CurrentContainer;
-            // With no boss beaten yet, the run's one boss point is the final boss: the first boss type.
             run.GetInstance<LevelManagerViewModel>().StartLevel(run.GetInstance<LevelController>().GraphGenerator.MlEnd);
             Program.Run(600, new List<InputEvent>());
+            return InjectionProxyContainer.CurrentContainer;
+        }
 
-            var level = InjectionProxyContainer.CurrentContainer;
+        [Theory]
+        [InlineData(0, "Bally", "BALLY")]
+        [InlineData(1, "HoberMallow", "HOBER MALLOW")]
+        [InlineData(6, "Gilgamesh", "GILGAMESH")]
+        [InlineData(7, "Mirror", "MIRROR")]
+        public void TheRunsFinalBossIsTheNextOneToBeatAndIsDeployedWithItsNamedBarAndDiesToTheShotsThatHitIt(int beaten, string name, string barText)
+        {
+            var level = StartBossLevel(beaten);
             var state = level.GetInstance<LevelStateController>();
             Assert.Equal(LevelState.Boss, state.CurrentState);
-            var boss = level.GetInstance<SpacecraftMapper>().Views.Single(v => v.Key.Type == SpacecraftType.Boss);
-            Assert.Equal("Bally", boss.Key.Name);
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var boss = mapper.Views.Single(v => v.Key.Type == SpacecraftType.Boss).Key;
+            Assert.Equal(name, boss.Name);
             var bar = SceneTable.Roots.Where(root => root).Select(root => root.GetComponentInChildren<BossHealthView>()).First(view => view);
-            Assert.Equal("BALLY", bar.TextGo.GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal(barText, bar.TextGo.GetComponent<UnityEngine.UI.Text>().text);
 
-            // A player's shot strong enough to end it, fired onto the boss.
-            var weapon = Weapon.Clone(level.GetInstance<WeaponController>().GetNewWeapon("W.A.S.P."));
-            weapon.Projectile.Damage = boss.Key.Health;
-            var player = level.GetInstance<SpacecraftMapper>().Player;
-            level.GetInstance<SpawnController>().SpawnWeapon(weapon, boss.Value.transform.position, Quaternion.identity, player.gameObject, "Player");
+            // The player's shots, each strong enough to end what it hits, fired onto the boss and its parts.
+            var weapon = level.GetInstance<WeaponController>().GetNewWeapon("W.A.S.P.");
+            weapon.Projectile.Damage = boss.Health;
+            foreach (var view in mapper.Views.Where(v => v.Value && v.Value != mapper.Player).Select(v => v.Value).ToList())
+            {
+                level.GetInstance<SpawnController>().SpawnWeapon(Weapon.Clone(weapon), view.transform.position, Quaternion.identity, mapper.Player.gameObject, "Player");
+            }
             Program.Run(300, new List<InputEvent>());
 
-            Assert.True(boss.Key.Health <= 0f);
+            Assert.True(boss.Health <= 0f);
             Assert.Equal(LevelState.End, state.CurrentState);
+        }
+
+        [Fact]
+        public void HoberMallowFiresItsSpawnersOnceItsFirstStageIsLost()
+        {
+            var level = StartBossLevel(1);
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var boss = mapper.Views.Single(v => v.Key.Type == SpacecraftType.Boss);
+            Assert.Empty(boss.Value.GetComponentsInChildren<ProjectileView>());
+
+            // A shot that takes two fifths of its health moves it past its first stage.
+            var weapon = level.GetInstance<WeaponController>().GetNewWeapon("W.A.S.P.");
+            weapon.Projectile.Damage = boss.Key.Health * 0.4f;
+            level.GetInstance<SpawnController>().SpawnWeapon(weapon, boss.Value.transform.position, Quaternion.identity, mapper.Player.gameObject, "Player");
+            var fired = false;
+            for (var i = 0; i < 30 && !fired; i++)
+            {
+                Program.Run(20, new List<InputEvent>());
+                fired = boss.Value.GetComponentsInChildren<ProjectileView>().Any();
+            }
+            Assert.True(fired);
         }
     }
 }
