@@ -159,6 +159,7 @@ namespace Host
                 view.Panel = Child(view, "Panel", typeof(Image));
                 view.ConsumableName = Child(view, "Name", typeof(Text));
                 view.ConsumableCount = Child(view, "Count", typeof(Text));
+                view.IncreaseFx = Child(view, "IncreaseFx", typeof(Animator));
             });
             Scene("PauseMenu", () =>
             {
@@ -181,7 +182,7 @@ namespace Host
                     audio.Laser.GetComponentInParent<Button>(), audio.ExpNMisc.GetComponentInParent<Button>(), audio.SetDefaultButton);
                 var game = Page<GameDataView>(pages);
                 SelectableButtons(game);
-                ExplicitColumn(game.DifficultyButton, game.GoldUiButton, game.GlassCannon, game.LostModeButton);
+                ExplicitColumn(game.DifficultyButton, game.GlassCannon, game.GoldUiButton, game.LostModeButton);
                 var remapper = Page<InputRemapperView>(pages);
                 var edit = SelectableButton(remapper, "EditControls");
                 var reset = SelectableButton(remapper, "SetDefault");
@@ -208,7 +209,7 @@ namespace Host
                 screen.Lists = Child(screen, "Lists");
                 screen.RefGo = Child(screen, "Tab");
                 Tab(screen, "Overview", typeof(StellarNetItemList).Assembly.GetType("Assets.Scripts.Scenes.StellarNet.Views.OverviewListItemTemplate"));
-                Tab(screen, "Perks", typeof(FeatureListItemTemplate));
+                Tab<FeatureListItemTemplate>(screen, "Perks");
                 Tab<FeatureListItemTemplate>(screen, "Consumables").ShowConsumables = true;
                 Tab<BossListItemTemplate>(screen, "Bosses");
                 Tab<SpacecraftListItemTemplate>(screen, "Spacecrafts");
@@ -394,8 +395,8 @@ namespace Host
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public;
             foreach (var field in new[] { "ListParent", "ReferenceObj", "ListContainer", "SelectedElementReference" })
             {
-                var list = template.GetField(field, flags);
-                if (list != null) list.SetValue(tab, Child(tab, field));
+                var placed = template.GetField(field, flags);
+                if (placed != null) placed.SetValue(tab, Child(tab, field));
             }
             return tab;
         }

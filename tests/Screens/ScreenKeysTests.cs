@@ -5,12 +5,8 @@ using System.Linq;
 using System.Reflection;
 using Assets.Scripts.IOToolkit.Input;
 using Assets.Scripts.Scenes.Components.Ui.Primitives;
-using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.Scenes.MainMenu.Views;
 using Assets.Scripts.Scenes.StellarNet.Views;
-using Assets.Scripts.System.Common;
-using Assets.Scripts.System.Controllers;
-using Assets.Scripts.Unity.Services;
 using Host;
 using UnityEngine;
 using UnityEngine.Headless;
@@ -22,38 +18,8 @@ namespace Tests.Screens
     /// The menu and the screens it opens, started as the host starts them and driven by keys: the
     /// README's input files, and the keys themselves where a screen's state is read between them.
     /// </summary>
-    public class ScreenKeysTests : IDisposable
+    public class ScreenKeysTests : HostedSceneTests
     {
-        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N"));
-        private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-        private readonly List<string> _scenes = new List<string>();
-
-        public ScreenKeysTests()
-        {
-            Directory.CreateDirectory(_dataDir);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dataDir);
-        }
-
-        public void Dispose()
-        {
-            Player.Reset();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _previousDataDir);
-            Directory.Delete(_dataDir, true);
-        }
-
-        private void Start(string scene)
-        {
-            // Each start is a new process to the game: its statics start unset.
-            typeof(MainMenuView).GetField("_showedLang", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, GameScenes.None);
-            LevelController.NextLevelConfiguration = null;
-            InjectionProxyContainer.CurrentContainer = null;
-            Program.Start(scene);
-            Player.SceneLoaded += name => _scenes.Add("+" + name);
-            Player.SceneUnloaded += name => _scenes.Add("-" + name);
-        }
-
         /// <summary>Boots, and closes the language pop-up over the menu by Return on its first language.</summary>
         private void Boot()
         {
@@ -65,8 +31,7 @@ namespace Tests.Screens
 
         private static List<InputEvent> Input(string file)
         {
-            var repository = Path.GetDirectoryName(Player.StreamingAssetsPath);
-            return InputEvent.Read(File.ReadAllLines(Path.Combine(repository, "inputs", file)));
+            return InputEvent.Read(File.ReadAllLines(Runs.InputFile(file)));
         }
 
         /// <summary>Runs the frames of an input file from one frame to another, the events of those frames applied.</summary>
@@ -94,12 +59,6 @@ namespace Tests.Screens
             return log.ToString();
         }
 
-        private static void Press(KeyCode key)
-        {
-            Program.Run(2, new List<InputEvent> { new InputEvent { Frame = 1, Name = key.ToString(), Down = true } });
-            Program.Run(2, new List<InputEvent> { new InputEvent { Frame = 1, Name = key.ToString(), Down = false } });
-        }
-
         [Fact]
         public void TheMenuInputOpensAndClosesEachEntryPagesTheTutorialBackAndQuits()
         {
@@ -110,7 +69,7 @@ namespace Tests.Screens
             {
                 "+MainMenu", "+LangSelPop", "-LangSelPop", "-MainData", "+StellarNet", "-StellarNet", "+Options", "-Options",
                 "-MainMenu", "+Tutorial", "-Tutorial", "+MainMenu"
-            }, _scenes);
+            }, SceneChanges);
             Assert.True(Player.QuitRequested);
             // The engine logs each exception a script throws on a line of its own.
             Assert.DoesNotMatch("(?m)^Exception: ", log);
@@ -130,7 +89,7 @@ namespace Tests.Screens
             Assert.Equal("I", InputController.ActiveInterfaceDescriptor.Interface.GetMapping("Up").First());
             Run(input, 750, 900);
             Assert.Equal("UpArrow", InputController.ActiveInterfaceDescriptor.Interface.GetMapping("Up").First());
-            Assert.Equal("-Options", _scenes.Last());
+            Assert.Equal("-Options", SceneChanges.Last());
 
             // Closing saves the profile; the next start reads the options back.
             difficulty = options.Difficulty;
@@ -167,7 +126,7 @@ namespace Tests.Screens
         {
             Start("LostGalaxy");
             Program.Run(120, Input("lostgalaxy.txt"));
-            Assert.Equal(new[] { "-LostGalaxy" }, _scenes);
+            Assert.Equal(new[] { "-LostGalaxy" }, SceneChanges);
         }
     }
 }
