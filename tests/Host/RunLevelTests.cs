@@ -5,7 +5,9 @@ using System.Linq;
 using System.Reflection;
 using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.Scenes.Components.Ui.Model.Graphs;
 using Assets.Scripts.Scenes.Levels.Ui;
+using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.Scenes.Levels.Views.Weapons;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
@@ -23,15 +25,15 @@ using Xunit;
 namespace Tests.Host
 {
     /// <summary>
-    /// A run's final boss level, started from the run map's last point as the map starts it, with a
-    /// profile whose earlier bosses are beaten.
+    /// A run's levels, each started from its point of the run map as the map starts it; the final
+    /// boss's, with a profile whose earlier bosses are beaten.
     /// </summary>
-    public class BossLevelTests : IDisposable
+    public class RunLevelTests : IDisposable
     {
         private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "boss-" + Guid.NewGuid().ToString("N"));
         private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
 
-        public BossLevelTests()
+        public RunLevelTests()
         {
             Directory.CreateDirectory(_dataDir);
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dataDir);
@@ -43,6 +45,15 @@ namespace Tests.Host
             Player.Reset();
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _previousDataDir);
             Directory.Delete(_dataDir, true);
+        }
+
+        /// <summary>The host leads a new process of the game into a run's first level.</summary>
+        private static void StartRun()
+        {
+            typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, GameScenes.None);
+            InjectionProxyContainer.CurrentContainer = null;
+            Program.Start("Levels");
         }
 
         /// <summary>A profile with the first bosses beaten, saved as the game saves it on quitting.</summary>
@@ -58,18 +69,33 @@ namespace Tests.Host
             Program.Close();
         }
 
-        /// <summary>The run's final boss level, started from the map's last point as the map starts it; the boss is deployed.</summary>
-        private static IInjectionBinder StartBossLevel(int beaten)
+        /// <summary>The level of the run map's point, started as the map starts it, after the boss's deploy delay.</summary>
+        private static IInjectionBinder StartLevel(int beaten, Func<LevelController, GraphPoint<LevelDetails>> point)
         {
             BeatBosses(beaten);
-            typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, GameScenes.None);
-            InjectionProxyContainer.CurrentContainer = null;
-            Program.Start("Levels");
+            StartRun();
             var run = InjectionProxyContainer.CurrentContainer;
-            run.GetInstance<LevelManagerViewModel>().StartLevel(run.GetInstance<LevelController>().GraphGenerator.MlEnd);
+            run.GetInstance<LevelManagerViewModel>().StartLevel(point(run.GetInstance<LevelController>()));
             Program.Run(600, new List<InputEvent>());
             return InjectionProxyContainer.CurrentContainer;
+        }
+
+        private static GraphPoint<LevelDetails> FinalBoss(LevelController run)
+        {
+            return run.GraphGenerator.MlEnd;
+        }
+
+        /// <summary>The player's shots, each of the damage given, fired onto every enemy on screen.</summary>
+        private static void ShootEveryEnemy(IInjectionBinder level, float damage)
+        {
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var weapon = level.GetInstance<WeaponController>().GetNewWeapon("W.A.S.P.");
+            weapon.Projectile.Damage = damage;
+            foreach (var view in mapper.Views.Where(v => v.Value && v.Value != mapper.Player).Select(v => v.Value).ToList())
+            {
+                level.GetInstance<SpawnController>().SpawnWeapon(Weapon.Clone(weapon), view.transform.position, Quaternion.identity, mapper.Player.gameObject, "Player");
+            }
+            Program.Run(300, new List<InputEvent>());
         }
 
         [Theory]
@@ -79,7 +105,7 @@ namespace Tests.Host
         [InlineData(7, "Mirror", "MIRROR")]
         public void TheRunsFinalBossIsTheNextOneToBeatAndIsDeployedWithItsNamedBarAndDiesToTheShotsThatHitIt(int beaten, string name, string barText)
         {
-            var level = StartBossLevel(beaten);
+            var level = StartLevel(beaten, FinalBoss);
             var state = level.GetInstance<LevelStateController>();
             Assert.Equal(LevelState.Boss, state.CurrentState);
             var mapper = level.GetInstance<SpacecraftMapper>();
@@ -88,14 +114,8 @@ namespace Tests.Host
             var bar = SceneTable.Roots.Where(root => root).Select(root => root.GetComponentInChildren<BossHealthView>()).First(view => view);
             Assert.Equal(barText, bar.TextGo.GetComponent<UnityEngine.UI.Text>().text);
 
-            // The player's shots, each strong enough to end what it hits, fired onto the boss and its parts.
-            var weapon = level.GetInstance<WeaponController>().GetNewWeapon("W.A.S.P.");
-            weapon.Projectile.Damage = boss.Health;
-            foreach (var view in mapper.Views.Where(v => v.Value && v.Value != mapper.Player).Select(v => v.Value).ToList())
-            {
-                level.GetInstance<SpawnController>().SpawnWeapon(Weapon.Clone(weapon), view.transform.position, Quaternion.identity, mapper.Player.gameObject, "Player");
-            }
-            Program.Run(300, new List<InputEvent>());
+            // Shots strong enough to end what they hit, on the boss and its parts.
+            ShootEveryEnemy(level, boss.Health);
 
             Assert.True(boss.Health <= 0f);
             Assert.Equal(LevelState.End, state.CurrentState);
@@ -104,7 +124,7 @@ namespace Tests.Host
         [Fact]
         public void HoberMallowFiresItsSpawnersOnceItsFirstStageIsLost()
         {
-            var level = StartBossLevel(1);
+            var level = StartLevel(1, FinalBoss);
             var mapper = level.GetInstance<SpacecraftMapper>();
             var boss = mapper.Views.Single(v => v.Key.Type == SpacecraftType.Boss);
             Assert.Empty(boss.Value.GetComponentsInChildren<ProjectileView>());
@@ -120,6 +140,29 @@ namespace Tests.Host
                 fired = boss.Value.GetComponentsInChildren<ProjectileView>().Any();
             }
             Assert.True(fired);
+        }
+
+        [Fact]
+        public void TheShipUnlockLevelsFactoryBarCountsThePlayersKillsOfTheShipToUnlock()
+        {
+            var level = StartLevel(0, run => run.Map.First(point => point.Item.LevelType == LevelType.ShipUnlock));
+            var factory = SceneTable.Roots.Where(root => root).Select(root => root.GetComponentInChildren<SpacecraftFactoryHealthView>()).First(view => view);
+            var kills = factory.KillCountGo.GetComponent<UnityEngine.UI.Text>();
+            Assert.StartsWith("0 ", kills.text);
+
+            ShootEveryEnemy(level, 1000f);
+
+            Assert.StartsWith("CORVETTE ", factory.TextGo.GetComponent<UnityEngine.UI.Text>().text);
+            Assert.DoesNotMatch("^0 ", kills.text);
+        }
+
+        [Fact]
+        public void ALevelsSceneryShowsItsBackgrounds()
+        {
+            StartRun();
+
+            var sceneries = SceneTable.Roots.OfType<SceneriesView>().Last(root => root);
+            Assert.NotEmpty(sceneries.GetComponentsInChildren<BackgroundLayerView>());
         }
     }
 }
