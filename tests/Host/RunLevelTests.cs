@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.Scenes.Components.Ui.Model.Graphs;
@@ -15,11 +13,9 @@ using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Levels;
 using Assets.Scripts.System.Models.Weapons;
 using Assets.Scripts.System.ViewModels;
-using Assets.Scripts.Unity.Services;
 using Host;
 using strange.extensions.injector.api;
 using UnityEngine;
-using UnityEngine.Headless;
 using Xunit;
 
 namespace Tests.Host
@@ -28,38 +24,12 @@ namespace Tests.Host
     /// A run's levels, each started from its point of the run map as the map starts it; the final
     /// boss's, with a profile whose earlier bosses are beaten.
     /// </summary>
-    public class RunLevelTests : IDisposable
+    public class RunLevelTests : HostedSceneTests
     {
-        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "boss-" + Guid.NewGuid().ToString("N"));
-        private readonly string _previousDataDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-
-        public RunLevelTests()
-        {
-            Directory.CreateDirectory(_dataDir);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dataDir);
-        }
-
-        public void Dispose()
-        {
-            LevelController.NextLevelConfiguration = null;
-            Player.Reset();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _previousDataDir);
-            Directory.Delete(_dataDir, true);
-        }
-
-        /// <summary>The host leads a new process of the game into a run's first level.</summary>
-        private static void StartRun()
-        {
-            typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, GameScenes.None);
-            InjectionProxyContainer.CurrentContainer = null;
-            Program.Start("Levels");
-        }
-
         /// <summary>A profile with the first bosses beaten, saved as the game saves it on quitting.</summary>
-        private static void BeatBosses(int count)
+        private void BeatBosses(int count)
         {
-            Program.Start(Program.FirstScene);
+            Start(Program.FirstScene);
             Program.Run(300, new List<InputEvent>());
             var menu = SceneTable.Roots.OfType<ContextViewBase>().Last(root => root).InjectionBinder;
             foreach (var boss in menu.GetInstance<StellarNetController>().GetBosses().Take(count))
@@ -70,10 +40,10 @@ namespace Tests.Host
         }
 
         /// <summary>The level of the run map's point, started as the map starts it, after the boss's deploy delay.</summary>
-        private static IInjectionBinder StartLevel(int beaten, Func<LevelController, GraphPoint<LevelDetails>> point)
+        private IInjectionBinder StartLevel(int beaten, Func<LevelController, GraphPoint<LevelDetails>> point)
         {
             BeatBosses(beaten);
-            StartRun();
+            Start("Levels");
             var run = InjectionProxyContainer.CurrentContainer;
             run.GetInstance<LevelManagerViewModel>().StartLevel(point(run.GetInstance<LevelController>()));
             Program.Run(600, new List<InputEvent>());
@@ -159,7 +129,7 @@ namespace Tests.Host
         [Fact]
         public void ALevelsSceneryShowsItsBackgrounds()
         {
-            StartRun();
+            Start("Levels");
 
             var sceneries = SceneTable.Roots.OfType<SceneriesView>().Last(root => root);
             Assert.NotEmpty(sceneries.GetComponentsInChildren<BackgroundLayerView>());
