@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Scripts.IOToolkit.Views;
+using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.Scenes.Components.Ui.Model.Graphs;
+using Assets.Scripts.Scenes.Levels.Ui;
+using Assets.Scripts.Scenes.Levels.Views;
+using Assets.Scripts.Scenes.Levels.Views.Weapons;
+using Assets.Scripts.System.Common;
+using Assets.Scripts.System.Controllers;
+using Assets.Scripts.System.Models;
+using Assets.Scripts.System.Models.Levels;
+using Assets.Scripts.System.Models.Weapons;
+using Assets.Scripts.System.ViewModels;
+using Host;
+using strange.extensions.injector.api;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Host
+{
+    /// <summary>
+    /// A run's levels, each started from its point of the run map as the map starts it; the final
+    /// boss's, with a profile whose earlier bosses are beaten.
+    /// </summary>
+    public class RunLevelTests : HostedSceneTests
+    {
+        /// <summary>A profile with the first bosses beaten, saved as the game saves it on quitting.</summary>
+        private void BeatBosses(int count)
+        {
+            Start(Program.FirstScene);
+            Program.Run(300, new List<InputEvent>());
+            var menu = SceneTable.Roots.OfType<ContextViewBase>().Last(root => root).InjectionBinder;
+            foreach (var boss in menu.GetInstance<StellarNetController>().GetBosses().Take(count))
+            {
+                menu.GetInstance<MetricsController>().Metrics.PlayerMetrics.BossKillTable.Increment(boss.Name);
+            }
+            Program.Close();
+        }
+
+        /// <summary>The level of the run map's point, started as the map starts it, after the boss's deploy delay.</summary>
+        private IInjectionBinder StartLevel(int beaten, Func<LevelController, GraphPoint<LevelDetails>> point)
+        {
+            BeatBosses(beaten);
+            Start("Levels");
+            var run = InjectionProxyContainer.CurrentContainer;
+            run.GetInstance<LevelManagerViewModel>().StartLevel(point(run.GetInstance<LevelController>()));
+            Program.Run(600, new List<InputEvent>());
+            return InjectionProxyContainer.CurrentContainer;
+        }
+
+        private static GraphPoint<LevelDetails> FinalBoss(LevelController run)
+        {
+            return run.GraphGenerator.MlEnd;
+        }
+
+        /// <summary>The player's shots, each of the damage given, fired onto every enemy on screen.</summary>
+        private static void ShootEveryEnemy(IInjectionBinder level, float damage)
+        {
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var weapon = level.GetInstance<WeaponController>().GetNewWeapon("W.A.S.P.");
+            weapon.Projectile.Damage = damage;
+            foreach (var view in mapper.Views.Where(v => v.Value && v.Value != mapper.Player).Select(v => v.Value).ToList())
+            {
+                level.GetInstance<SpawnController>().SpawnWeapon(Weapon.Clone(weapon), view.transform.position, Quaternion.identity, mapper.Player.gameObject, "Player");
+            }
+            Program.Run(300, new List<InputEvent>());
+        }
+
+        [Theory]
+        [InlineData(0, "Bally", "BALLY")]
+        [InlineData(1, "HoberMallow", "HOBER MALLOW")]
+        [InlineData(6, "Gilgamesh", "GILGAMESH")]
+        [InlineData(7, "Mirror", "MIRROR")]
+        public void TheRunsFinalBossIsTheNextOneToBeatAndIsDeployedWithItsNamedBarAndDiesToTheShotsThatHitIt(int beaten, string name, string barText)
+        {
+            var level = StartLevel(beaten, FinalBoss);
+            var state = level.GetInstance<LevelStateController>();
+            Assert.Equal(LevelState.Boss, state.CurrentState);
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var boss = mapper.Views.Single(v => v.Key.Type == SpacecraftType.Boss).Key;
+            Assert.Equal(name, boss.Name);
+            var bar = SceneTable.Roots.Where(root => root).Select(root => root.GetComponentInChildren<BossHealthView>()).First(view => view);
+            Assert.Equal(barText, bar.TextGo.GetComponent<UnityEngine.UI.Text>().text);
+
+            // Shots strong enough to end what they hit, on the boss and its parts.
+            ShootEveryEnemy(level, boss.Health);
+
+            Assert.True(boss.Health <= 0f);
+            Assert.Equal(LevelState.End, state.CurrentState);
+        }
+
+        [Fact]
+        public void HoberMallowFiresItsSpawnersOnceItsFirstStageIsLost()
+        {
+            var level = StartLevel(1, FinalBoss);
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var boss = mapper.Views.Single(v => v.Key.Type == SpacecraftType.Boss);
+            Assert.Empty(boss.Value.GetComponentsInChildren<ProjectileView>());
+
+            // A shot that takes two fifths of its health moves it past its first stage.
+            var weapon = level.GetInstance<WeaponController>().GetNewWeapon("W.A.S.P.");
+            weapon.Projectile.Damage = boss.Key.Health * 0.4f;
+            level.GetInstance<SpawnController>().SpawnWeapon(weapon, boss.Value.transform.position, Quaternion.identity, mapper.Player.gameObject, "Player");
+            var fired = false;
+            for (var i = 0; i < 30 && !fired; i++)
+            {
+                Program.Run(20, new List<InputEvent>());
+                fired = boss.Value.GetComponentsInChildren<ProjectileView>().Any();
+            }
+            Assert.True(fired);
+        }
+
+        [Fact]
+        public void TheShipUnlockLevelsFactoryBarCountsThePlayersKillsOfTheShipToUnlock()
+        {
+            var level = StartLevel(0, run => run.Map.First(point => point.Item.LevelType == LevelType.ShipUnlock));
+            var factory = SceneTable.Roots.Where(root => root).Select(root => root.GetComponentInChildren<SpacecraftFactoryHealthView>()).First(view => view);
+            var kills = factory.KillCountGo.GetComponent<UnityEngine.UI.Text>();
+            Assert.StartsWith("0 ", kills.text);
+
+            ShootEveryEnemy(level, 1000f);
+
+            Assert.StartsWith("CORVETTE ", factory.TextGo.GetComponent<UnityEngine.UI.Text>().text);
+            Assert.DoesNotMatch("^0 ", kills.text);
+        }
+
+        [Fact]
+        public void ALevelsSceneryShowsItsBackgrounds()
+        {
+            Start("Levels");
+
+            var sceneries = SceneTable.Roots.OfType<SceneriesView>().Last(root => root);
+            Assert.NotEmpty(sceneries.GetComponentsInChildren<BackgroundLayerView>());
+        }
+    }
+}
