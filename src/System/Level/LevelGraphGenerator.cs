@@ -82,7 +82,7 @@ namespace Assets.Scripts.System.Level
                 free = stretch.SelectMany(l => l).Where(p => p.Item.LevelType == LevelType.Regular).ToList();
             }
 
-            var point = free.UniqueShuffle().FirstOrDefault();
+            var point = free.Shuffle().FirstOrDefault();
             if (point != null)
             {
                 point.Item.LevelType = type;
