@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.Scenes.MainMenu.Views;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
@@ -39,6 +40,7 @@ namespace Tests
             typeof(UnitySceneNavigationService).GetField("_lastScene", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, GameScenes.None);
             typeof(MainMenuView).GetField("_showedLang", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            typeof(MenuSceneriesView).GetField("_sessionSceneryType", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, SceneryType.None);
             LevelController.NextLevelConfiguration = null;
             InjectionProxyContainer.CurrentContainer = null;
             Program.Start(scene);

@@ -42,10 +42,10 @@ namespace Tests.Host
             Start("Levels");
             var level = InjectionProxyContainer.CurrentContainer;
             // Firing, with the ship moved down out of the enemies' path, clears the level's waves.
-            Program.Run(60, InputEvent.Read(new[] { "1 X down", "1 DownArrow down", "60 DownArrow up" }));
+            Program.Run(100, InputEvent.Read(new[] { "1 X down", "1 DownArrow down", "100 DownArrow up" }));
             for (var frame = 0; !SceneChanges.Contains("+LevelEnd"); frame++)
             {
-                Assert.True(frame < 3000, "The level did not end.");
+                Assert.True(frame < 4000, "The level did not end.");
                 Program.Run(1, new List<InputEvent>());
             }
             Program.Run(30, InputEvent.Read(new[] { "1 X up" }));

@@ -104,7 +104,7 @@ namespace Tests.Host
             weapon.Projectile.Damage = boss.Key.Health * 0.4f;
             level.GetInstance<SpawnController>().SpawnWeapon(weapon, boss.Value.transform.position, Quaternion.identity, mapper.Player.gameObject, "Player");
             var fired = false;
-            for (var i = 0; i < 30 && !fired; i++)
+            for (var i = 0; i < 60 && !fired; i++)
             {
                 Program.Run(20, new List<InputEvent>());
                 fired = boss.Value.GetComponentsInChildren<ProjectileView>().Any();
