@@ -71,7 +71,7 @@ namespace Assets.Scripts.Scenes.Nightmare.Views
             }
 
             GraphBackground.Initialize(map, LevelController.NrOfBosses);
-            ShowPointer();
+            ShowPointer(NextLevels());
         }
 
         /// <summary>
@@ -88,9 +88,11 @@ namespace Assets.Scripts.Scenes.Nightmare.Views
             return next.OrderByDescending(p => p.Position.y).ToList();
         }
 
-        private void ShowPointer()
+        /// <summary>
+        /// Puts the pointer on the level pointed at, which stays among the levels to go to.
+        /// </summary>
+        private void ShowPointer(List<GraphPoint<LevelDetails>> next)
         {
-            var next = NextLevels();
             if (next.Count == 0) return;
             _selected = Mathf.Clamp(_selected, 0, next.Count - 1);
             Pointer.transform.SetParent(Canvas.transform, false);
@@ -107,8 +109,8 @@ namespace Assets.Scripts.Scenes.Nightmare.Views
                 AudioService.PlayUiSound(UiSound.Selected);
             }
 
-            ShowPointer();
             var next = NextLevels();
+            ShowPointer(next);
             if (InputManager.Ok && next.Count > 0)
             {
                 AudioService.PlayUiSound(UiSound.Ok);
