@@ -3,11 +3,20 @@ namespace UnityEngine
 {
     public sealed class Random
     {
-        private static System.Random generator = new System.Random(0);
+        // The player's (main) thread has the seeded sequence; another thread (the game's pool work)
+        // draws from its own, so it never shifts the main thread's numbers.
+        private static System.Random main = new System.Random(0);
+        private static readonly int mainThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+        [System.ThreadStatic] private static System.Random other;
+
+        private static System.Random generator
+        {
+            get { return System.Threading.Thread.CurrentThread.ManagedThreadId == mainThread ? main : other ?? (other = new System.Random(0)); }
+        }
 
         public static void InitState(int seed)
         {
-            generator = new System.Random(seed);
+            main = new System.Random(seed);
         }
 
         public static float value
