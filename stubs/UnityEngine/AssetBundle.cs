@@ -178,7 +178,7 @@ namespace UnityEngine
         }
 
         // "member=value": a public property or field of the component, set to the value in its type; a
-        // reference to an object of the prefab is given by its path from the root ('.' for the root).
+        // reference to an object of the prefab is given by its path from the root ('.' for the root); a Vector2 as x;y.
         private static void Set(Component component, string setting, GameObject prefab)
         {
             var parts = setting.Split('=');
@@ -195,6 +195,11 @@ namespace UnityEngine
             {
                 var target = parts[1] == "." ? prefab : Child(prefab.transform, parts[1]).gameObject;
                 value = type == typeof(GameObject) ? (object)target : target.GetComponent(type);
+            }
+            else if (type == typeof(Vector2))
+            {
+                var xy = parts[1].Split(';');
+                value = new Vector2(float.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture));
             }
             else value = type.IsEnum ? Enum.Parse(type, parts[1]) : Convert.ChangeType(parts[1], type, System.Globalization.CultureInfo.InvariantCulture);
             if (property != null) property.SetValue(component, value);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.Scenes.Levels.Models.Bosses.Babushkas;
 using Assets.Scripts.Scenes.Components.Ui.Model.Graphs;
 using Assets.Scripts.Scenes.Levels.Ui;
 using Assets.Scripts.Scenes.Levels.Views;
@@ -73,6 +74,7 @@ namespace Tests.Host
         [InlineData(1, "HoberMallow", "HOBER MALLOW")]
         [InlineData(6, "Gilgamesh", "GILGAMESH")]
         [InlineData(7, "Mirror", "MIRROR")]
+        [InlineData(3, "SpaceWinner", "SPACE WINNER")]
         public void TheRunsFinalBossIsTheNextOneToBeatAndIsDeployedWithItsNamedBarAndDiesToTheShotsThatHitIt(int beaten, string name, string barText)
         {
             var level = StartLevel(beaten, FinalBoss);
@@ -88,6 +90,29 @@ namespace Tests.Host
             ShootEveryEnemy(level, boss.Health);
 
             Assert.True(boss.Health <= 0f);
+            Assert.Equal(LevelState.End, state.CurrentState);
+        }
+
+        [Fact]
+        public void BabushkasDollsReleaseTheNextStageAsTheyDieAndTheBossDiesWithTheLastOne()
+        {
+            var level = StartLevel(5, FinalBoss);
+            var state = level.GetInstance<LevelStateController>();
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var first = (Babushka)mapper.Views.Keys.Single(s => s.Type == SpacecraftType.BossPart);
+            Assert.Equal("Babushka_0", first.Name);
+            // A player's ship that outlives the dolls' ramming.
+            var player = mapper[mapper.Player];
+            player.MaxHealth = player.Health = 1e6f;
+
+            ShootEveryEnemy(level, 1e5f);
+            Assert.Contains(mapper.Views.Keys, s => s.Name == "Babushka_1");
+
+            for (var i = 0; i < 8 && state.CurrentState != LevelState.End; i++)
+            {
+                ShootEveryEnemy(level, 1e5f);
+            }
+            Assert.True(first.MainBabushka.Health <= 0f);
             Assert.Equal(LevelState.End, state.CurrentState);
         }
 

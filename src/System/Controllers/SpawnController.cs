@@ -15,6 +15,8 @@ using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Bosses;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
+using Assets.Scripts.System.Modules.Navigation;
+using Assets.Scripts.System.Modules.Spawn;
 using Assets.Scripts.System.Modules.Weapons;
 using UnityEngine;
 
@@ -58,9 +60,26 @@ namespace Assets.Scripts.System.Controllers
                                                    position, rotation, null, EnemyTag, "Enemies");
         }
 
+        /// <summary>
+        /// A doll carries the next stage's dolls, which it releases as it dies; the first doll
+        /// brings the view that keeps the whole boss's health.
+        /// </summary>
         public BabushkaView SpawnBabuhska(Babushka babushka)
         {
-            return SpawnBoss<BabushkaView>(babushka, new BabushkaViewConfigOptions { Babushka = babushka });
+            var view = SpawnBoss<BabushkaView>(babushka, new BabushkaViewConfigOptions { Babushka = babushka });
+            var carrier = view.GetComponent<BabushkaCarrierModule>();
+            if (carrier != null)
+            {
+                carrier.ModelList = babushka.SpawningSpacecrafts;
+                carrier.Initialize(babushka);
+            }
+            if (babushka.CurrentStage == 0)
+            {
+                var main = new GameObject("BabushkaMain");
+                main.transform.SetParent(ContextView.transform, false);
+                main.AddComponent<BabushkaMainView>().BossData = (BabushkaBossData)babushka.MainBabushka.BossData;
+            }
+            return view;
         }
 
         public BallyView SpawnBally(Bally bally)
@@ -141,6 +160,22 @@ namespace Assets.Scripts.System.Controllers
             var view = SpawnSpacecraft<SpaceWinnerView>(winner, new EnemySpacecraftViewConfigOptions { Spacecraft = winner },
                                                         position, Quaternion.identity, null, EnemyTag, "Enemies");
             view.SpaceWinner = winner;
+
+            // Each chain's parts spawn under the boss, head first, each one joined to the part before it.
+            foreach (var worm in winner.Worms)
+            {
+                SpaceWinnerPartView previous = null;
+                foreach (var part in worm)
+                {
+                    var partView = SpawnSpaceWinnerPart(part, null, view, position, Quaternion.identity);
+                    view.WinnerParts.Add(partView);
+                    if (previous != null)
+                    {
+                        partView.AttachTo(previous);
+                    }
+                    previous = partView;
+                }
+            }
             return view;
         }
 
@@ -148,15 +183,34 @@ namespace Assets.Scripts.System.Controllers
                                                         SpaceWinnerPartView oldView, SpaceWinnerView winnerView)
         {
             var transform = oldView.transform;
-            return SpawnSpacecraft<SpaceWinnerPartView>(part, new SpaceWinnerViewConfigOptions
-                                                              {
-                                                                  Spacecraft = part,
-                                                                  NewPart = part,
-                                                                  OldView = oldView,
-                                                                  WinnerView = winnerView
-                                                              },
-                                                        transform.position, transform.rotation, winnerView.gameObject,
-                                                        EnemyTag, "Enemies");
+            return SpawnSpaceWinnerPart(part, oldView, winnerView, transform.position, transform.rotation);
+        }
+
+        /// <summary>
+        /// The new view takes the old one's place in the mapper; a head chases the player's ship.
+        /// </summary>
+        private SpaceWinnerPartView SpawnSpaceWinnerPart(SpaceWinnerPart part, SpaceWinnerPartView oldView,
+                                                         SpaceWinnerView winnerView, Vector3 position, Quaternion rotation)
+        {
+            if (oldView != null && SpacecraftMapper.ContainsKey(oldView))
+            {
+                SpacecraftMapper.Remove(oldView);
+            }
+            var view = SpawnSpacecraft<SpaceWinnerPartView>(part, new SpaceWinnerViewConfigOptions
+                                                                  {
+                                                                      Spacecraft = part,
+                                                                      NewPart = part,
+                                                                      OldView = oldView,
+                                                                      WinnerView = winnerView
+                                                                  },
+                                                            position, rotation, winnerView.gameObject, EnemyTag, "Enemies");
+            var navigation = view.GetComponent<FollowTarget2NavigationModule>();
+            if (navigation != null)
+            {
+                navigation.Spacecraft = part;
+                navigation.Target = SpacecraftMapper.Player.transform;
+            }
+            return view;
         }
 
         public SpacecraftView SpawnDrone(Spacecraft drone, GameObject owner, float angle, DroneFiringConfiguration fireConfig,

@@ -22,8 +22,7 @@ namespace Assets.Scripts.System.Factories.Configurators
 
         protected override void Configure(GameObject o, GameObjectCreatorParams param, SpaceWinnerViewConfigOptions config)
         {
-            // The base spacecraft configuration from the parent class is not run; parts other than
-            // Body are left as created.
+            // Heads and tails get the base spacecraft configuration; a body is configured as an enemy.
             if (config.NewPart.PartType == SpaceWinnerPartType.Body)
             {
                 //HACKS: Initialize as a common enemy but setup the bullet patterns as the turret.
@@ -31,6 +30,10 @@ namespace Assets.Scripts.System.Factories.Configurators
                 EnemySpacecraftViewConfigurator.Configure(o, param);
                 // The turret module is pointed at the new part so it fires that part's patterns.
                 o.GetComponentInChildren<IntermitentFiringTurretWeaponsModuleView>().Spacecraft = config.NewPart;
+            }
+            else
+            {
+                base.Configure(o, param, config);
             }
         }
     }

@@ -9,7 +9,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
             Health = 4500;
             TotalParts = 12;
             FireRateInterval = new Interval { Start = 2f, End = 3.5f };
-            HeadTorqueInterval = new Interval { Start = 4.5f, End = 2.5f };
+            HeadTorqueInterval = new Interval { Start = 135f, End = 75f };
             SpeedInterval = new Interval { Start = 6.5f, End = 5f };
         }
     }

@@ -9,7 +9,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
             Health = 22000;
             TotalParts = 18;
             FireRateInterval = new Interval { Start = 1.25f, End = 2f };
-            HeadTorqueInterval = new Interval { Start = 6f, End = 4f };
+            HeadTorqueInterval = new Interval { Start = 180f, End = 120f };
             SpeedInterval = new Interval { Start = 8f, End = 6.5f };
         }
     }
