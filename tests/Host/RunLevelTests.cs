@@ -128,8 +128,9 @@ namespace Tests.Host
             var weapon = level.GetInstance<WeaponController>().GetNewWeapon("W.A.S.P.");
             weapon.Projectile.Damage = boss.Key.Health * 0.4f;
             level.GetInstance<SpawnController>().SpawnWeapon(weapon, boss.Value.transform.position, Quaternion.identity, mapper.Player.gameObject, "Player");
+            // It fires them after an attack from one side, which its random picks reach within 20 seconds.
             var fired = false;
-            for (var i = 0; i < 30 && !fired; i++)
+            for (var i = 0; i < 60 && !fired; i++)
             {
                 Program.Run(20, new List<InputEvent>());
                 fired = boss.Value.GetComponentsInChildren<ProjectileView>().Any();
