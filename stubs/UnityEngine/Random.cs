@@ -3,10 +3,10 @@ namespace UnityEngine
 {
     public sealed class Random
     {
-        // The player's (main) thread has the seeded sequence; another thread (the game's pool work)
-        // draws from its own, so it never shifts the main thread's numbers.
+        // The player's (main) thread, the one that seeds, has the seeded sequence; another thread (the
+        // game's pool work) draws from its own, so it never shifts the main thread's numbers.
         private static System.Random main = new System.Random(0);
-        private static readonly int mainThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+        private static int mainThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
         [System.ThreadStatic] private static System.Random other;
 
         private static System.Random generator
@@ -17,6 +17,7 @@ namespace UnityEngine
         public static void InitState(int seed)
         {
             main = new System.Random(seed);
+            mainThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
         }
 
         public static float value
