@@ -54,7 +54,7 @@ namespace Host
         }
 
         /// <summary>
-        /// A run by the keys of inputs/run.txt from the boot, or an endless one by those of
+        /// A run by the keys of inputs/level.txt from the boot, or an endless one by those of
         /// inputs/endless.txt, with the menu's Endless mode pressed at frame EndlessFrame: a ship
         /// armed, and for a run the map's first level.
         /// </summary>
@@ -62,7 +62,7 @@ namespace Host
         {
             var loaded = new List<string>();
             Player.SceneLoaded += loaded.Add;
-            var keys = InputEvent.Read(File.ReadAllLines(InputFile(endless ? "endless.txt" : "run.txt")));
+            var keys = InputEvent.Read(File.ReadAllLines(InputFile(endless ? "endless.txt" : "level.txt")));
             if (endless)
             {
                 Program.Run(EndlessFrame, keys.Where(key => key.Frame <= EndlessFrame).ToList());

@@ -34,7 +34,7 @@ namespace Tests.Screens
         public void KeysChooseTheSecondShipArmItAndStartTheMapsTopFirstLevel()
         {
             Start(Program.FirstScene);
-            Program.Run(600, InputEvent.Read(File.ReadAllLines(Runs.InputFile("level.txt"))));
+            Program.Run(700, InputEvent.Read(File.ReadAllLines(Runs.InputFile("level.txt"))));
 
             var ship = Get<PlayerController>().Spacecraft;
             Assert.Equal(Get<SelectionViewModel>().AvailableSpacecrafts[1].Name, ship.Name);
@@ -48,10 +48,11 @@ namespace Tests.Screens
         [Fact]
         public void TheMerchantKeepsTheWeaponInstalledAndSellsAnotherByKeys()
         {
-            // The boot, the run's ship and weapon, up to the map's choice.
+            // The boot, the run's ship and weapon, up to the map's choice (its last key).
             Start(Program.FirstScene);
-            var keys = InputEvent.Read(File.ReadAllLines(Runs.InputFile("level.txt"))).Where(e => e.Frame < 560).ToList();
-            Program.Run(560, keys);
+            var keys = InputEvent.Read(File.ReadAllLines(Runs.InputFile("level.txt")));
+            keys.RemoveRange(keys.Count - 2, 2);
+            Program.Run(keys.Last().Frame + 20, keys);
             var levels = Get<LevelController>();
             var bought = Get<PlayerController>().Spacecraft.Arsenal.Single(slot => slot.Weapon != null).Weapon.Name;
 
