@@ -67,6 +67,11 @@ namespace Assets.Scripts.System.Controllers
         public BabushkaView SpawnBabuhska(Babushka babushka)
         {
             var view = SpawnBoss<BabushkaView>(babushka, new BabushkaViewConfigOptions { Babushka = babushka });
+            foreach (var module in view.GetComponentsInChildren<BabushkaWeaponsModuleViewBase>())
+            {
+                module.Babushka = babushka;
+                module.PlayerView = SpacecraftMapper.Player;
+            }
             var carrier = view.GetComponent<BabushkaCarrierModule>();
             if (carrier != null)
             {
