@@ -14,6 +14,7 @@ namespace UnityEngine
         }
 
         // The enabled camera tagged MainCamera; a scene always holds one, so one is made if none is there.
+        // Only the player's thread makes it: the game's pool-thread work must not add to the world.
         public static Camera main
         {
             get
@@ -26,7 +27,7 @@ namespace UnityEngine
                         if (camera != null && camera.enabled) return camera;
                     }
                 }
-                if (created) return null;
+                if (created || System.Threading.Thread.CurrentThread.ManagedThreadId != Headless.Runtime.playerThread) return null;
                 var made = new GameObject("Main Camera");
                 made.tag = "MainCamera";
                 made.transform.position = new Vector3(0f, 0f, -10f);

@@ -17,6 +17,8 @@ namespace UnityEngine.Headless
         private static readonly List<Component> pendingAwake = new List<Component>();
         private static int suspended;
         internal static int creatingAsset;
+        // The player's thread, the one that resets the world and runs its frames.
+        internal static int playerThread;
         internal static int sceneForNewObjects = -1;
 
         private sealed class InvokeEntry
@@ -29,6 +31,7 @@ namespace UnityEngine.Headless
 
         internal static void Reset()
         {
+            playerThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
             foreach (var go in objects.ToArray())
             {
                 if (go.transform.parent == null) DestroyNow(go);
