@@ -345,14 +345,8 @@ namespace Host
 
         private static Button SelectableButton(Component parent, string name)
         {
-            var button = new GameObject(name);
-            button.AddComponent<RectTransform>();
-            button.transform.SetParent(parent.transform, false);
-            button.AddComponent<EventTrigger>();
-            var label = new GameObject("Text");
-            label.AddComponent<RectTransform>();
-            label.transform.SetParent(button.transform, false);
-            label.AddComponent<Text>();
+            var button = Child(parent, name, typeof(EventTrigger));
+            Child(button.transform, "Text", typeof(Text));
             return button.AddComponent<Button>();
         }
 
