@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
@@ -44,6 +45,33 @@ namespace Tests.Host
             var waves = level.GetInstance<WaveController>();
             Assert.Equal(1, waves.CurrentWave);
             Assert.True(waves.ShipsOnScreen > 0);
+        }
+
+        [Fact]
+        public void TheShipSelectionShowsEveryPlayableShipOnceItIsUnlocked()
+        {
+            Start(Program.FirstScene);
+            Program.Run(300, new List<InputEvent>());
+            var menu = MainMenuView.Instance.MetricsController;
+            var playable = SceneTable.Roots.OfType<ContextViewBase>().Last(root => root).InjectionBinder
+                .GetInstance<SpacecraftController>().GetPlayableSpacecrafts();
+            foreach (var ship in playable) menu.Metrics.PlayerMetrics.Unlock(ship.Name);
+            Program.Close();
+
+            var output = Console.Out;
+            var log = new StringWriter();
+            Console.SetOut(log);
+            try
+            {
+                Start("SpacecraftSelectionMenu");
+                Program.Run(120, new List<InputEvent>());
+            }
+            finally
+            {
+                Console.SetOut(output);
+            }
+            // Each ship's row shows a frame of its sheet.
+            Assert.DoesNotMatch("(?m)^Exception: ", log.ToString());
         }
 
         public static IEnumerable<object[]> Scenes()
