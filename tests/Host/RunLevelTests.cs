@@ -13,7 +13,9 @@ using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Levels;
 using Assets.Scripts.System.Models.Weapons;
+using Assets.Scripts.System.Pathing;
 using Assets.Scripts.System.ViewModels;
+using Assets.Scripts.Unity.Helpers;
 using Host;
 using strange.extensions.injector.api;
 using UnityEngine;
@@ -150,6 +152,19 @@ namespace Tests.Host
 
             Assert.StartsWith("CORVETTE ", factory.TextGo.GetComponent<UnityEngine.UI.Text>().text);
             Assert.DoesNotMatch("^0 ", kills.text);
+        }
+
+        [Fact]
+        public void ATurretFliesInFromBeyondTheRightEdgeAndStopsOnScreen()
+        {
+            var level = StartLevel(0, run => run.Map.First());
+            var turret = level.GetInstance<SpacecraftController>().GetNewSpacecraft("TurretHex3");
+            turret.EnemyConfiguration.Path = new LinearHorizontalToStaticPath(ScreenHelpers.MiddleRightFarSpawnPoint, ScreenHelpers.MiddleRightStaticPoint);
+            var view = level.GetInstance<SpawnController>().SpawnEnemy(turret);
+            Assert.True(view.transform.position.x > ScreenHelpers.WorldSize.x);
+
+            Program.Run(900, new List<InputEvent>());
+            Assert.InRange(view.transform.position.x, 0f, ScreenHelpers.WorldSize.x);
         }
 
         [Fact]
