@@ -77,6 +77,7 @@ namespace Tests.Host
         [InlineData(6, "Gilgamesh", "GILGAMESH")]
         [InlineData(7, "Mirror", "MIRROR")]
         [InlineData(3, "SpaceWinner", "SPACE WINNER")]
+        [InlineData(4, "Homunculus", "HOMUNCULUS")]
         public void TheRunsFinalBossIsTheNextOneToBeatAndIsDeployedWithItsNamedBarAndDiesToTheShotsThatHitIt(int beaten, string name, string barText)
         {
             var level = StartLevel(beaten, FinalBoss);

@@ -51,7 +51,7 @@ namespace Assets.Scripts.System.Models.Spacecraft
             set { _prefabName = value; }
         }
 
-        public float Health
+        public virtual float Health
         {
             get { return _health; }
             set
