@@ -7,10 +7,12 @@ using Assets.Scripts.Scenes.Levels.Models.Bosses.Babushkas;
 using Assets.Scripts.Scenes.Components.Ui.Model.Graphs;
 using Assets.Scripts.Scenes.Levels.Ui;
 using Assets.Scripts.Scenes.Levels.Views;
+using Assets.Scripts.Scenes.Levels.Views.Bosses;
 using Assets.Scripts.Scenes.Levels.Views.Weapons;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Models;
+using Assets.Scripts.System.Models.Bosses;
 using Assets.Scripts.System.Models.Levels;
 using Assets.Scripts.System.Models.Weapons;
 using Assets.Scripts.System.Pathing;
@@ -117,6 +119,24 @@ namespace Tests.Host
             }
             Assert.True(first.MainBabushka.Health <= 0f);
             Assert.Equal(LevelState.End, state.CurrentState);
+        }
+
+        [Fact]
+        public void AHitThatTakesHomunculusPastSeveralStagesBringsInTheHeadOfEachStage()
+        {
+            var level = StartLevel(4, FinalBoss);
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var boss = (Homunculus)mapper.Views.Keys.Single(s => s.Type == SpacecraftType.Boss);
+            var player = mapper[mapper.Player];
+            player.MaxHealth = player.Health = 1e6f;
+
+            // Its eyes pass the damage on to it; each stage past the belly's brings in one head.
+            ShootEveryEnemy(level, boss.Health / 50);
+            Program.Run(300, new List<InputEvent>());
+
+            Assert.True(boss.CurrentStage >= 5);
+            var heads = mapper.Views.Keys.OfType<HomunculusPart>().Where(p => p.PartType == HomunculusPartType.Head);
+            Assert.Equal(Enumerable.Range(1, boss.CurrentStage - 3), heads.Select(p => p.PartNumber).OrderBy(n => n));
         }
 
         [Fact]

@@ -371,7 +371,7 @@ namespace Assets.Scripts.Scenes.Levels.Views.Bosses
                     case 1: StartCoroutine(Stage2()); break;
                     case 2: StartCoroutine(Stage3()); break;
                     case 3: StartCoroutine(Stage4()); break;
-                    default: SpawnHead(Boss.CurrentStage - 4); break;
+                    default: SpawnHead(_currStage - 4); break;
                 }
             }
 
