@@ -5,6 +5,7 @@ using Assets.Scripts.Scenes.Levels.Models.Bosses.TurretBoss;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models.Spacecraft;
+using Assets.Scripts.System.Models.Weapons;
 using Assets.Scripts.System.Pathing;
 using Assets.Scripts.Unity.Helpers;
 using UnityEngine;
@@ -56,6 +57,9 @@ namespace Assets.Scripts.System.Level.FormationFactories.Aggregators.Hive
             {
                 var turret = HiveBossData.Simple;
                 turret.EnemyConfiguration.Path = new LinearHorizontalTransientPath(start + c.Offset);
+                // The boss balances no weapons, so a turret carries the ones it names.
+                turret.Loadout = new Loadout(turret.EnemyConfiguration.Turret.TurretWeapons
+                    .SelectMany(w => Enumerable.Repeat(w.WeaponName, w.Count)).Select(WeaponController.GetNewWeapon));
                 return turret;
             }));
             larva.EnemyConfiguration.Path = new LinearHorizontalTransientPath(start);
