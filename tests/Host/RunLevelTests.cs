@@ -119,6 +119,39 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void TheHivesTurretsFireAndTheBossDiesAsItsLarvaeAreShotDown()
+        {
+            var level = StartLevel(2, FinalBoss);
+            var state = level.GetInstance<LevelStateController>();
+            Assert.Equal(LevelState.Boss, state.CurrentState);
+            // The Hive is its wave's boss, not a ship: its clumps, a larva ringed by turrets, fly in one after another.
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var hive = mapper.Views.Keys.First(s => s.Name == "HiveLarva").HiveBossData;
+            Assert.Equal("TheHive", hive.Spacecraft.Name);
+            var bar = SceneTable.Roots.Where(root => root).Select(root => root.GetComponentInChildren<BossHealthView>()).First(view => view);
+            Assert.Equal("THE HIVE", bar.TextGo.GetComponent<UnityEngine.UI.Text>().text);
+            // Its turrets fire every few seconds.
+            var fired = false;
+            for (var i = 0; i < 30 && !fired; i++)
+            {
+                Program.Run(10, new List<InputEvent>());
+                fired = mapper.Views.Any(v => v.Key.Name == "HiveSimple" && v.Value.GetComponentInChildren<ProjectileView>());
+            }
+            Assert.True(fired);
+            var player = mapper[mapper.Player];
+            player.MaxHealth = player.Health = 1e6f;
+
+            // A boss that the next larva shot down ends.
+            hive.Spacecraft.Health = hive.DamagePerLarvaKill;
+            for (var i = 0; i < 4 && state.CurrentState != LevelState.End; i++)
+            {
+                ShootEveryEnemy(level, 1e5f);
+            }
+            Assert.True(hive.Spacecraft.Health <= 0f);
+            Assert.Equal(LevelState.End, state.CurrentState);
+        }
+
+        [Fact]
         public void HoberMallowFiresItsSpawnersOnceItsFirstStageIsLost()
         {
             var level = StartLevel(1, FinalBoss);
