@@ -162,6 +162,14 @@ namespace Tests.Host
             var player = mapper[mapper.Player];
             player.MaxHealth = player.Health = 1e6f;
 
+            // A larva shot down past a stage's share of the boss's health moves it to the next stage.
+            hive.Spacecraft.Health = hive.Spacecraft.MaxHealth.Value * hive.NextHealthThreshold / 100f + hive.DamagePerLarvaKill / 2;
+            for (var i = 0; i < 4 && hive.CurrentStage == 0; i++)
+            {
+                ShootEveryEnemy(level, 1e5f);
+            }
+            Assert.Equal(1, hive.CurrentStage);
+
             // A boss that the next larva shot down ends.
             hive.Spacecraft.Health = hive.DamagePerLarvaKill;
             for (var i = 0; i < 4 && state.CurrentState != LevelState.End; i++)

@@ -138,7 +138,9 @@ namespace Assets.Scripts.Scenes.Levels.Models.Bosses.TurretBoss
                 Name = "TheHive",
                 DisplayName = "The Hive",
                 Type = SpacecraftType.Boss,
-                Health = _difficulty.Health
+                Health = _difficulty.Health,
+                // The larva kills' stage check reads the health as a share of this.
+                InitialHealth = _difficulty.Health
             };
         }
 
