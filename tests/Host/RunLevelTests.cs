@@ -7,13 +7,17 @@ using Assets.Scripts.Scenes.Levels.Models.Bosses.Babushkas;
 using Assets.Scripts.Scenes.Components.Ui.Model.Graphs;
 using Assets.Scripts.Scenes.Levels.Ui;
 using Assets.Scripts.Scenes.Levels.Views;
+using Assets.Scripts.Scenes.Levels.Views.Bosses;
 using Assets.Scripts.Scenes.Levels.Views.Weapons;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Models;
+using Assets.Scripts.System.Models.Bosses;
 using Assets.Scripts.System.Models.Levels;
 using Assets.Scripts.System.Models.Weapons;
+using Assets.Scripts.System.Pathing;
 using Assets.Scripts.System.ViewModels;
+using Assets.Scripts.Unity.Helpers;
 using Host;
 using strange.extensions.injector.api;
 using UnityEngine;
@@ -75,6 +79,7 @@ namespace Tests.Host
         [InlineData(6, "Gilgamesh", "GILGAMESH")]
         [InlineData(7, "Mirror", "MIRROR")]
         [InlineData(3, "SpaceWinner", "SPACE WINNER")]
+        [InlineData(4, "Homunculus", "HOMUNCULUS")]
         public void TheRunsFinalBossIsTheNextOneToBeatAndIsDeployedWithItsNamedBarAndDiesToTheShotsThatHitIt(int beaten, string name, string barText)
         {
             var level = StartLevel(beaten, FinalBoss);
@@ -117,6 +122,24 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void AHitThatTakesHomunculusPastSeveralStagesBringsInTheHeadOfEachStage()
+        {
+            var level = StartLevel(4, FinalBoss);
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var boss = (Homunculus)mapper.Views.Keys.Single(s => s.Type == SpacecraftType.Boss);
+            var player = mapper[mapper.Player];
+            player.MaxHealth = player.Health = 1e6f;
+
+            // Its eyes pass the damage on to it; each stage past the belly's brings in one head.
+            ShootEveryEnemy(level, boss.Health / 50);
+            Program.Run(300, new List<InputEvent>());
+
+            Assert.True(boss.CurrentStage >= 5);
+            var heads = mapper.Views.Keys.OfType<HomunculusPart>().Where(p => p.PartType == HomunculusPartType.Head);
+            Assert.Equal(Enumerable.Range(1, boss.CurrentStage - 3), heads.Select(p => p.PartNumber).OrderBy(n => n));
+        }
+
+        [Fact]
         public void HoberMallowFiresItsSpawnersOnceItsFirstStageIsLost()
         {
             var level = StartLevel(1, FinalBoss);
@@ -150,6 +173,19 @@ namespace Tests.Host
 
             Assert.StartsWith("CORVETTE ", factory.TextGo.GetComponent<UnityEngine.UI.Text>().text);
             Assert.DoesNotMatch("^0 ", kills.text);
+        }
+
+        [Fact]
+        public void ATurretFliesInFromBeyondTheRightEdgeAndStopsOnScreen()
+        {
+            var level = StartLevel(0, run => run.Map.First());
+            var turret = level.GetInstance<SpacecraftController>().GetNewSpacecraft("TurretHex3");
+            turret.EnemyConfiguration.Path = new LinearHorizontalToStaticPath(ScreenHelpers.MiddleRightFarSpawnPoint, ScreenHelpers.MiddleRightStaticPoint);
+            var view = level.GetInstance<SpawnController>().SpawnEnemy(turret);
+            Assert.True(view.transform.position.x > ScreenHelpers.WorldSize.x);
+
+            Program.Run(900, new List<InputEvent>());
+            Assert.InRange(view.transform.position.x, 0f, ScreenHelpers.WorldSize.x);
         }
 
         [Fact]
