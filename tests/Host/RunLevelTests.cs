@@ -161,6 +161,11 @@ namespace Tests.Host
             Assert.True(fired);
             var player = mapper[mapper.Player];
             player.MaxHealth = player.Health = 1e6f;
+            // A turret that the ship rams loses a share of its starting health.
+            var rammed = mapper.Views.First(v => v.Key.Name == "HiveSimple" && v.Key.Health > 0);
+            mapper.Player.transform.position = rammed.Value.transform.position;
+            Program.Run(3, new List<InputEvent>());
+            Assert.True(rammed.Key.Health < hive.SingleHealth);
 
             // A larva shot down past a stage's share of the boss's health moves it to the next stage.
             hive.Spacecraft.Health = hive.Spacecraft.MaxHealth.Value * hive.NextHealthThreshold / 100f + hive.DamagePerLarvaKill / 2;

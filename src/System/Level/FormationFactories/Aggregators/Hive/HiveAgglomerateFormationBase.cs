@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Scenes.Levels.Models.Bosses.TurretBoss;
+using Assets.Scripts.System.Helpers;
 using Assets.Scripts.System.Level.FormationsSpawner;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models.Spacecraft;
@@ -72,7 +73,8 @@ namespace Assets.Scripts.System.Level.FormationFactories.Aggregators.Hive
                 }
 
                 part.Speed = _hiveData.Speed;
-                part.Health = _hiveData.SingleHealth;
+                // Its starting health too, which ramming damage is reckoned from.
+                part.SetHealth(_hiveData.SingleHealth);
                 if (part != larva)
                 {
                     part.EnemyFiringConfiguration = _hiveData.EnemyFiringConfiguration;
