@@ -99,7 +99,8 @@ namespace Host
             });
             Scene("Levels", () =>
             {
-                Root<LevelsContext>();
+                // Right after the context, which launches at its Start, so the log is there before the level starts.
+                Root<LevelStateLog>().Context = Root<LevelsContext>();
                 Root<SceneriesView>();
                 // The area that ships on a transient path leave the level through.
                 Root<TransientControlView>().gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
