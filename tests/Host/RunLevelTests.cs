@@ -73,6 +73,24 @@ namespace Tests.Host
             Program.Run(300, new List<InputEvent>());
         }
 
+        /// <summary>The text on the boss's health bar.</summary>
+        private static string BossBarText()
+        {
+            var bar = SceneTable.Roots.Where(root => root).Select(root => root.GetComponentInChildren<BossHealthView>()).First(view => view);
+            return bar.TextGo.GetComponent<UnityEngine.UI.Text>().text;
+        }
+
+        /// <summary>Runs up to the given times the given frames, until done holds after a run; whether it held.</summary>
+        private static bool RunUntil(int times, int frames, Func<bool> done)
+        {
+            for (var i = 0; i < times; i++)
+            {
+                Program.Run(frames, new List<InputEvent>());
+                if (done()) return true;
+            }
+            return false;
+        }
+
         [Theory]
         [InlineData(0, "Bally", "BALLY")]
         [InlineData(1, "HoberMallow", "HOBER MALLOW")]
@@ -88,8 +106,7 @@ namespace Tests.Host
             var mapper = level.GetInstance<SpacecraftMapper>();
             var boss = mapper.Views.Single(v => v.Key.Type == SpacecraftType.Boss).Key;
             Assert.Equal(name, boss.Name);
-            var bar = SceneTable.Roots.Where(root => root).Select(root => root.GetComponentInChildren<BossHealthView>()).First(view => view);
-            Assert.Equal(barText, bar.TextGo.GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal(barText, BossBarText());
 
             // Shots strong enough to end what they hit, on the boss and its parts.
             ShootEveryEnemy(level, boss.Health);
@@ -149,16 +166,9 @@ namespace Tests.Host
             var mapper = level.GetInstance<SpacecraftMapper>();
             var hive = mapper.Views.Keys.First(s => s.Name == "HiveLarva").HiveBossData;
             Assert.Equal("TheHive", hive.Spacecraft.Name);
-            var bar = SceneTable.Roots.Where(root => root).Select(root => root.GetComponentInChildren<BossHealthView>()).First(view => view);
-            Assert.Equal("THE HIVE", bar.TextGo.GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal("THE HIVE", BossBarText());
             // Its turrets fire every few seconds.
-            var fired = false;
-            for (var i = 0; i < 30 && !fired; i++)
-            {
-                Program.Run(10, new List<InputEvent>());
-                fired = mapper.Views.Any(v => v.Key.Name == "HiveSimple" && v.Value.GetComponentInChildren<ProjectileView>());
-            }
-            Assert.True(fired);
+            Assert.True(RunUntil(30, 10, () => mapper.Views.Any(v => v.Key.Name == "HiveSimple" && v.Value.GetComponentInChildren<ProjectileView>())));
             var player = mapper[mapper.Player];
             player.MaxHealth = player.Health = 1e6f;
             // A turret that the ship rams loses a share of its starting health.
@@ -198,13 +208,7 @@ namespace Tests.Host
             weapon.Projectile.Damage = boss.Key.Health * 0.4f;
             level.GetInstance<SpawnController>().SpawnWeapon(weapon, boss.Value.transform.position, Quaternion.identity, mapper.Player.gameObject, "Player");
             // It fires them after an attack from one side, which its random picks reach within 20 seconds.
-            var fired = false;
-            for (var i = 0; i < 60 && !fired; i++)
-            {
-                Program.Run(20, new List<InputEvent>());
-                fired = boss.Value.GetComponentsInChildren<ProjectileView>().Any();
-            }
-            Assert.True(fired);
+            Assert.True(RunUntil(60, 20, () => boss.Value.GetComponentsInChildren<ProjectileView>().Any()));
         }
 
         [Fact]

@@ -58,31 +58,12 @@ namespace Tests.Host
             foreach (var ship in playable) menu.Metrics.PlayerMetrics.Unlock(ship.Name);
             Program.Close();
 
-            var output = Console.Out;
-            var log = new StringWriter();
-            Console.SetOut(log);
-            try
-            {
-                Start("SpacecraftSelectionMenu");
-                Program.Run(120, new List<InputEvent>());
-            }
-            finally
-            {
-                Console.SetOut(output);
-            }
             // Each ship's row shows a frame of its sheet.
-            Assert.DoesNotMatch("(?m)^Exception: ", log.ToString());
+            Assert.DoesNotMatch("(?m)^Exception: ", StartLogged("SpacecraftSelectionMenu"));
         }
 
-        public static IEnumerable<object[]> Scenes()
-        {
-            var scenes = Enum.GetNames(typeof(GameScenes)).Except(new[] { "None", "Null" });
-            return new[] { Program.FirstScene }.Concat(scenes).Select(name => new object[] { name });
-        }
-
-        [Theory]
-        [MemberData(nameof(Scenes))]
-        public void EverySceneLoadsAndRunsFramesWithoutAnException(string scene)
+        /// <summary>What the scene's start and its first 120 frames print.</summary>
+        private string StartLogged(string scene)
         {
             var output = Console.Out;
             var log = new StringWriter();
@@ -96,10 +77,24 @@ namespace Tests.Host
             {
                 Console.SetOut(output);
             }
+            return log.ToString();
+        }
 
-            Assert.Contains("scene loaded: " + scene, log.ToString());
+        public static IEnumerable<object[]> Scenes()
+        {
+            var scenes = Enum.GetNames(typeof(GameScenes)).Except(new[] { "None", "Null" });
+            return new[] { Program.FirstScene }.Concat(scenes).Select(name => new object[] { name });
+        }
+
+        [Theory]
+        [MemberData(nameof(Scenes))]
+        public void EverySceneLoadsAndRunsFramesWithoutAnException(string scene)
+        {
+            var log = StartLogged(scene);
+
+            Assert.Contains("scene loaded: " + scene, log);
             // The engine logs each exception a script throws on a line of its own.
-            Assert.DoesNotMatch("(?m)^Exception: ", log.ToString());
+            Assert.DoesNotMatch("(?m)^Exception: ", log);
         }
     }
 }
