@@ -1,9 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Scenes.Components.LevelEnd.Views;
+using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Perks;
+using Assets.Scripts.System.Features.Perks.Objects;
+using Assets.Scripts.System.Modules.Drone;
 using Assets.Scripts.System.Models.Levels;
 using Host;
 using UnityEngine;
@@ -57,6 +60,26 @@ namespace Tests.Host
             Assert.Equal("+Nightmare", SceneChanges.Last());
             var perks = level.GetInstance<PerkController>();
             Assert.Same(offered[1], perks.ActivePerks.Last());
+        }
+
+        [Fact]
+        public void ThePerkDronesAreSpawnedAtTheLevelsStartArmedWithTheirCatalogueWeapons()
+        {
+            Start("Levels");
+            var level = InjectionProxyContainer.CurrentContainer;
+            Program.Run(10, new List<InputEvent>());
+            var perks = level.GetInstance<PerkController>();
+            perks.ActivatePerk(typeof(FlamethrowerDronePerk));
+            perks.ActivatePerk(typeof(VomitDronePerk));
+
+            // As at a level's start, the active perks are activated on the player's ship; its drone
+            // module spawns their drones as it starts.
+            perks.ActivatePerks();
+            Program.Run(1, new List<InputEvent>());
+
+            var drones = level.GetInstance<SpacecraftMapper>().Player.GetComponent<DroneModule>().ViewList;
+            Assert.Equal(new[] { "Flamethrower", "Vomit" }, drones.Select(d => d.Spacecraft.Loadout.Single().Name));
+            Assert.All(drones, d => Assert.True(d.gameObject.activeInHierarchy));
         }
     }
 }
