@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Scenes.Components.LevelEnd.Views;
 using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.Scenes.Levels.Views.FX;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Perks;
@@ -10,6 +11,7 @@ using Assets.Scripts.System.Modules.Drone;
 using Assets.Scripts.System.Models.Levels;
 using Host;
 using UnityEngine;
+using strange.extensions.injector.api;
 using Xunit;
 
 namespace Tests.Host
@@ -62,24 +64,46 @@ namespace Tests.Host
             Assert.Same(offered[1], perks.ActivePerks.Last());
         }
 
-        [Fact]
-        public void ThePerkDronesAreSpawnedAtTheLevelsStartArmedWithTheirCatalogueWeapons()
+        /// <summary>
+        /// Starts a level, then activates the perks on its player's ship as a level's start does.
+        /// </summary>
+        private IInjectionBinder StartLevelWithPerks(params System.Type[] perkTypes)
         {
             Start("Levels");
             var level = InjectionProxyContainer.CurrentContainer;
             Program.Run(10, new List<InputEvent>());
             var perks = level.GetInstance<PerkController>();
-            perks.ActivatePerk(typeof(FlamethrowerDronePerk));
-            perks.ActivatePerk(typeof(VomitDronePerk));
-
-            // As at a level's start, the active perks are activated on the player's ship; its drone
-            // module spawns their drones as it starts.
+            foreach (var type in perkTypes) perks.ActivatePerk(type);
             perks.ActivatePerks();
             Program.Run(1, new List<InputEvent>());
+            return level;
+        }
 
+        [Fact]
+        public void ThePerkDronesAreSpawnedAtTheLevelsStartArmedWithTheirCatalogueWeapons()
+        {
+            var level = StartLevelWithPerks(typeof(FlamethrowerDronePerk), typeof(VomitDronePerk));
+
+            // The player's drone module spawns the drones as it starts.
             var drones = level.GetInstance<SpacecraftMapper>().Player.GetComponent<DroneModule>().ViewList;
             Assert.Equal(new[] { "Flamethrower", "Vomit" }, drones.Select(d => d.Spacecraft.Loadout.Single().Name));
             Assert.All(drones, d => Assert.True(d.gameObject.activeInHierarchy));
+        }
+
+        [Fact]
+        public void WithProjectileMissAtFullChanceAnEnemyShotMissesThePlayerAndItsLuckIconShows()
+        {
+            // Each stacked count adds 8% to the chance: 13 make every hit lucky.
+            var level = StartLevelWithPerks(Enumerable.Repeat(typeof(ProjectileMissPerk), 13).ToArray());
+            var player = level.GetInstance<SpacecraftMapper>().Player;
+            var health = player.Spacecraft.Health;
+
+            var weapon = level.GetInstance<WeaponController>().GetNewWeapon("W.A.S.P.");
+            level.GetInstance<SpawnController>().SpawnWeapon(weapon, player.transform.position, Quaternion.identity, new GameObject("Shooter"), "Enemy");
+            Program.Run(3, new List<InputEvent>());
+
+            Assert.Equal(health, player.Spacecraft.Health);
+            Assert.NotNull(player.GetComponentInChildren<LuckIconView>());
         }
     }
 }
