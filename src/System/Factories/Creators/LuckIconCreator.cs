@@ -14,7 +14,7 @@ namespace Assets.Scripts.System.Factories.Creators
 
         public override GameObject Create(GameObjectCreatorParams param)
         {
-            return Create("Misc/FX/LuckIcon", param, "misc");
+            return Create(Paths.PrefabResources.Misc.FX.LuckIcon, param, "misc");
         }
     }
 
