@@ -24,7 +24,7 @@ namespace Assets.Scripts.Scenes.StellarNet.ViewModels
         {
             var shipMetrics = MetricsController.Metrics.PlayerMetrics.SpacecraftRelatedMetrics;
             var unlocked = SpacecraftController.GetUnlockedSpacecrafts().Select(s => s.Name).ToList();
-            Spacecrafts = SpacecraftController.GetAllSpacecrafts().Where(s => !s.NotPlayable).Select(s =>
+            Spacecrafts = SpacecraftController.GetPlayableSpacecrafts().Select(s =>
             {
                 var info = new SpacecraftInfo
                 {
