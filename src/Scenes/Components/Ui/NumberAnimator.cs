@@ -17,16 +17,19 @@ namespace Assets.Scripts.Scenes.Components.Ui
         public float Speed = 0.2f;
 
         private float _shown;
+        private bool _written;
         private Text _label;
 
         public float Value { get; set; }
 
         private void Update()
         {
-            if (_shown == Value) return;
+            if (_written && _shown == Value) return;
             _shown = Mathf.Abs(Value - _shown) < 0.01f ? Value : Mathf.Lerp(_shown, Value, Speed);
             if (_label == null) _label = GetComponent<Text>();
-            if (_label != null) _label.text = _shown.ToString(Format);
+            if (_label == null) return;
+            _label.text = _shown.ToString(Format);
+            _written = true;
         }
     }
 }
