@@ -4,12 +4,16 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Assets.Scripts.IOToolkit.Input;
+using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.Scenes.Components.Ui.Primitives;
 using Assets.Scripts.Scenes.MainMenu.Views;
+using Assets.Scripts.Scenes.StellarNet.Controls;
 using Assets.Scripts.Scenes.StellarNet.Views;
+using Assets.Scripts.System.Controllers;
 using Host;
 using UnityEngine;
 using UnityEngine.Headless;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Tests.Screens
@@ -100,14 +104,20 @@ namespace Tests.Screens
             Assert.InRange(options.AudioData.Background, 0.7f, 0.8f);
         }
 
+        /// <summary>Opens StellarNet from the menu by keys, and lets its tabs start.</summary>
+        private static StellarNetItemList OpenStellarNet()
+        {
+            for (var i = 0; i < 3; i++) Press(KeyCode.DownArrow);
+            Press(KeyCode.Return);
+            Program.Run(10, new List<InputEvent>());
+            return SceneTable.Roots.OfType<StellarNetItemList>().Last();
+        }
+
         [Fact]
         public void StellarNetTabsAreBrowsedByTheArrowsAndEachShowsItsFigures()
         {
             Boot();
-            for (var i = 0; i < 3; i++) Press(KeyCode.DownArrow);
-            Press(KeyCode.Return);
-            Program.Run(10, new List<InputEvent>());
-            var screen = SceneTable.Roots.OfType<StellarNetItemList>().Last();
+            var screen = OpenStellarNet();
             var headers = screen.Headers.GetComponent<HeaderController>();
 
             var shown = new List<string>();
@@ -119,6 +129,57 @@ namespace Tests.Screens
             Assert.Equal(new[] { "Perks", "Consumables", "Bosses", "Spacecrafts", "Missions" }, shown);
             var missions = screen.Lists.GetComponentInChildren<MissionListItemTemplate>();
             Assert.Equal(missions.ViewModel.CompletedMissions + "/" + missions.ViewModel.TotalMissions, missions.UniqueComplete.text);
+        }
+
+        [Fact]
+        public void StellarNetRowsShowTheirBossesPerksShipsAndMissions()
+        {
+            Boot();
+            var metrics = MainMenuView.Instance.MetricsController.Metrics;
+            metrics.PlayerMetrics.BossKillTable.Increment("Bally");
+            metrics.FeatureMetrics.PerksCounter.DeclareExplicitAppearance("SpacecraftUpHealth10Perk");
+            metrics.FeatureMetrics.PerksCounter.DeclareExplicitAction("SpacecraftUpHealth10Perk");
+            var lists = OpenStellarNet().Lists;
+
+            var bosses = lists.GetComponentsInChildren<BossInfoTemplate>();
+            Assert.Equal(8, bosses.Length);
+            Assert.Equal(new[] { "Bally", "1" }, new[] { bosses[0].Name.text, bosses[0].Wins.text });
+            Assert.True(bosses[0].Defeated.activeSelf);
+            Assert.All(bosses.Skip(1), row => Assert.Equal("0", row.Wins.text));
+            var perk = Assert.Single(lists.GetComponentsInChildren<FeatureInfoTemplate>(), row => row.Usages.text == "1");
+            Assert.Equal("Spacecraft Up Health 10", perk.Name.text);
+            var ships = lists.GetComponentsInChildren<SpacecraftInfoTemplate>();
+            Assert.Equal("Mole", ships[0].Name.text);
+            // A new profile has two ships unlocked, Mole and Lotus.
+            Assert.Equal(2, ships.Count(row => row.Unlocked.activeSelf));
+            var missions = lists.GetComponentsInChildren<MissionInfoTemplate>();
+            Assert.NotEmpty(missions);
+            Assert.All(missions, row => Assert.Equal(new[] { row.Item.Type.ToString(), "0" }, new[] { row.Type.text, row.Completed.text }));
+        }
+
+        [Fact]
+        public void StellarNetSpacecraftsTabCountsTheUnlockedAmongEveryPlayableShip()
+        {
+            Boot();
+            var playable = SceneTable.Roots.OfType<ContextViewBase>().Last(root => root).InjectionBinder
+                .GetInstance<SpacecraftController>().GetPlayableSpacecrafts().Count;
+            var screen = OpenStellarNet();
+
+            Assert.Equal(playable, screen.StellarNetSpacecraftsViewModel.Spacecrafts.Count);
+            // A new profile has two of them unlocked, Mole and Lotus.
+            Assert.True(playable > 2);
+            Assert.Equal(2 * 100f / playable, screen.StellarNetProgressViewModel.Spacecrafts);
+        }
+
+        [Fact]
+        public void AZeroCompletionReadsZeroUnderItsLabel()
+        {
+            Boot();
+            var bosses = OpenStellarNet().Lists.GetComponentInChildren<BossListItemTemplate>().CompletedPercentage;
+            Program.Run(10, new List<InputEvent>());
+
+            Assert.Equal("0", bosses.PropValue.GetComponent<Text>().text);
+            Assert.Equal("Completed", bosses.PropName.GetComponent<Text>().text);
         }
 
         [Fact]
