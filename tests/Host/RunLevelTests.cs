@@ -226,6 +226,15 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void TheShipUnlockLevelsSceneryPlacesTheUnlockForeground()
+        {
+            StartLevel(0, run => run.Map.First(point => point.Item.LevelType == LevelType.ShipUnlock));
+
+            var sceneries = SceneTable.Roots.OfType<SceneriesView>().Last(root => root);
+            Assert.NotEmpty(sceneries.GetComponentsInChildren<UnlockForegroundControllerView>());
+        }
+
+        [Fact]
         public void ATurretFliesInFromBeyondTheRightEdgeAndStopsOnScreen()
         {
             var level = StartLevel(0, run => run.Map.First());
