@@ -1,12 +1,15 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Assets.Scripts.IOToolkit.Views;
+using Assets.Scripts.Scenes.Components.Ui;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Models.Levels;
 using Assets.Scripts.System.ViewModels;
 using Host;
 using UnityEngine;
 using UnityEngine.Headless;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Tests.Screens
@@ -28,6 +31,16 @@ namespace Tests.Screens
                 Player.SetKey(key, false);
                 Player.RunFrames(15);
             }
+        }
+
+        private static List<InputEvent> LevelInput(int before)
+        {
+            return InputEvent.Read(File.ReadAllLines(Runs.InputFile("level.txt"))).Where(e => e.Frame < before).ToList();
+        }
+
+        private static List<T> InScenes<T>() where T : Component
+        {
+            return SceneTable.Roots.Where(root => root).SelectMany(root => root.GetComponentsInChildren<T>()).ToList();
         }
 
         [Fact]
@@ -77,6 +90,21 @@ namespace Tests.Screens
             Assert.Equal(bought, arsenal[0].Weapon.Name);
             Assert.NotNull(arsenal[1].Weapon);
             Assert.True(Get<LevelManagerViewModel>().IsGraphViewFocused);
+        }
+
+        [Fact]
+        public void TheMapsPointersShowTheirLevelsNames()
+        {
+            Start(Program.FirstScene);
+            Program.Run(460, LevelInput(460));
+
+            var pointers = InScenes<LevelPointerView>();
+            Assert.Equal(Get<LevelController>().Map.Count(), pointers.Count);
+            Assert.All(pointers, pointer =>
+            {
+                Assert.False(string.IsNullOrEmpty(pointer.GraphPoint.Item.Name));
+                Assert.Equal(pointer.GraphPoint.Item.Name, pointer.GetComponentInChildren<Text>().text);
+            });
         }
     }
 }
