@@ -90,6 +90,7 @@ namespace Host
                 selection.ConsumableView = Child(selection.SpacecraftPage.transform, "Consumable").AddComponent<PlayerConsumableView>();
                 selection.WeaponPage = Child(selection, "Weapons");
                 selection.ConsumablePage = Child(selection, "Consumables");
+                selection.CartridgePage = Child(selection, "Cartridges");
                 selection.ConfirmationPage = Child(selection, "Confirmation", typeof(SetupConfirmationDataTemplate));
                 selection.SpacecraftTemplate =
                     Player.Prefab("SpacecraftTemplate", typeof(RectTransform), typeof(Image), typeof(SpacecraftSelectionDataTemplate));

@@ -2,9 +2,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Assets.Scripts.IOToolkit.Views;
+using Assets.Scripts.Scenes.Components.LevelEnd.Views.Components;
 using Assets.Scripts.Scenes.Components.Ui;
 using Assets.Scripts.System.Controllers;
+using Assets.Scripts.System.Features.Perks.Objects;
 using Assets.Scripts.System.Models.Levels;
+using Assets.Scripts.System.Slam.Model;
 using Assets.Scripts.System.ViewModels;
 using Host;
 using UnityEngine;
@@ -105,6 +108,41 @@ namespace Tests.Screens
                 Assert.False(string.IsNullOrEmpty(pointer.GraphPoint.Item.Name));
                 Assert.Equal(pointer.GraphPoint.Item.Name, pointer.GetComponentInChildren<Text>().text);
             });
+        }
+
+        [Fact]
+        public void CartridgesTurnedOnByKeysInTheSelectionGiveTheRunTheirPerkAndConsumable()
+        {
+            // A profile with two cartridges of a perk and one of a consumable, granted as the mission
+            // rewards grant them, saved as the game saves it on quitting.
+            Start(Program.FirstScene);
+            Program.Run(300, new List<InputEvent>());
+            var consumable = Get<ConsumableController>().Consumables.OrderBy(c => c.Rarity).ThenBy(c => c.Id).Last().Id;
+            Get<CartdridgeController>().AddCartridge(CartridgeRarity.Common, 2, Get<PerkController>().GetPerk<CannonUpDamage10Perk>());
+            Get<CartdridgeController>().AddCartridge(CartridgeRarity.Common, 1, Get<ConsumableController>().Consumables.Single(c => c.Id == consumable));
+            Program.Close();
+
+            // The next start, as level.txt to its weapon installed, then the cartridge page after the weapons.
+            Start(Program.FirstScene);
+            Program.Run(520, LevelInput(520));
+            Tap(KeyCode.RightArrow);
+            var rows = InScenes<CartdridgeTemplate>();
+            Assert.Equal(new[] { "2", "1" }, rows.Select(row => row.Count.text));
+
+            // Each Return steps the perk's row: one, two, then past its total off, then one again.
+            Tap(KeyCode.Return, 3);
+            Assert.Equal("2", rows[0].Count.text);
+            Tap(KeyCode.Return);
+            Assert.Equal("1/2", rows[0].Count.text);
+            Tap(KeyCode.DownArrow);
+            Tap(KeyCode.Return);
+            Assert.Equal("1/1", rows[1].Count.text);
+            Tap(KeyCode.RightArrow);
+            Tap(KeyCode.Return);
+
+            Assert.Contains(Get<PerkController>().ActivePerks, perk => perk is CannonUpDamage10Perk);
+            Assert.Contains(Get<ConsumableController>().UnlockedConsumables, c => c.Id == consumable);
+            Assert.Equal(1, Get<MetricsController>().Metrics.PlayerMetrics.AvailableCartridges.Single().Count);
         }
     }
 }

@@ -7,11 +7,13 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views
     using Assets.Scripts.Scenes.Components.Ui.Primitives;
     using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;
     using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Model;
+    using Assets.Scripts.System;
     using Assets.Scripts.System.Features;
     using Assets.Scripts.System.Features.Consumables;
     using Assets.Scripts.System.Models.Spacecraft;
     using Assets.Scripts.System.Models.Weapons;
     using Assets.Scripts.System.Services;
+    using Assets.Scripts.System.Storage;
     using Assets.Scripts.System.ViewModels;
     using UnityEngine;
     using UnityEngine.UI;
@@ -20,14 +22,16 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views
     /// The ship selection, also the merchant between levels: pages side by side, moved by the
     /// horizontal keys. The ship page lists the ships; the weapon page lists the slots, and Ok on a
     /// slot lists the weapons to install in it (Ok installs, Cancel goes back); the merchant's page
-    /// offers its consumables; the confirmation page completes the selection once a weapon is
-    /// installed.
+    /// offers its consumables; the cartridge page lists the profile's cartridges, Ok on one steps
+    /// how many of it the run turns on; the confirmation page completes the selection once a weapon
+    /// is installed.
     /// </summary>
     public class SpacecraftSelectionView : UiViewBase
     {
         public GameObject SpacecraftPage;
         public GameObject WeaponPage;
         public GameObject ConsumablePage;
+        public GameObject CartridgePage;
         public GameObject ConfirmationPage;
 
         /// <summary>
@@ -68,6 +72,7 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views
         private ListView<WeaponSlot> _slots;
         private ListView<Weapon> _weapons;
         private ListView<IFeature> _consumables;
+        private ListView<CartdridgeInfo> _cartridges;
         private bool _choosingWeapon;
         private bool _paused;
 
@@ -124,8 +129,17 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views
                 _consumables = List(ConsumablePage, MerchantViewModel.AvailableConsumables, c => c.Id);
                 pages.Add(ConsumablePage);
             }
+            // The profile's cartridges are turned on as a run starts.
+            if (!merchant && SelectionViewModel.AvailableCartridges.Count > 0)
+            {
+                _cartridges = CartridgePage.AddComponent<ListView<CartdridgeInfo>>();
+                _cartridges.ItemCreator = _ => Instantiate(AssetBundleManager.Instance.LoadUiPrefab(Paths.PrefabResources.Ui.Cartdridge));
+                _cartridges.Items = SelectionViewModel.AvailableCartridges;
+                _cartridges.ClearKeyBindings();
+                pages.Add(CartridgePage);
+            }
             pages.Add(ConfirmationPage);
-            foreach (var page in new[] { SpacecraftPage, ConsumablePage }.Except(pages)) page.SetActive(false);
+            foreach (var page in new[] { SpacecraftPage, ConsumablePage, CartridgePage }.Except(pages)) page.SetActive(false);
             _pageObjects.AddRange(pages);
 
             _pages = gameObject.AddComponent<ListView<bool>>();
@@ -179,6 +193,7 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views
             Bind(_slots, page == WeaponPage);
             Bind(_weapons, false);
             Bind(_consumables, page == ConsumablePage);
+            Bind(_cartridges, page == CartridgePage);
             if (page == WeaponPage) SelectionViewModel.SelectedSlot = _slots.SelectedItem;
         }
 
@@ -209,6 +224,11 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Views
                 MerchantViewModel.PickConsumable(_consumables.SelectedItem);
                 var picked = MerchantViewModel.UnlockedConsumables[MerchantViewModel.CurrentConsumableIdx] as IConsumable;
                 if (picked != null) ConsumableView.SetConsumable(picked);
+            }
+            else if (page == CartridgePage && InputManager.Ok)
+            {
+                AudioService.PlayUiSound(UiSound.Ok);
+                SelectionViewModel.UnlockCartdridge(_cartridges.SelectedItem);
             }
         }
 
