@@ -29,6 +29,7 @@ using Assets.Scripts.Scenes.MissionRewards.Views;
 using Assets.Scripts.Scenes.Nightmare;
 using Assets.Scripts.Scenes.Nightmare.Views;
 using Assets.Scripts.Scenes.Options.Controls;
+using Assets.Scripts.Scenes.Options.Views;
 using Assets.Scripts.Scenes.PauseMenu.Views;
 using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components;
 using Assets.Scripts.Scenes.StellarNet.Controls;
@@ -171,9 +172,10 @@ namespace Host
             Scene("Options", () =>
             {
                 Root<UiContextBase>();
-                // The pages are the elements of the options list, which the horizontal axis pages.
-                var pages = Ui<OptionsListView>();
-                var audio = Page<OptionsAudioView>(pages);
+                // The pages are children of the options list, which the screen's view pages.
+                var options = Ui<OptionsView>();
+                var pages = options.Pages = Child(options, "Pages").AddComponent<OptionsListView>();
+                var audio = options.AudioPage = Page<OptionsAudioView>(pages);
                 audio.Background = Bar(audio, "Background");
                 audio.Sfx = Bar(audio, "Sfx");
                 audio.Laser = Bar(audio, "Laser");
@@ -181,10 +183,10 @@ namespace Host
                 SelectableButtons(audio);
                 ExplicitColumn(audio.Background.GetComponentInParent<Button>(), audio.Sfx.GetComponentInParent<Button>(),
                     audio.Laser.GetComponentInParent<Button>(), audio.ExpNMisc.GetComponentInParent<Button>(), audio.SetDefaultButton);
-                var game = Page<GameDataView>(pages);
+                var game = options.GameDataPage = Page<GameDataView>(pages);
                 SelectableButtons(game);
                 ExplicitColumn(game.DifficultyButton, game.GlassCannon, game.GoldUiButton, game.LostModeButton);
-                var remapper = Page<InputRemapperView>(pages);
+                var remapper = options.ControlsPage = Page<InputRemapperView>(pages);
                 var edit = SelectableButton(remapper, "EditControls");
                 var reset = SelectableButton(remapper, "SetDefault");
                 ExplicitColumn(edit, reset);
@@ -196,9 +198,6 @@ namespace Host
                 row.Action = Child(row, "Action", typeof(Text)).GetComponent<Text>();
                 row.Key = Child(row, "Key").AddComponent<InputKeyDisplayController>();
                 remapper.ReferenceObj = row.gameObject;
-                pages.ItemCreator = ListView.CreateFromExisting<object>(new GameObject[] { audio.gameObject, game.gameObject, remapper.gameObject });
-                pages.Items = new List<object> { audio, game, remapper };
-                pages.SetKeyBindings(new AxisHoldController("Horizontal", 0.8f));
             });
             Scene("StellarNet", () =>
             {

@@ -3,6 +3,7 @@ using System.Linq;
 using Assets.Scripts.Scenes.Components.LevelEnd.Views;
 using Assets.Scripts.Scenes.Levels.Models;
 using Assets.Scripts.Scenes.Levels.Views.FX;
+using Assets.Scripts.Scenes.Options.Views;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Perks;
@@ -39,6 +40,23 @@ namespace Tests.Host
             Assert.Equal(new[] { "+PauseMenu", "-PauseMenu" }, SceneChanges);
             Assert.Equal(LevelState.Resume, InjectionProxyContainer.CurrentContainer.GetInstance<LevelStateController>().CurrentState);
             Assert.True(Time.time > paused);
+        }
+
+        [Fact]
+        public void OptionsOpenedFromThePauseMenuTurnTheirPagesByKeysWithoutTheGameDataPage()
+        {
+            Start("Levels");
+            Program.Run(60, new List<InputEvent>());
+            Press("Escape");
+            Press("DownArrow");
+            Press("DownArrow");
+            Press("Return");
+            var options = global::Host.SceneTable.Roots.OfType<OptionsView>().Last();
+
+            Assert.False(options.GameDataPage.gameObject.activeSelf);
+            Assert.Equal(new object[] { options.AudioPage, options.ControlsPage }, options.Pages.Items);
+            Press("RightArrow");
+            Assert.Same(options.ControlsPage, options.Pages.SelectedItem);
         }
 
         [Fact]
