@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using Host;
 using UnityEngine.Headless;
 using Xunit;
 
 namespace Tests.Host
 {
-    /// <summary>A ship catalogue that cannot be read is reported, and the game still boots into its menu.</summary>
+    /// <summary>A ship catalogue that cannot be read is reported, and the game still boots into its menu and saves its profile at quit.</summary>
     public class CatalogueErrorTests : HostedSceneTests
     {
         [Theory]
@@ -31,6 +32,7 @@ namespace Tests.Host
             {
                 Start(Program.FirstScene);
                 Program.Run(400, new List<InputEvent>());
+                Program.Close();
             }
             finally
             {
@@ -40,6 +42,9 @@ namespace Tests.Host
 
             Assert.Contains("Error: Unable to load the spacacrafts json. Check formating.", log.ToString());
             Assert.Contains("+MainMenu", SceneChanges);
+            // The boot's views are injected all the same: nothing else throws, and the profile is saved at quit.
+            Assert.Single(Regex.Matches(log.ToString(), "(?m)^Exception: "));
+            Assert.True(File.Exists(Path.Combine(DataDir, "stellarnet.json")));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Assets.Scripts.IOToolkit.Views
 {
     /// <summary>
     /// The scene's context as a component. On Awake it creates its context, which maps the bindings
-    /// (MapBindings, then PostBindings) and hands the views that awoke meanwhile their mediators. Launch
+    /// (MapBindings), then hands the views that awoke meanwhile their mediators (PostBindings). Launch
     /// waits for Start: by then every view of the scene has awoken and has its mediator, since every
     /// Awake of a scene runs before any Start.
     /// </summary>
@@ -70,10 +70,11 @@ namespace Assets.Scripts.IOToolkit.Views
         }
 
         /// <summary>
-        /// Runs once MapBindings is done, before the views get their mediators.
+        /// Runs once MapBindings is done: the base gives the views that awoke meanwhile their mediators.
         /// </summary>
         protected virtual void PostBindings()
         {
+            _context.MediateViews();
         }
 
         public virtual void Launch()
@@ -144,6 +145,11 @@ namespace Assets.Scripts.IOToolkit.Views
             protected override void postBindings()
             {
                 _owner.PostBindings();
+            }
+
+            public void MediateViews()
+            {
+                base.postBindings();
             }
         }
     }

@@ -14,7 +14,7 @@ namespace strange.extensions.context.impl
 {
     /// <summary>
     /// A context with its injection, command and mediation binders. Start binds the context itself,
-    /// maps the bindings (then postBindings), hands the views that arrived meanwhile to the mediation binder, then launches.
+    /// maps the bindings, then postBindings hands the views that arrived meanwhile to the mediation binder, then launches.
     /// A view belongs to the nearest ContextView above it, else to the context created last that still
     /// lives; a view that finds none by its Start waits for the next context.
     /// </summary>
@@ -50,6 +50,20 @@ namespace strange.extensions.context.impl
             injectionBinder.Bind<IContext>().ToValue(this);
             mapBindings();
             postBindings();
+            Launch();
+            return this;
+        }
+
+        protected virtual void mapBindings()
+        {
+        }
+
+        /// <summary>
+        /// Runs once every binding is mapped: hands the views that arrived meanwhile to the mediation
+        /// binder, as StrangeIoC's MVCSContext does, so an override's work after the base call finds them injected.
+        /// </summary>
+        protected virtual void postBindings()
+        {
             _started = true;
             var views = new List<object>(_cached);
             _cached.Clear();
@@ -64,17 +78,6 @@ namespace strange.extensions.context.impl
             Waiting.Clear();
             foreach (var view in views)
                 mediationBinder.Trigger(MediationEvent.AWAKE, view);
-            Launch();
-            return this;
-        }
-
-        protected virtual void mapBindings()
-        {
-        }
-
-        /// <summary>Runs once every binding is mapped, before the waiting views are mediated.</summary>
-        protected virtual void postBindings()
-        {
         }
 
         public virtual void Launch()
