@@ -226,6 +226,17 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void TheShipUnlockedByItsKillsIsInTheProfileOnce()
+        {
+            var level = StartLevel(0, run => run.Map.First(point => point.Item.LevelType == LevelType.ShipUnlock));
+            var unlocked = level.GetInstance<MetricsController>().Metrics.PlayerMetrics.UnlockedSpacecrafts;
+
+            for (var i = 0; i < 20 && unlocked.Count == 0; i++) ShootEveryEnemy(level, 1000f);
+
+            Assert.Equal(new[] { "Corvette" }, unlocked);
+        }
+
+        [Fact]
         public void ATurretFliesInFromBeyondTheRightEdgeAndStopsOnScreen()
         {
             var level = StartLevel(0, run => run.Map.First());

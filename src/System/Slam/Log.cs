@@ -151,9 +151,12 @@ namespace Assets.Scripts.System.Slam
             _sessionStart = DateTime.Now;
         }
 
+        /// <summary>
+        /// Nothing is recorded: StellarNetController, which reports the unlock, has already put the
+        /// ship in the profile's player metrics.
+        /// </summary>
         public void SpacecraftUnlocked(string name)
         {
-            Database.PlayerMetrics.Unlock(name);
         }
 
         public void ConsumableUsed(IConsumable consumable)
