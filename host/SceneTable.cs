@@ -231,6 +231,8 @@ namespace Host
                     Child(pages, "Panel3", typeof(TutorialDataTemplate))
                 };
                 tutorial.Confirmation = Child(pages, "Confirmation", typeof(ConfirmationDataTemplate));
+                // Only the first page starts shown; each of the others starts as it is paged to.
+                foreach (var hidden in tutorial.TutorialPanels.Concat(new[] { tutorial.Confirmation })) hidden.SetActive(false);
                 tutorial.LeftArrow = Child(tutorial, "LeftArrow", typeof(Animator));
                 tutorial.RightArrow = Child(tutorial, "RightArrow", typeof(Animator));
             });
