@@ -43,10 +43,13 @@ namespace Assets.Scripts.System.Controllers
 
         #region Spacecrafts
 
+        /// <summary>
+        /// The player's ship faces right (turned -90 about z), toward what comes.
+        /// </summary>
         public SpacecraftView SpawnPlayer(Spacecraft spacecraft)
         {
             var view = SpawnSpacecraft<SpacecraftView>(spacecraft, new PlayerSpacecraftViewConfigOptions { Spacecraft = spacecraft },
-                                                       Vector3.zero, Quaternion.identity, null, PlayerTag, "Player");
+                                                       Vector3.zero, Quaternion.Euler(0, 0, -90), null, PlayerTag, "Player");
             SpacecraftMapper.Player = view;
             return view;
         }

@@ -102,7 +102,7 @@ namespace Assets.Scripts.System.Controllers
         /// <summary>
         /// Arms an enemy with the weapons its configuration asks for (so many of a type and sub
         /// type), each the best its RAM allows, the RAM being shared evenly between them. With no
-        /// weapons configured, every slot gets a cannon.
+        /// weapons configured, every slot gets a cannon. A turret carries the weapons it names.
         /// </summary>
         public void ApplyAutoLoadout(Spacecraft spacecraft)
         {
@@ -111,6 +111,13 @@ namespace Assets.Scripts.System.Controllers
                 spacecraft.Loadout = new Loadout();
             }
             spacecraft.Loadout.Clear();
+
+            var turret = spacecraft.EnemyConfiguration == null ? null : spacecraft.EnemyConfiguration.Turret;
+            if (turret != null && turret.TurretWeapons != null)
+            {
+                spacecraft.Loadout.AddRange(turret.TurretWeapons.SelectMany(w => Enumerable.Repeat(w.WeaponName, w.Count)).Select(GetNewWeapon));
+                return;
+            }
 
             var wanted = spacecraft.EnemyConfiguration == null || spacecraft.EnemyConfiguration.Weapons == null
                 ? new List<KeyValuePair<WeaponType, WeaponSubType?>>()

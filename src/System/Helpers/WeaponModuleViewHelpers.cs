@@ -6,8 +6,8 @@ using UnityEngine;
 namespace Assets.Scripts.System.Helpers
 {
     /// <summary>
-    /// Where and at what angle a weapon mount fires, in world space: the slot's position (at the
-    /// ship's scale) turned with the ship, and the slot's rotation added to the ship's.
+    /// Where and at what angle a weapon mount fires: the slot's position (at the ship's scale) turned
+    /// with the ship, in world space, and the slot's rotation, which FireWeapon adds to the module's.
     /// </summary>
     public static class WeaponModuleViewHelpers
     {
@@ -23,7 +23,7 @@ namespace Assets.Scripts.System.Helpers
 
         public static Quaternion GetFiringRotation(SpacecraftWeaponsModuleView module, Slot slot)
         {
-            return module.transform.rotation * Quaternion.AngleAxis(slot.Rotation, Vector3.forward);
+            return Quaternion.AngleAxis(slot.Rotation, Vector3.forward);
         }
 
         private static Vector3 GetFiringPoint(Transform transform, Slot slot)

@@ -9,7 +9,7 @@ namespace Assets.Scripts.System.Models
     /// <summary>
     /// How a ship behaves as an enemy: its kind, its weapons, how it turns (Rotation) and moves, and the
     /// behaviours of carriers, turrets, attracters and ramming ships. The path and the spawn
-    /// point and rotation are set at run time for each spawn and are not copied with the ship.
+    /// point are set at run time for each spawn and are not copied with the ship.
     /// </summary>
     public class EnemyConfiguration
     {
@@ -34,8 +34,15 @@ namespace Assets.Scripts.System.Models
         [JsonIgnore]
         public Vector3 Point { get; set; }
 
+        /// <summary>
+        /// The ship's turn as it spawns: RotationDegrees about z (a ship faces up unturned, 90 faces left).
+        /// </summary>
         [JsonIgnore]
-        public Quaternion Quaternion { get; set; }
+        public Quaternion Quaternion
+        {
+            get { return Quaternion.Euler(0, 0, RotationDegrees); }
+            set { RotationDegrees = value.eulerAngles.z; }
+        }
 
         /// <summary>
         /// The direction a ship of a line formation faces across its line.

@@ -27,10 +27,10 @@ namespace Assets.Scripts.Unity.Helpers
         }
 
         /// <summary>
-        /// The rotation that points the transform's facing side (its right side unless told) at the
-        /// target.
+        /// The rotation that points the transform's facing side (its up side, the way a ship fires,
+        /// unless told) at the target.
         /// </summary>
-        public static Quaternion GetTargetRotation(this Transform transform, Vector2 target, FacingDirection facing = FacingDirection.Right)
+        public static Quaternion GetTargetRotation(this Transform transform, Vector2 target, FacingDirection facing = FacingDirection.Up)
         {
             var direction = target - (Vector2)transform.position;
             var angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg - FacingAngle(facing);

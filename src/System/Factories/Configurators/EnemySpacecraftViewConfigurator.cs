@@ -1,5 +1,8 @@
+using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.System.Behaviours;
 using Assets.Scripts.System.Behaviours.Pathing;
 using Assets.Scripts.System.Factories.Configurators.Model;
+using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Services;
 using UnityEngine;
@@ -8,7 +11,8 @@ namespace Assets.Scripts.System.Factories.Configurators
 {
     /// <summary>
     /// Sets up an enemy ship: its weapons modules get the spacecraft's loadout, slots and firing
-    /// configuration, and a ship with a path follows it.
+    /// configuration (a turret's own, when it has one), a turret's weapons turn as its data says,
+    /// and a ship with a path follows it.
     /// </summary>
     public class EnemySpacecraftViewConfigurator : SpacecraftConfiguratorBase<EnemySpacecraftViewConfigOptions>
     {
@@ -19,11 +23,15 @@ namespace Assets.Scripts.System.Factories.Configurators
         [Inject]
         public IAudioService AudioService { get; set; }
 
+        [Inject]
+        public SpacecraftMapper SpacecraftMapper { get; set; }
+
         protected override void Configure(GameObject o, GameObjectCreatorParams param, EnemySpacecraftViewConfigOptions config)
         {
             base.Configure(o, param, config);
 
             var spacecraft = config.Spacecraft;
+            var turret = spacecraft.EnemyConfiguration == null ? null : spacecraft.EnemyConfiguration.Turret;
 
             // A ship whose prefab brings no weapons module fires through the controlled enemy one,
             // as the player's ship gets its module from the weapons module factory.
@@ -44,7 +52,14 @@ namespace Assets.Scripts.System.Factories.Configurators
                 var controlled = module as ControlledEnemyWeaponsModuleView;
                 if (controlled != null && controlled.Configuration == null)
                 {
-                    controlled.Configuration = spacecraft.EnemyFiringConfiguration;
+                    controlled.Configuration = turret != null && turret.TurretFiringConfigurations != null
+                        ? turret.TurretFiringConfigurations[0]
+                        : spacecraft.EnemyFiringConfiguration;
+                }
+
+                if (turret != null && turret.Rotation != null)
+                {
+                    Turn(module.gameObject, turret.Rotation);
                 }
             }
 
@@ -55,6 +70,32 @@ namespace Assets.Scripts.System.Factories.Configurators
                 navigation.Spacecraft = spacecraft;
                 navigation.Path = path;
             }
+        }
+
+        /// <summary>
+        /// A turret's weapons turn toward the player's ship, or sweep through their angles, at the
+        /// turret's angular speed.
+        /// </summary>
+        private void Turn(GameObject weapons, RotationBehaviour rotation)
+        {
+            AutonomousRotationBehaviour behaviour;
+            if (rotation.LookAtPlayer)
+            {
+                var lookAt = weapons.AddComponent<LookAtBehaviour>();
+                lookAt.Target = SpacecraftMapper.Player.transform;
+                behaviour = lookAt;
+            }
+            else if (rotation.Angles != null && rotation.Angles.Count > 0)
+            {
+                var sweeping = weapons.AddComponent<SweepingBehaviour>();
+                sweeping.AnglesList = rotation.Angles;
+                behaviour = sweeping;
+            }
+            else
+            {
+                return;
+            }
+            behaviour.AngularSpeed = rotation.AngularSpeed;
         }
     }
 }
