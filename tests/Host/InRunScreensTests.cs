@@ -46,8 +46,10 @@ namespace Tests.Host
         {
             Start("Levels");
             var level = InjectionProxyContainer.CurrentContainer;
-            // Firing, with the ship moved down out of the enemies' path, clears the level's waves.
-            Program.Run(100, InputEvent.Read(new[] { "1 X down", "1 DownArrow down", "100 DownArrow up" }));
+            // Firing at what comes from the right, with a ship that outlives their ramming, clears the level's waves.
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            mapper[mapper.Player].MaxHealth = mapper[mapper.Player].Health = 1e6f;
+            Program.Run(100, InputEvent.Read(new[] { "1 X down" }));
             for (var frame = 0; !SceneChanges.Contains("+LevelEnd"); frame++)
             {
                 Assert.True(frame < 4000, "The level did not end.");

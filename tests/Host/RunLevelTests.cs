@@ -167,12 +167,12 @@ namespace Tests.Host
             var hive = mapper.Views.Keys.First(s => s.Name == "HiveLarva").HiveBossData;
             Assert.Equal("TheHive", hive.Spacecraft.Name);
             Assert.Equal("THE HIVE", BossBarText());
-            // Its turrets fire every few seconds.
-            Assert.True(RunUntil(30, 10, () => mapper.Views.Any(v => v.Key.Name == "HiveSimple" && v.Value.GetComponentInChildren<ProjectileView>())));
+            // Its turrets fire every few seconds, at a ship that outlives their shots.
             var player = mapper[mapper.Player];
             player.MaxHealth = player.Health = 1e6f;
+            Assert.True(RunUntil(30, 10, () => mapper.Views.Any(v => v.Key.Name == "HiveSimple" && v.Value.GetComponentInChildren<ProjectileView>())));
             // A turret that the ship rams loses a share of its starting health.
-            var rammed = mapper.Views.First(v => v.Key.Name == "HiveSimple" && v.Key.Health > 0);
+            var rammed = mapper.Views.First(v => v.Key.Name == "HiveSimple" && v.Value && v.Key.Health > 0);
             mapper.Player.transform.position = rammed.Value.transform.position;
             Program.Run(3, new List<InputEvent>());
             Assert.True(rammed.Key.Health < hive.SingleHealth);
