@@ -11,6 +11,7 @@ using Assets.Scripts.Scenes.Levels.Views.Bosses;
 using Assets.Scripts.Scenes.Levels.Views.Weapons;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
+using Assets.Scripts.System.Features.Perks.Objects;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Bosses;
 using Assets.Scripts.System.Models.Levels;
@@ -31,6 +32,9 @@ namespace Tests.Host
     /// </summary>
     public class RunLevelTests : HostedSceneTests
     {
+        /// <summary>The exceptions that the level logs from its start.</summary>
+        private readonly List<string> _exceptions = new List<string>();
+
         /// <summary>A profile with the first bosses beaten, saved as the game saves it on quitting.</summary>
         private void BeatBosses(int count)
         {
@@ -45,11 +49,16 @@ namespace Tests.Host
         }
 
         /// <summary>The level of the run map's point, started as the map starts it, after the boss's deploy delay.</summary>
-        private IInjectionBinder StartLevel(int beaten, Func<LevelController, GraphPoint<LevelDetails>> point)
+        private IInjectionBinder StartLevel(int beaten, Func<LevelController, GraphPoint<LevelDetails>> point, params Type[] perks)
         {
             BeatBosses(beaten);
             Start("Levels");
+            Application.logMessageReceived += (message, trace, type) =>
+            {
+                if (type == LogType.Exception) _exceptions.Add(message + "\n" + trace);
+            };
             var run = InjectionProxyContainer.CurrentContainer;
+            foreach (var perk in perks) run.GetInstance<PerkController>().ActivatePerk(perk);
             run.GetInstance<LevelManagerViewModel>().StartLevel(point(run.GetInstance<LevelController>()));
             Program.Run(600, new List<InputEvent>());
             return InjectionProxyContainer.CurrentContainer;
@@ -71,6 +80,16 @@ namespace Tests.Host
                 level.GetInstance<SpawnController>().SpawnWeapon(Weapon.Clone(weapon), view.transform.position, Quaternion.identity, mapper.Player.gameObject, "Player");
             }
             Program.Run(300, new List<InputEvent>());
+        }
+
+        /// <summary>The player's ship, made to outlive it, rammed into the first enemy on screen with its drones.</summary>
+        private static void Ram(IInjectionBinder level)
+        {
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var player = mapper[mapper.Player];
+            player.MaxHealth = player.Health = 1e6f;
+            mapper.Player.transform.position = mapper.Views.First(v => v.Value && v.Value.tag != "Player").Value.transform.position;
+            Program.Run(30, new List<InputEvent>());
         }
 
         /// <summary>The text on the boss's health bar.</summary>
@@ -100,32 +119,32 @@ namespace Tests.Host
         [InlineData(4, "Homunculus", "HOMUNCULUS")]
         public void TheRunsFinalBossIsTheNextOneToBeatAndIsDeployedWithItsNamedBarAndDiesToTheShotsThatHitIt(int beaten, string name, string barText)
         {
-            var level = StartLevel(beaten, FinalBoss);
+            var level = StartLevel(beaten, FinalBoss, typeof(FlamethrowerDronePerk));
             var state = level.GetInstance<LevelStateController>();
             Assert.Equal(LevelState.Boss, state.CurrentState);
             var mapper = level.GetInstance<SpacecraftMapper>();
             var boss = mapper.Views.Single(v => v.Key.Type == SpacecraftType.Boss).Key;
             Assert.Equal(name, boss.Name);
             Assert.Equal(barText, BossBarText());
+            Ram(level);
 
             // Shots strong enough to end what they hit, on the boss and its parts.
             ShootEveryEnemy(level, boss.Health);
 
             Assert.True(boss.Health <= 0f);
             Assert.Equal(LevelState.End, state.CurrentState);
+            Assert.Empty(_exceptions);
         }
 
         [Fact]
         public void BabushkasDollsReleaseTheNextStageAsTheyDieAndTheBossDiesWithTheLastOne()
         {
-            var level = StartLevel(5, FinalBoss);
+            var level = StartLevel(5, FinalBoss, typeof(FlamethrowerDronePerk));
             var state = level.GetInstance<LevelStateController>();
             var mapper = level.GetInstance<SpacecraftMapper>();
             var first = (Babushka)mapper.Views.Keys.Single(s => s.Type == SpacecraftType.BossPart);
             Assert.Equal("Babushka_0", first.Name);
-            // A player's ship that outlives the dolls' ramming.
-            var player = mapper[mapper.Player];
-            player.MaxHealth = player.Health = 1e6f;
+            Ram(level);
 
             ShootEveryEnemy(level, 1e5f);
             Assert.Contains(mapper.Views.Keys, s => s.Name == "Babushka_1");
@@ -136,6 +155,7 @@ namespace Tests.Host
             }
             Assert.True(first.MainBabushka.Health <= 0f);
             Assert.Equal(LevelState.End, state.CurrentState);
+            Assert.Empty(_exceptions);
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace Assets.Scripts.System.Controllers
     /// <summary>
     /// Puts the level's objects on screen through the GameObjectController: the player, enemies,
     /// bosses and their parts, projectiles, shields, effects and catchables. Every spacecraft it
-    /// spawns, drones aside, is mapped to its view in the SpacecraftMapper.
+    /// spawns, an enemy's drones aside, is mapped to its view in the SpacecraftMapper.
     /// </summary>
     public class SpawnController
     {
@@ -226,7 +226,7 @@ namespace Assets.Scripts.System.Controllers
             var position = owner.transform.position + rotation * Vector3.up * distance;
             var view = SpawnSpacecraft<SpacecraftView>(drone, new EnemySpacecraftViewConfigOptions { Spacecraft = drone },
                                                        position, rotation, owner, owner.tag,
-                                                       isPlayer ? "Drones" : "DronesEnemy", false);
+                                                       isPlayer ? "Drones" : "DronesEnemy", isPlayer);
 
             foreach (var module in view.GetComponentsInChildren<ControlledEnemyWeaponsModuleView>())
             {
@@ -264,7 +264,7 @@ namespace Assets.Scripts.System.Controllers
         }
 
         /// <summary>
-        /// Drones are left out of the mapper: whoever spawns one maps it if it is to be hit.
+        /// An enemy's drones are left out of the mapper: the enemy maps those that are to be hit.
         /// </summary>
         private T SpawnSpacecraft<T>(Spacecraft spacecraft, SpacecraftViewConfigOptions options, Vector3 position,
                                      Quaternion rotation, GameObject parent, string tag, string layer, bool map = true)

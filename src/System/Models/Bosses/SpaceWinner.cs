@@ -11,7 +11,7 @@ namespace Assets.Scripts.System.Models.Bosses
     /// <summary>
     /// The Space Winner boss: chains (worms) of parts. Once ConfigureHealth has run, the boss's
     /// health is the sum of the health its parts have left, and OnPartDestroyed is raised when a
-    /// part's health first drops to 0.
+    /// part of one of its chains first drops to 0 health.
     /// </summary>
     public class SpaceWinner : Spacecraft.Spacecraft
     {
@@ -64,7 +64,8 @@ namespace Assets.Scripts.System.Models.Bosses
             Health = SumOfPartsHealth();
 
             var part = (SpaceWinnerPart)sender;
-            if (part.Health > 0 || !_destroyedParts.Add(part)) return;
+            // A part of a chain that the boss no longer holds goes with its chain, unreported.
+            if (part.Health > 0 || !Worms.Contains(part.Parent) || !_destroyedParts.Add(part)) return;
 
             var handler = OnPartDestroyed;
             if (handler != null) handler(this, part);
