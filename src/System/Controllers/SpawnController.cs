@@ -97,8 +97,12 @@ namespace Assets.Scripts.System.Controllers
 
         public MirrorView SpawnMirror(Mirror mirror)
         {
-            // The mirror copies the player's ship, and looks it up from its Start.
-            var view = SpawnBoss<MirrorView>(mirror, new EnemySpacecraftViewConfigOptions { Spacecraft = mirror });
+            // The mirror copies the player's ship, and looks it up from its Start. It sits under a
+            // holder of its own, which it destroys along with itself.
+            var holder = new GameObject("Mirror");
+            holder.transform.SetParent(ContextView.transform, false);
+            var view = SpawnSpacecraft<MirrorView>(mirror, new EnemySpacecraftViewConfigOptions { Spacecraft = mirror },
+                                                   GetStartingPoint(mirror), Quaternion.identity, holder, EnemyTag, "Enemies");
             view.Player = SpacecraftMapper.Player;
             return view;
         }
