@@ -48,10 +48,31 @@ namespace Host
         public static void Start(string scene)
         {
             Player.Reset();
+            IgnoreLayerCollisions();
             Player.SceneLoaded += name => Console.WriteLine("scene loaded: " + name);
             Player.SceneUnloaded += name => Console.WriteLine("scene unloaded: " + name);
             SceneTable.Register();
             if (!Runs.Lead(scene)) Player.LoadScene(scene);
+        }
+
+        /// <summary>
+        /// The engine project's layer collision matrix: a dashing ship meets none of the other side's ships
+        /// and shots, and the drops, which stay on the Default layer, meet only the player's ship.
+        /// </summary>
+        private static void IgnoreLayerCollisions()
+        {
+            Ignore("PlayerDash", "Enemies", "EnemyDash", "DronesEnemy", "EnemyProjectiles");
+            Ignore("EnemyDash", "Player", "Drones", "PlayerProjectiles");
+            for (var layer = 0; layer < 32; layer++)
+            {
+                if (layer != LayerMask.NameToLayer("Player") && layer != LayerMask.NameToLayer("PlayerDash"))
+                    Physics2D.IgnoreLayerCollision(0, layer);
+            }
+        }
+
+        private static void Ignore(string layer, params string[] others)
+        {
+            foreach (var other in others) Physics2D.IgnoreLayerCollision(LayerMask.NameToLayer(layer), LayerMask.NameToLayer(other));
         }
 
         /// <summary>Closes the player's window: the game gets its quit message, as when the player closes it.</summary>

@@ -102,8 +102,10 @@ namespace Host
                 // Right after the context, which launches at its Start, so the log is there before the level starts.
                 Root<LevelStateLog>().Context = Root<LevelsContext>();
                 Root<SceneriesView>();
-                // The area that ships on a transient path leave the level through.
-                Root<TransientControlView>().gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+                // The area that ships on a transient path leave the level through, off the drops' Default layer.
+                var area = Root<TransientControlView>().gameObject;
+                area.AddComponent<BoxCollider2D>().isTrigger = true;
+                area.layer = LayerMask.NameToLayer("Ignore Raycast");
                 var hud = Ui<HUDView>();
                 hud.gameObject.AddComponent<Canvas>();
                 hud.HealthGameObject = HealthBar(hud);

@@ -2,6 +2,8 @@
 // Each fixed step moves the bodies, applies point effectors, then finds the overlapping pairs of active
 // colliders and sends OnTriggerEnter2D/Stay2D/Exit2D (or OnCollisionEnter2D/Stay2D/Exit2D when neither
 // is a trigger and one has a Rigidbody2D) to the scripts on both objects and on their bodies' objects.
+// Layers that the layer collision matrix (IgnoreLayerCollision) keeps apart never meet. An object's
+// exits are sent as it is destroyed, while it is whole.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -10,6 +12,8 @@ namespace UnityEngine
     public class Physics2D
     {
         private static Dictionary<long, Contact> contacts = new Dictionary<long, Contact>();
+        // The layer collision matrix: for each layer, the mask of the layers it does not meet.
+        private static int[] ignoredLayers = new int[32];
 
         private sealed class Contact
         {
@@ -32,6 +36,20 @@ namespace UnityEngine
             }
             if (best.collider == null) best.distance = 0f;
             return best;
+        }
+
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+        {
+            if (ignore)
+            {
+                ignoredLayers[layer1] |= 1 << layer2;
+                ignoredLayers[layer2] |= 1 << layer1;
+            }
+            else
+            {
+                ignoredLayers[layer1] &= ~(1 << layer2);
+                ignoredLayers[layer2] &= ~(1 << layer1);
+            }
         }
 
         internal static void Simulate(float step)
@@ -63,6 +81,7 @@ namespace UnityEngine
                     var a = colliders[i];
                     var b = colliders[j];
                     if (a.gameObject == b.gameObject || a.usedByEffector || b.usedByEffector) continue;
+                    if ((ignoredLayers[a.gameObject.layer] & (1 << b.gameObject.layer)) != 0) continue;
                     var ra = a.attachedRigidbody;
                     var rb = b.attachedRigidbody;
                     if (ra != null && ra == rb) continue;
@@ -84,6 +103,23 @@ namespace UnityEngine
             {
                 if (!now.ContainsKey(pair.Key)) Send(pair.Value, "Exit2D");
             }
+        }
+
+        // Sends the exits of the contacts that the object's tree is in, as it is destroyed.
+        internal static void Destroying(GameObject go)
+        {
+            var gone = contacts.Where(p => InTree(p.Value.A, go) || InTree(p.Value.B, go)).ToList();
+            foreach (var pair in gone) contacts.Remove(pair.Key);
+            foreach (var pair in gone) Send(pair.Value, "Exit2D");
+        }
+
+        private static bool InTree(Collider2D c, GameObject root)
+        {
+            for (var t = c.transform; t != null; t = t.parent)
+            {
+                if (t.gameObject == root) return true;
+            }
+            return false;
         }
 
         private static List<Collider2D> ActiveColliders()
@@ -201,6 +237,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             contacts = new Dictionary<long, Contact>();
+            ignoredLayers = new int[32];
         }
     }
 }

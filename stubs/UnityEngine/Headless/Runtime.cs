@@ -179,6 +179,7 @@ namespace UnityEngine.Headless
             if (go != null)
             {
                 var tree = Tree(go);
+                Physics2D.Destroying(go);
                 foreach (var mb in tree) Disable(mb);
                 foreach (var mb in tree)
                 {
