@@ -22,6 +22,7 @@ using Assets.Scripts.Unity.Helpers;
 using Host;
 using strange.extensions.injector.api;
 using UnityEngine;
+using UnityEngine.Headless;
 using Xunit;
 
 namespace Tests.Host
@@ -133,6 +134,12 @@ namespace Tests.Host
 
             Assert.True(boss.Health <= 0f);
             Assert.Equal(LevelState.End, state.CurrentState);
+
+            // Return through the screens the run ends in, back to the menu, as the run's scenes unload.
+            var loaded = new List<string>();
+            Player.SceneLoaded += loaded.Add;
+            Program.Run(1800, InputEvent.Read(Enumerable.Range(1, 11).SelectMany(i => new[] { i * 150 + " Return down", i * 150 + 2 + " Return up" })));
+            Assert.Contains("MainMenu", loaded);
             Assert.Empty(_exceptions);
         }
 
