@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.Scenes.MainMenu.Views;
 using Assets.Scripts.System.Common;
@@ -46,6 +48,22 @@ namespace Tests
             Program.Start(scene);
             Player.SceneLoaded += name => SceneChanges.Add("+" + name);
             Player.SceneUnloaded += name => SceneChanges.Add("-" + name);
+        }
+
+        /// <summary>
+        /// Runs frames until done holds, for what the game does off the frame loop (a pool thread's
+        /// work): bounded in seconds of the clock, not in frames, since the pool thread may start late.
+        /// </summary>
+        protected static bool RunFramesUntil(Func<bool> done, double seconds = 30)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (clock.Elapsed.TotalSeconds > seconds) return false;
+                Program.Run(1, new List<InputEvent>());
+                Thread.Sleep(1);
+            }
+            return true;
         }
 
         protected static void Press(KeyCode key)

@@ -101,7 +101,9 @@ namespace Tests.Screens
             Start(Program.FirstScene);
             Program.Run(460, LevelInput(460));
 
+            // The names are written on a pool thread: frames go on until every pointer shows one.
             var pointers = InScenes<LevelPointerView>();
+            RunFramesUntil(() => pointers.All(pointer => !string.IsNullOrEmpty(pointer.GetComponentInChildren<Text>().text)));
             Assert.Equal(Get<LevelController>().Map.Count(), pointers.Count);
             Assert.All(pointers, pointer =>
             {
