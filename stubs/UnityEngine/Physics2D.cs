@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine.Physics2D): plain 2D physics by bounds, headless.
+// Stand-in for the Unity engine (UnityEngine.Physics2D): plain 2D physics, headless: boxes turn with
+// their objects, other shapes are taken by their bounds.
 // Each fixed step moves the bodies, applies point effectors, then finds the overlapping pairs of active
 // colliders and sends OnTriggerEnter2D/Stay2D/Exit2D (or OnCollisionEnter2D/Stay2D/Exit2D when neither
 // is a trigger and one has a Rigidbody2D) to the scripts on both objects and on their bodies' objects.
@@ -22,7 +23,7 @@ namespace UnityEngine
             public bool Trigger;
         }
 
-        // The nearest collider on the masked layers that the ray meets within distance (box test by bounds).
+        // The nearest collider on the masked layers that the ray meets within distance.
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {
             var dir = direction.normalized;
@@ -175,18 +176,81 @@ namespace UnityEngine
             if (ca != null || cb != null)
             {
                 var circle = ca ?? cb;
-                var box = (ca != null ? b : a).bounds;
+                var outline = Outline(ca != null ? b : a);
                 var center = circle.WorldCenter;
-                var closest = new Vector2(Mathf.Clamp(center.x, box.min.x, box.max.x), Mathf.Clamp(center.y, box.min.y, box.max.y));
-                return (closest - center).sqrMagnitude < circle.WorldRadius * circle.WorldRadius;
+                return Inside(outline, center) || Distance(outline, center) < circle.WorldRadius;
             }
-            return Touch(a.bounds, b.bounds);
+            var p = Outline(a);
+            var q = Outline(b);
+            return Touch(a.bounds, b.bounds) && !Separated(p, q) && !Separated(q, p);
         }
 
         // Overlap in x and y (2D physics ignores z).
         private static bool Touch(Bounds p, Bounds q)
         {
             return p.min.x < q.max.x && q.min.x < p.max.x && p.min.y < q.max.y && q.min.y < p.max.y;
+        }
+
+        // The shape as a convex outline in world space: a box's corners, turned with it; any other
+        // shape's bounds.
+        private static Vector2[] Outline(Collider2D c)
+        {
+            if (c is BoxCollider2D) return c.WorldPoints().Select(p => (Vector2)p).ToArray();
+            var b = c.bounds;
+            return new[] { new Vector2(b.min.x, b.min.y), new Vector2(b.max.x, b.min.y), new Vector2(b.max.x, b.max.y), new Vector2(b.min.x, b.max.y) };
+        }
+
+        // The outward normal of the outline's edge i.
+        private static Vector2 Normal(Vector2[] outline, int i)
+        {
+            var edge = outline[(i + 1) % outline.Length] - outline[i];
+            var normal = new Vector2(edge.y, -edge.x);
+            var center = Vector2.zero;
+            foreach (var p in outline) center += p / outline.Length;
+            return Vector2.Dot(normal, center - outline[i]) > 0f ? -normal : normal;
+        }
+
+        // Whether an edge's normal of p parts p from q (separating axes).
+        private static bool Separated(Vector2[] p, Vector2[] q)
+        {
+            for (var i = 0; i < p.Length; i++)
+            {
+                var axis = Normal(p, i);
+                if (axis.sqrMagnitude < 1E-12f) continue;
+                var pMin = p.Min(v => Vector2.Dot(v, axis));
+                var pMax = p.Max(v => Vector2.Dot(v, axis));
+                var qMin = q.Min(v => Vector2.Dot(v, axis));
+                var qMax = q.Max(v => Vector2.Dot(v, axis));
+                if (!(pMin < qMax && qMin < pMax)) return true;
+            }
+            return false;
+        }
+
+        private static bool Inside(Vector2[] outline, Vector2 point)
+        {
+            var sides = 0;
+            for (var i = 0; i < outline.Length; i++)
+            {
+                var normal = Normal(outline, i);
+                if (normal.sqrMagnitude < 1E-12f) continue;
+                if (Vector2.Dot(normal, point - outline[i]) > 0f) return false;
+                sides++;
+            }
+            return sides > 2;
+        }
+
+        // The distance from the point to the outline's nearest edge.
+        private static float Distance(Vector2[] outline, Vector2 point)
+        {
+            var best = float.PositiveInfinity;
+            for (var i = 0; i < outline.Length; i++)
+            {
+                var from = outline[i];
+                var edge = outline[(i + 1) % outline.Length] - from;
+                var t = edge.sqrMagnitude > 0f ? Mathf.Clamp01(Vector2.Dot(point - from, edge) / edge.sqrMagnitude) : 0f;
+                best = Mathf.Min(best, Vector2.Distance(point, from + edge * t));
+            }
+            return best;
         }
 
         private static bool RayHits(Collider2D c, Vector2 origin, Vector2 dir, out float t)
@@ -206,29 +270,26 @@ namespace UnityEngine
                 t = -b - Mathf.Sqrt(disc);
                 return true;
             }
-            var bounds = c.bounds;
+            // Clipped by each edge's half-plane of the outline.
+            var outline = Outline(c);
             var tMin = 0f;
             var tMax = float.PositiveInfinity;
-            for (var axis = 0; axis < 2; axis++)
+            for (var i = 0; i < outline.Length; i++)
             {
-                var o = axis == 0 ? origin.x : origin.y;
-                var d = axis == 0 ? dir.x : dir.y;
-                var lo = axis == 0 ? bounds.min.x : bounds.min.y;
-                var hi = axis == 0 ? bounds.max.x : bounds.max.y;
-                if (Mathf.Abs(d) < 1E-08f)
+                var normal = Normal(outline, i);
+                var reach = Vector2.Dot(normal, outline[i] - origin);
+                var along = Vector2.Dot(normal, dir);
+                if (Mathf.Abs(along) < 1E-08f)
                 {
-                    if (o < lo || o > hi)
+                    if (reach < 0f)
                     {
                         t = 0f;
                         return false;
                     }
                     continue;
                 }
-                var t1 = (lo - o) / d;
-                var t2 = (hi - o) / d;
-                var near = Mathf.Min(t1, t2);
-                tMin = Mathf.Max(tMin, near);
-                tMax = Mathf.Min(tMax, Mathf.Max(t1, t2));
+                if (along < 0f) tMin = Mathf.Max(tMin, reach / along);
+                else tMax = Mathf.Min(tMax, reach / along);
             }
             t = tMin;
             return tMin <= tMax;

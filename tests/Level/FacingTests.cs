@@ -57,23 +57,31 @@ namespace Tests.Level
             Assert.True(moved.x > 5 * Mathf.Abs(moved.y));
         }
 
-        [Fact]
-        public void ALaserTurretFiresItsTurretWeaponAndTurnsTowardThePlayer()
+        /// <summary>The laser turret that flies in along the middle, aiming at the player's ship, made as its formation makes it.</summary>
+        private static Transform SpawnLaserTurret(IInjectionBinder level, out string laser)
         {
-            var level = StartLevel();
             var mapper = level.GetInstance<SpacecraftMapper>();
             var player = mapper[mapper.Player];
             player.MaxHealth = player.Health = 1e6f;
-            mapper.Player.transform.position = new Vector3(0, -4);
             var formation = level.GetInstance<WaveGenerator>().Formations.OfType<AimingLaserTurretOnCenterRight>().Single();
             var turret = formation.Create(new LevelGenerationOptions(new LevelDetails { Difficulty = 3, LevelType = LevelType.Regular })
             {
                 PlayerSpacecraft = player,
                 FormationLevelInterval = new Interval(3, 4)
             }).GetSpacecrafts().Single();
-            var laser = turret.EnemyConfiguration.Turret.TurretWeapons.Single().WeaponName;
+            laser = turret.EnemyConfiguration.Turret.TurretWeapons.Single().WeaponName;
+            return level.GetInstance<SpawnController>().SpawnEnemy(turret).GetComponentInChildren<EnemyWeaponsModuleView>().transform;
+        }
 
-            var head = level.GetInstance<SpawnController>().SpawnEnemy(turret).GetComponentInChildren<EnemyWeaponsModuleView>().transform;
+        [Fact]
+        public void ALaserTurretFiresItsTurretWeaponAndTurnsTowardThePlayer()
+        {
+            var level = StartLevel();
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            mapper.Player.transform.position = new Vector3(0, -4);
+            string laser;
+            var head = SpawnLaserTurret(level, out laser);
+
             var fired = new HashSet<string>();
             for (var frame = 0; frame < 600; frame++)
             {
@@ -83,6 +91,40 @@ namespace Tests.Level
 
             Assert.Equal(new[] { laser }, fired);
             Assert.True(Vector2.Angle(head.up, mapper.Player.transform.position - head.position) < 5f);
+        }
+
+        [Fact]
+        public void ALaserTurretsSingleVolleyStaysOnUntilItReachesAndHurtsTheShipInItsLine()
+        {
+            var level = StartLevel();
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var ship = mapper.Player.transform;
+            ship.position = new Vector3(0, -4);
+            string laser;
+            var head = SpawnLaserTurret(level, out laser);
+            // The turret flies in and stops on the screen, turned toward the ship; then its next volley.
+            for (var frame = 0; frame < 900 && (head.position.x > 7f || head.GetComponentInChildren<LaserProjectileView>()); frame++)
+            {
+                Program.Run(1, new List<InputEvent>());
+            }
+            for (var frame = 0; frame < 300 && !head.GetComponentInChildren<LaserProjectileView>(); frame++)
+            {
+                Program.Run(1, new List<InputEvent>());
+            }
+            var health = mapper.Player.Spacecraft.Health;
+
+            // The volley lasts a period of the laser's fire rate, a second: it grows until it meets the ship.
+            var frames = 0;
+            var reach = float.PositiveInfinity;
+            for (; frames < 120 && head.GetComponentInChildren<LaserProjectileView>(); frames++)
+            {
+                reach = Mathf.Min(reach, Vector2.Distance(head.GetComponentInChildren<LaserProjectileView>().transform.Find("Laser_end").position, ship.position));
+                Program.Run(1, new List<InputEvent>());
+            }
+
+            Assert.InRange(frames, 55, 65);
+            Assert.True(reach < 1.5f);
+            Assert.True(mapper.Player.Spacecraft.Health < health);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections;
+using Assets.Scripts.System.Helpers;
 using Assets.Scripts.System.Models;
 using UnityEngine;
 
@@ -38,7 +39,15 @@ namespace Assets.Scripts.System.Modules.Weapons
                 {
                     SetFiring(true);
                     // One frame of firing gives one volley: each weapon is then waiting for its
-                    // fire rate.
+                    // fire rate. A laser's volley is the time it stays on: one period of its fire
+                    // rate, as long as a cannon waits for its next shot.
+                    if (WeaponHelpers.HasLasers(Loadout))
+                    {
+                        foreach (var laser in WeaponHelpers.GetAllLasers(Loadout))
+                        {
+                            LasersOnUntil = Mathf.Max(LasersOnUntil, Time.time + 1.0f / laser.FireRate);
+                        }
+                    }
                     yield return null;
                     SetFiring(false);
                     yield return new WaitForSeconds(GetSeconds(configuration.FirePeriod, DefaultIdleTime));

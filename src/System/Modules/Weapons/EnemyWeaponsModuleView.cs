@@ -1,12 +1,21 @@
+using UnityEngine;
+
 namespace Assets.Scripts.System.Modules.Weapons
 {
     /// <summary>
     /// Weapons of an enemy, fired by its AI manager instead of by input: while the manager is
-    /// enabled and asks to fire, every ready weapon fires and the lasers are on.
+    /// enabled and asks to fire, every ready weapon fires and the lasers are on, to the end of their
+    /// volley.
     /// </summary>
     public abstract class EnemyWeaponsModuleView : SpacecraftWeaponsModuleView
     {
         private bool _lasersOn;
+
+        /// <summary>
+        /// A laser has no shot: its volley is the time it stays on, so the lasers stay on until then
+        /// once firing stops.
+        /// </summary>
+        protected float LasersOnUntil;
 
         public EnemyAiManager AiManager { get; private set; } = new EnemyAiManager();
 
@@ -30,15 +39,16 @@ namespace Assets.Scripts.System.Modules.Weapons
                 FireSimple();
             }
 
-            if (firing && !_lasersOn)
+            var lasers = firing || (AiManager.IsEnabled && Time.time < LasersOnUntil);
+            if (lasers && !_lasersOn)
             {
                 StartLasers();
             }
-            else if (!firing && _lasersOn)
+            else if (!lasers && _lasersOn)
             {
                 StopLasers();
             }
-            _lasersOn = firing;
+            _lasersOn = lasers;
         }
     }
 }
