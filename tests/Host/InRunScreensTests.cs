@@ -6,10 +6,12 @@ using Assets.Scripts.Scenes.Levels.Views.FX;
 using Assets.Scripts.Scenes.Options.Views;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
+using Assets.Scripts.System.Features;
 using Assets.Scripts.System.Features.Perks;
 using Assets.Scripts.System.Features.Perks.Objects;
 using Assets.Scripts.System.Modules.Drone;
 using Assets.Scripts.System.Models.Levels;
+using Assets.Scripts.System.Resources;
 using Host;
 using UnityEngine;
 using strange.extensions.injector.api;
@@ -108,6 +110,31 @@ namespace Tests.Host
             var drones = level.GetInstance<SpacecraftMapper>().Player.GetComponent<DroneModule>().ViewList;
             Assert.Equal(new[] { "Flamethrower", "Vomit" }, drones.Select(d => d.Spacecraft.Loadout.Single().Name));
             Assert.All(drones, d => Assert.True(d.gameObject.activeInHierarchy));
+        }
+
+        [Fact]
+        public void EveryPerkAndConsumableThatTheChoiceOrStellarNetShowsHasItsNameInTheStringsTable()
+        {
+            var level = StartLevelWithPerks();
+            var features = level.GetInstance<PerkController>().Perks.Cast<IFeature>().Concat(level.GetInstance<ConsumableController>().Consumables);
+
+            Assert.All(features, feature => Assert.NotEqual(feature.Id, ResourceHelper.GetName(feature)));
+        }
+
+        [Fact]
+        public void TheEnlargePerkGrowsThePlayersShipAndTheShrinkPerkTakenInTheLevelShrinksIt()
+        {
+            var level = StartLevelWithPerks(typeof(EnlargeSpacecraftPerk));
+            var ship = level.GetInstance<SpacecraftMapper>().Player.transform;
+            Program.Run(90, new List<InputEvent>());
+            Assert.Equal(1.2f, ship.localScale.x, 3);
+
+            // A perk taken during the level starts the ship's scaling again, from where it stands.
+            var perks = level.GetInstance<PerkController>();
+            perks.ActivatePerk(typeof(ShrinkSpacecraftPerk));
+            perks.ActivatePerks();
+            Program.Run(90, new List<InputEvent>());
+            Assert.Equal(1f, ship.localScale.x, 3);
         }
 
         [Fact]

@@ -9,6 +9,7 @@ using Assets.Scripts.Scenes.Levels.Ui;
 using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.Scenes.Levels.Views.Bosses;
 using Assets.Scripts.Scenes.Levels.Views.Weapons;
+using Assets.Scripts.System.Behaviours;
 using Assets.Scripts.System.Factories;
 using Assets.Scripts.System.Factories.Configurators.Model;
 using Assets.Scripts.System.Models;
@@ -50,6 +51,8 @@ namespace Assets.Scripts.System.Controllers
         {
             var view = SpawnSpacecraft<SpacecraftView>(spacecraft, new PlayerSpacecraftViewConfigOptions { Spacecraft = spacecraft },
                                                        Vector3.zero, Quaternion.Euler(0, 0, -90), null, PlayerTag, "Player");
+            // The ship grows or shrinks to its model's Scale, which the perks set.
+            view.gameObject.AddComponent<SpacecraftScaleBehaviour>().Spacecraft = spacecraft;
             SpacecraftMapper.Player = view;
             return view;
         }
@@ -234,6 +237,7 @@ namespace Assets.Scripts.System.Controllers
             var view = SpawnSpacecraft<SpacecraftView>(drone, new EnemySpacecraftViewConfigOptions { Spacecraft = drone },
                                                        position, rotation, owner, owner.tag,
                                                        isPlayer ? "Drones" : "DronesEnemy", isPlayer);
+            view.gameObject.AddComponent<SpacecraftScaleBehaviour>().Spacecraft = drone;
 
             foreach (var module in view.GetComponentsInChildren<ControlledEnemyWeaponsModuleView>())
             {

@@ -1,3 +1,4 @@
+using Assets.Scripts.System.Behaviours;
 using Assets.Scripts.System.Features.Configs;
 
 namespace Assets.Scripts.System.Features.Perks.OneTime
@@ -25,12 +26,27 @@ namespace Assets.Scripts.System.Features.Perks.OneTime
             _appliedCount = ActiveCount;
             PerkHelpers.IncreaseSpacecraftScale(Config.Spacecraft, ScalePerCount * _appliedCount, _sign, ScaleTime);
             IsActive = true;
+            RescaleShip();
         }
 
         public override void Deactivate()
         {
             base.Deactivate();
             Remove();
+            RescaleShip();
+        }
+
+        /// <summary>
+        /// A ship in the level starts its lerp again, to the new scale; a ship spawned later takes
+        /// it as it starts.
+        /// </summary>
+        private void RescaleShip()
+        {
+            var scale = Config != null && Config.GameObject != null ? Config.GameObject.GetComponent<SpacecraftScaleBehaviour>() : null;
+            if (scale != null)
+            {
+                scale.Reset();
+            }
         }
 
         private void Remove()
