@@ -54,6 +54,8 @@ namespace Assets.Scripts.Scenes.Endless
 
         private int _currIdx = -1;
 
+        private int _inside;
+
         public SpacecraftView Player;
 
         /// <summary>
@@ -110,6 +112,7 @@ namespace Assets.Scripts.Scenes.Endless
             // _currIdx must be a valid index into the player's slots, because Update reads that
             // slot while it is not -1.
             this._currIdx = index;
+            this._inside |= 1 << index;
             this.Slot.SetActive(true);
             this.Key.SetActive(true);
         }
@@ -262,8 +265,20 @@ namespace Assets.Scripts.Scenes.Endless
         public void HideInfo(int idx)
         {
             // Enters counts overlapping zones; the info hides only when the last one is left.
+            this._inside &= ~(1 << idx);
             if (--this.Enters != 0)
             {
+                if (idx == this._currIdx)
+                {
+                    this._currIdx = -1;
+                    for (int i = 0; i < 3; i++)
+                    {
+                        if ((this._inside & (1 << i)) != 0)
+                        {
+                            this._currIdx = i;
+                        }
+                    }
+                }
                 return;
             }
             this._currIdx = -1;
