@@ -45,7 +45,7 @@ namespace Assets.Scripts.Scenes.Levels.Models.Bosses.Babushka
         public override void OnEnd()
         {
             Animator.SetTrigger(TriggerEnd);
-            AudioServiceView.Instance.StopUnique(MiscSound.HoberMallowFiring, GetHashCode().ToString());
+            AudioServiceView.Instance.StopUnique(MiscSound.FireBallPowerUp, GetHashCode().ToString());
             BabushkaWeaponsModuleView.Babushka.Speed *= SpeedModifier;
         }
     }
