@@ -114,11 +114,12 @@ namespace Assets.Scripts.Scenes.Levels.Ui
                 SetCurrentHealth(s, s.Health, true);
             });
 
-            SetCurrentHealth(spacecraft, spacecraft.Health, false);
             // Max health accumulates, so constant mode shrinks pixels per health as spacecraft are
             // added.
             MaxHealth += spacecraft.MaxHealth.Value;
             UpdatePPH();
+            SetCurrentHealth(spacecraft, spacecraft.Health, false);
+            ResizeHealthBarToHealth(_currentTotalHealth);
         }
 
         protected virtual void OnHealthDepleted() { }
