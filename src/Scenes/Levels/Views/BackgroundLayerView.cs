@@ -21,9 +21,9 @@ namespace Assets.Scripts.Scenes.Levels.Views
 
         protected override void OnDestroy()
         {
-            // Returns while the GameObject is still alive or the sceneries view is already gone,
-            // so the strip is only removed from the view during a real teardown.
-            if (!SceneriesView || gameObject)
+            // Returns when the sceneries view is already gone,
+            // so the strip is only removed from a view that still exists.
+            if (!SceneriesView)
             {
                 return;
             }
