@@ -63,7 +63,7 @@ namespace Assets.Scripts.Scenes.Levels.Views.Bosses
             {
                 // The pause grows as fewer parts remain. With 8 parts and 1.5 s, it lasts between
                 // 1.5 + 1.5/4 and 1.5 + 1.5/7 seconds.
-                _nextTimeToPerform = Time.time + TimeNotChasing + TimeNotChasing / RandomHelpers.Range(Part.Parent.Count / 2, Part.Parent.Count);
+                _nextTimeToPerform = Time.time + TimeNotChasing + TimeNotChasing / Mathf.Max(1, RandomHelpers.Range(Part.Parent.Count / 2, Part.Parent.Count));
                 _isChasing = false;
                 // While paused, steering is cut to a tenth and then restored to the full Torque.
                 _pathing.Torque /= 10f;
