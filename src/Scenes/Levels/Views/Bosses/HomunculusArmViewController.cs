@@ -136,6 +136,10 @@ namespace Assets.Scripts.Scenes.Levels.Views.Bosses
             // Uses Difference rather than End, so replacement spacing differs from the initial fan
             // whenever Start is not zero.
             _nextSpawnAngle += AngleInterval.Difference / MaxArms;
+            if (_nextSpawnAngle >= AngleInterval.End)
+            {
+                _nextSpawnAngle = AngleInterval.Start;
+            }
         }
     }
 }
