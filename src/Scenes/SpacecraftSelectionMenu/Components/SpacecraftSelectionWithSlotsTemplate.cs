@@ -100,7 +100,7 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components
 
             var targetRect = target.GetComponent<RectTransform>();
             targetRect.localPosition = new Vector2(slot.X * 72, slot.Y * 72);
-            targetRect.rotation = new Quaternion(0, 0, 270, 0);
+            targetRect.rotation = Quaternion.Euler(0, 0, 270);
             
 
             // Vertical line
@@ -114,7 +114,7 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components
             
             lineRect.sizeDelta = new Vector2(height, LineHeight);
             lineRect.localPosition = (Vector2)targetRect.localPosition + new Vector2(0, height / 2);
-            lineRect.rotation = new Quaternion(0, 0, 270, 0);
+            lineRect.rotation = Quaternion.Euler(0, 0, 270);
 
             target = Object.Instantiate((GameObject)AssetBundleManager.Instance.LoadUiPrefab("Ui/Components/SlotTemplate"));
             target.AddUiToParent(gameObject);
@@ -133,7 +133,7 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components
 
             lineRect.sizeDelta = new Vector2(dist, LineHeight); 
             lineRect.localPosition = target.transform.localPosition;
-            lineRect.rotation = new Quaternion(0, 0, 270, 0);
+            lineRect.rotation = Quaternion.Euler(0, 0, 270);
 
 
             TransformHelpers.LookAtTarget(lineRect.transform, central.transform.position, TransformHelpers.FacingDirection.Down);
@@ -141,7 +141,7 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components
 
         /// <summary>
         /// Lines are LineHeight thick with their pivot at the top-right corner. The rotation is
-        /// assigned directly, not built from an angle.
+        /// built from a 270 degree angle about z.
         /// </summary>
         private GameObject CreateLine(float width)
         {
@@ -152,7 +152,7 @@ namespace Assets.Scripts.Scenes.SpacecraftSelectionMenu.Components
 
             lineRect.sizeDelta = new Vector2(width, LineHeight);
             lineRect.pivot = new Vector2(1, 1);
-            lineRect.rotation = new Quaternion(0, 0, 270, 0);
+            lineRect.rotation = Quaternion.Euler(0, 0, 270);
 
 
             return newLine;
