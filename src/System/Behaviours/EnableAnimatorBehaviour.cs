@@ -43,8 +43,8 @@ namespace Assets.Scripts.System.Behaviours
                 animator.gameObject.SetActive(true);
                 animator.enabled = true;
                 var randomPointOnScren = ScreenHelpers.GetRandomPointOnScren(1);
-                // The parent position is subtracted from the random point.
-                animator.gameObject.transform.position = randomPointOnScren - gameObject.transform.position;
+                // The random point is used directly as the world position.
+                animator.gameObject.transform.position = randomPointOnScren;
                 animator.transform.rotation = Quaternion.Euler(0, 0, RandomHelpers.Range(0, 180));
             }
         }
