@@ -46,7 +46,7 @@ namespace Assets.Scripts.System.Behaviours
 
         private void LoadScene()
         {
-            UnitySceneNavigationService.NavigateToSceneAsync(LoadThisScene);
+            UnitySceneNavigationService.NavigateToSceneAsync(AfterAsyncLoadOfScene);
         }
     }
 }
