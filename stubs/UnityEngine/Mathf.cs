@@ -57,5 +57,11 @@ namespace UnityEngine
             return length - Math.Abs(t - length);
         }
 
+        public static float DeltaAngle(float current, float target)
+        {
+            var delta = Repeat(target - current, 360f);
+            return delta > 180f ? delta - 360f : delta;
+        }
+
     }
 }

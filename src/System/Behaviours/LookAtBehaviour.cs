@@ -39,8 +39,8 @@ namespace Assets.Scripts.System.Behaviours
             var toRotation = transform.GetTargetRotation(Target.transform.position);
           
             
-            // eulerAngles.z is read from the current rotation, in the range 0 to 360.
-            var targetAngle = transform.rotation.eulerAngles.z;
+            // eulerAngles.z is read from the wanted rotation, mapped to the range -180 to 180.
+            var targetAngle = Mathf.DeltaAngle(0f, toRotation.eulerAngles.z);
             if (targetAngle > MaxRotation)
                 toRotation = Quaternion.Euler(0, 0, MaxRotation);
             else if(targetAngle <MinRotation)
