@@ -126,14 +126,15 @@ namespace Tests.Host
         {
             var level = StartLevelWithPerks(typeof(EnlargeSpacecraftPerk));
             var ship = level.GetInstance<SpacecraftMapper>().Player.transform;
-            Program.Run(90, new List<InputEvent>());
+            // The perks scale the ship in its ScaleTime, half a second (31 frames).
+            Program.Run(35, new List<InputEvent>());
             Assert.Equal(1.2f, ship.localScale.x, 3);
 
             // A perk taken during the level starts the ship's scaling again, from where it stands.
             var perks = level.GetInstance<PerkController>();
             perks.ActivatePerk(typeof(ShrinkSpacecraftPerk));
             perks.ActivatePerks();
-            Program.Run(90, new List<InputEvent>());
+            Program.Run(35, new List<InputEvent>());
             Assert.Equal(1f, ship.localScale.x, 3);
         }
 

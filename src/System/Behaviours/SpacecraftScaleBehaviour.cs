@@ -41,11 +41,11 @@ namespace Assets.Scripts.System.Behaviours
             // there.
             if (_currentStationaryScale == _targetScale) return;
 
-            // t advances at one unit per second, so the lerp takes about one second.
+            // t advances so that the lerp takes about ScaleTime seconds.
             _currentStationaryScale = Vector3.Lerp(_initalScale, _targetScale, _time);
             transform.localScale = _currentStationaryScale;
 
-            _time += Time.deltaTime;
+            _time += Spacecraft.ScaleTime > 0 ? Time.deltaTime / Spacecraft.ScaleTime : 1;
         }
     }
 }
