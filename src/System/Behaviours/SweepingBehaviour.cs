@@ -42,6 +42,12 @@ namespace Assets.Scripts.System.Behaviours
             }
             else
             {
+                if (_isResetingPosition)
+                {
+                    ResetRotation();
+                    return;
+                }
+
                 // In non ping-pong mode, once every queued angle has been visited the object
                 // returns to the first angle before the next cycle begins.
                 if (!IsPingPong && _cycleCount == _targetAnglesQueue.Count)
