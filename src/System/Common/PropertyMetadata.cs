@@ -70,9 +70,11 @@ namespace Assets.Scripts.System.Common {
                 }
 
                 // Folding in Max, RelativeMin and Min widens the overall range to cover every key
-                // added; an untouched RelativeMin of Int32.MaxValue would be folded in as well.
+                // added; an untouched RelativeMin of Int32.MaxValue is skipped.
                 this._globalPropsList[name].Update(prop.Max);
-                this._globalPropsList[name].Update(prop.RelativeMin);
+                if(prop.RelativeMin != Int32.MaxValue) {
+                    this._globalPropsList[name].Update(prop.RelativeMin);
+                }
                 this._globalPropsList[name].Update(prop.Min);
             }
         }
