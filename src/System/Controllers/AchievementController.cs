@@ -107,7 +107,7 @@ namespace Assets.Scripts.System.Controllers
 
             var currentAchievements = _activeAchievements.Where(a => a.Type == type).ToList();
             CleanupAchievements(currentAchievements);
-            RegisterAchievements(AchievementCollection.Where(a => a.Type == type));
+            RegisterAchievements(AchievementCollection.Where(a => a.Type == type && a.Dependencies.All(id => CompletedAchievementIds.Contains(id))));
         }
 
         private void RegisterAchievements(IEnumerable<IAchievement> achievements)
@@ -171,7 +171,7 @@ namespace Assets.Scripts.System.Controllers
         {
             // Runs again whenever the completed ids change, so a chain of dependencies unlocks one
             // step at a time.
-            RegisterAchievements(AchievementCollection.Where(a => a.Dependencies.Count != 0 && a.Dependencies.All(id => CompletedAchievementIds.Contains(id))).ToList());
+            RegisterAchievements(AchievementCollection.Where(a => a.Dependencies.Count != 0 && !_activeAchievements.Contains(a) && a.Dependencies.All(id => CompletedAchievementIds.Contains(id))).ToList());
         }
     }
 }
