@@ -39,8 +39,11 @@ namespace Assets.Scripts.System.Controllers
 
         public void Pause()
         {
-            // Calling Pause twice stores zero, and Resume would then keep the game paused.
-            _scaleBeforePause = Time.timeScale;
+            // Calling Pause twice keeps the scale saved by the first call.
+            if (Time.timeScale != 0)
+            {
+                _scaleBeforePause = Time.timeScale;
+            }
             Time.timeScale = 0;
         }
 
