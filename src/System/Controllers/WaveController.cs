@@ -39,6 +39,8 @@ namespace Assets.Scripts.System.Controllers
 
         private bool _isEnabled;
 
+        private int _timerRun;
+
         private DateTime _lastDes;
 
         private DateTime _lastDesErr;
@@ -143,6 +145,7 @@ namespace Assets.Scripts.System.Controllers
         public void Start(WaveConfiguration wave)
         {
             this._isEnabled = true;
+            this._timerRun++;
             this.WaveConfiguration = wave;
             // All counters and maps are reset so the controller can be used again for another
             // level.
@@ -200,11 +203,17 @@ namespace Assets.Scripts.System.Controllers
         /// </summary>
         public IEnumerator LaunchWaveAfterSomeTime()
         {
+            var run = this._timerRun;
             do
             {
                 // The wait comes first, so the timer never deploys the wave that Start has just
                 // deployed.
                 yield return new WaitForSeconds((float)this.WaveConfiguration.MaximumTimeBetweenWaves.TotalSeconds);
+
+                if (run != this._timerRun)
+                {
+                    yield break;
+                }
 
                 if (this.HasMoreWaves)
                 {
