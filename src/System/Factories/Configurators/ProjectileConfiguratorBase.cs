@@ -26,14 +26,13 @@ namespace Assets.Scripts.System.Factories.Configurators
             v.Player = config.PlayerView;
 
             // Exact float compare; a fixed scale of 1 skips scaling entirely.
-            if (!config.Weapon.Projectile.Scale.Equals(1.0f))
+            if (config.Weapon.Projectile.ScaleInterval == null && !config.Weapon.Projectile.Scale.Equals(1.0f))
             {
                 ScaleProjectiles(o, config, config.Weapon.Projectile.Scale);
             }
 
             // A random interval multiplies on top of the fixed scale. Example: Scale 2 with a draw
-            // of 0.5 gives 1.0, but after a first scale by 2 the transform has already been scaled
-            // once.
+            // of 0.5 gives 1.0, applied as a single scaling of the transform.
             if (config.Weapon.Projectile.ScaleInterval != null)
             {
                 var interval = config.Weapon.Projectile.ScaleInterval;
