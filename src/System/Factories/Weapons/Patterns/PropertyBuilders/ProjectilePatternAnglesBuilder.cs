@@ -49,16 +49,16 @@ namespace Assets.Scripts.System.Factories.Weapons.Patterns.PropertyBuilders
 			
 			// if angle is negative calculate the relative values
 			if (stepAngle < 0) {
-				finalAngle = 360 - finalAngle;
+				finalAngle = -finalAngle;
 			}
 
 			var currentAngle = initialAngle;
 			var angleVariations = new List<int>();
 
 			var index = 0;
-			// Collects every angle from the start up to the final angle, both ends included. For
+			// Collects every angle from the start to the final angle, both ends included. For
 			// example, 0 to 90 in steps of 30 gives 0, 30, 60, 90.
-			while (currentAngle <= finalAngle) {
+			while (stepAngle < 0 ? currentAngle >= finalAngle : currentAngle <= finalAngle) {
 				angleVariations.Add(currentAngle);
 				index ++;
 				currentAngle = initialAngle + index * stepAngle;
