@@ -23,6 +23,11 @@ namespace Assets.Scripts.System.Features.Perks.Objects
 
         public override void Activate()
         {
+            // A repeated Activate without Deactivate replaces the earlier binding.
+            if (Binder != null)
+            {
+                Binder.Unbind(_playerHealthBind);
+            }
             Binder = new DataBindingController();
 
             // Bound with the final flag set, so the initial health is presumably pushed in as
@@ -32,6 +37,8 @@ namespace Assets.Scripts.System.Features.Perks.Objects
 
         public override void Deactivate()
         {
+            PerkHelpers.DecreaseDamage(Config.Spacecraft, _previousDamageIncrecase, ActiveCount);
+
             base.Deactivate();
 
             Binder.Unbind(_playerHealthBind);
