@@ -45,9 +45,12 @@ namespace Assets.Scripts.System.Features.Perks.Objects
 
         protected override void OnEnemyDestroyedByPlayer(Spacecraft spacecraft)
         {
-            // The count stops at the cap, but Buff(1) below still runs for kills past the cap.
-            _killingCount = Mathf.Min(_killingCount + 1, MaxKillingCount);
-            Buff(1);
+            // The count and the bonus both stop at the cap.
+            if (_killingCount < MaxKillingCount)
+            {
+                _killingCount = Mathf.Min(_killingCount + 1, MaxKillingCount);
+                Buff(1);
+            }
         }
 
         private void Buff(int killCount)
