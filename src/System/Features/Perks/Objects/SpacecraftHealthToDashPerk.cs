@@ -34,10 +34,11 @@ namespace Assets.Scripts.System.Features.Perks.Objects
         {
             var health = Target.Health / Target.InitialHealth.Value;
 
-            // At or above initial health the dash value is left unchanged, so it is never
-            // increased.
+            // At or above initial health the dash value is restored to the base value, so it is
+            // never increased.
             if (health >= 1)
             {
+                PlayerController.DashRecovery = _initialDash;
                 return;
             }
 
