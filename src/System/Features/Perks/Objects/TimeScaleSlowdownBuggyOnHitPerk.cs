@@ -36,6 +36,7 @@ namespace Assets.Scripts.System.Features.Perks.Objects
             // Chance grows with copies. Example: BaseProbability 0.1 with 3 copies gives 0.3.
             if (RandomHelpers.Range(0f, 1f) <= BaseProbability * ActiveCount)
             {
+                _isBuggy = false;
                 SlowDown(false);
                 // Duration is scaled by the current time scale and by 1 + 0.5 per extra copy. With
                 // 3 copies the factor is 2.
