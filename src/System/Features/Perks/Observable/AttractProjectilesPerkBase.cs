@@ -127,9 +127,17 @@ namespace Assets.Scripts.System.Features.Perks.Observable
             if (_attracter)
             {
                 _attracter.StopAttraction(_repelMultiplier);
-                // After the cooldown attraction restarts, re-checking IsFiring only through the
-                // counter of the next stop.
-                CallAfter(Attract, _cooldown);
+                // After the cooldown attraction restarts, but only if the same firing burst is
+                // still running.
+                CallAfter<int>(ResumeAttraction, _cooldown, counter);
+            }
+        }
+
+        private void ResumeAttraction(int counter)
+        {
+            if (_counter == counter && Source.IsFiring)
+            {
+                Attract();
             }
         }
     }
