@@ -25,7 +25,7 @@ namespace Assets.Scripts.System.Features.Perks.Observable
 
         protected override bool CheckCondition(string propertyName)
         {
-            return propertyName != "Health" || CheckMainCondition();
+            return CheckMainCondition();
         }
 
         private bool CheckMainCondition()

@@ -22,8 +22,7 @@ namespace Assets.Scripts.System.Features.Perks.Observable
 
         protected override void SourceChanged(string propertyName)
         {
-            // A true result also comes from non-Health property changes, so unrelated changes can
-            // unapply the effect.
+            // CheckCondition decides from the current health, whichever property changed.
             if (CheckCondition(propertyName))
             {
                 if (IsActive)
