@@ -16,9 +16,9 @@ namespace Assets.Scripts.System.Features.Perks.Observable
 
         protected override bool CheckCondition(string propertyName)
         {
-            // Any other property, or health at or above the threshold, counts as not met; at 0.3
+            // Health at or above the threshold counts as not met, whichever property changed; at 0.3
             // with max 100, health 30 is not met.
-            return propertyName != "Health" || Source.Health >= (Source.MaxHealth * HealthPercentage);
+            return Source.Health >= (Source.MaxHealth * HealthPercentage);
         }
     }
 }
