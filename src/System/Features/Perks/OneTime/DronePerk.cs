@@ -48,6 +48,13 @@ namespace Assets.Scripts.System.Features.Perks.OneTime
 			{
 				// Drops earlier clones with the same name first, so running Activate again after
 				// the count changes leaves exactly ActiveCount drones, not an accumulated total.
+				for (var i = DroneModule.ModelList.Count - 1; i >= 0; i--)
+				{
+					if (DroneModule.ModelList[i].Name == Drone.Name && i < DroneModule.DroneFiringConfigurationList.Count)
+					{
+						DroneModule.DroneFiringConfigurationList.RemoveAt(i);
+					}
+				}
 				DroneModule.ModelList.RemoveAll(p => p.Name == Drone.Name);
 			}
 
