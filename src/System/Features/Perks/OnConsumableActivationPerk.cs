@@ -20,8 +20,9 @@ namespace Assets.Scripts.System.Features.Perks
 
         public override void Activate()
         {
-            // Repeated Activate calls without Deactivate would subscribe the handler more than
-            // once.
+            // Repeated Activate calls without Deactivate keep a single subscription, since any
+            // prior one is removed first.
+            ConsumableController.ConsumableActivated -= OnConsumableUse;
             ConsumableController.ConsumableActivated += OnConsumableUse;
         }
 

@@ -14,10 +14,11 @@ namespace Assets.Scripts.System.Features.Perks.OneTime
 		}
 
 		/// <summary>
-		/// Subscribes to kills made by the player. Calling this twice without Deactivate would
-		/// subscribe twice, since there is no prior unsubscribe.
+		/// Subscribes to kills made by the player. Calling this twice without Deactivate keeps
+		/// a single subscription, since any prior one is removed first.
 		/// </summary>
 		public override void Activate() {
+			WaveControllerProxy.Proxy.PlayerDestroyedSpacecraftView -= OnEnemyDestroyedByPlayer;
 			WaveControllerProxy.Proxy.PlayerDestroyedSpacecraftView += OnEnemyDestroyedByPlayer;
 		}
 
