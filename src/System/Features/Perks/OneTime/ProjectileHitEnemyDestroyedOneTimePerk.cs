@@ -21,6 +21,7 @@ namespace Assets.Scripts.System.Features.Perks.OneTime
 		public override void Activate() {
 			// Wires up the hit handlers first.
 			base.Activate();
+			WaveControllerProxy.Proxy.PlayerDestroyedSpacecraft -= OnEnemyDestroyedByPlayer;
 			WaveControllerProxy.Proxy.PlayerDestroyedSpacecraft += OnEnemyDestroyedByPlayer;
 		}
 
