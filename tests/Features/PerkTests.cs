@@ -1,11 +1,17 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading.Tasks;
 using Assets.Scripts.Scenes.SpacecraftSelectionMenu.Model;
+using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Configs;
 using Assets.Scripts.System.Features.Perks;
 using Assets.Scripts.System.Features.Perks.Objects;
+using Assets.Scripts.System.Features.Perks.OneTime;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
+using strange.extensions.injector.impl;
 using UnityEngine;
 using UnityEngine.Headless;
 using Xunit;
@@ -90,6 +96,60 @@ namespace Tests.Features
             // It stacks once only.
             controller.ActivatePerk(second);
             Assert.Empty(controller.GetLevelPerks(20, 3, 100));
+        }
+
+        [Fact]
+        public void RandomGameplayChangeTakesNothingWhenEveryChangeIsAtItsMax()
+        {
+            var changes = new IPerk[] {new AttractProjectilesPerk(), new EnlargeProjectilesPerk(), new ShrinkProjectilesPerk(),
+                new RangedProjectilesPerk(), new EnlargeSpacecraftPerk(), new ShrinkSpacecraftPerk()};
+            var random = new RandomGameplayChangePerk {PerkController = Controller(changes)};
+            foreach (var change in changes) change.ActiveCount = change.MaxActiveCount;
+
+            var activation = Task.Run(() => random.Activate());
+            Assert.True(activation.Wait(TimeSpan.FromSeconds(5)), "Activate hangs");
+            random.Deactivate();
+            Assert.All(changes, change => Assert.Equal(change.MaxActiveCount, change.ActiveCount));
+        }
+
+        [Fact]
+        public void BuggyTimePerkLeavesNormalSpeedWhenItEndsAfterASpeedUpAndASlowDown()
+        {
+            Player.Reset();
+            var perk = new TimeScaleSlowdownBuggyOnHitPerk {PerkEventDispatcher = new PerkEventDispatcher()};
+            perk.Activate();
+            var luckyHit = typeof(TimeScaleSlowdownBuggyOnHitPerk).GetMethod("OnPlayerHitByProjectileWasLucky", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            // No copies: the roll fails and time speeds up; ten copies: the rolls slow it down twice.
+            perk.ActiveCount = 0;
+            luckyHit.Invoke(perk, new object[] {new ProjectileCollisionEventArgs()});
+            perk.ActiveCount = 10;
+            luckyHit.Invoke(perk, new object[] {new ProjectileCollisionEventArgs()});
+            luckyHit.Invoke(perk, new object[] {new ProjectileCollisionEventArgs()});
+            perk.Deactivate();
+
+            Assert.Equal(1f, Time.timeScale, 3);
+        }
+
+        [Fact]
+        public void KillPerkStackedTwiceHearsEachKillOnceAndNoneAfterItEnds()
+        {
+            var binder = new InjectionBinder();
+            var waves = new WaveController();
+            binder.Bind<WaveController>().ToValue(waves);
+            InjectionProxyContainer.CurrentContainer = binder;
+            var perk = new HealOnEnemyDestroyedPerk {WaveControllerProxy = new InjectionProxy<WaveController>()};
+            var kills = typeof(WaveController).GetField("PlayerDestroyedSpacecraftView", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            perk.ActiveCount = 1;
+            perk.Activate();
+            perk.ActiveCount = 2;
+            perk.Activate();
+            Assert.Single(((Delegate) kills.GetValue(waves)).GetInvocationList());
+
+            perk.Deactivate();
+            Assert.Null(kills.GetValue(waves));
+            InjectionProxyContainer.CurrentContainer = null;
         }
     }
 }

@@ -33,15 +33,21 @@ namespace Assets.Scripts.System.Features.Perks.OneTime
 		}
 
 		public override void Activate() {
-			// Draws perks at random until one is below its max count. If all six are maxed, this
-			// loop never ends.
-			while (true)
+			// Goes through the perks in random order and takes the first one below its max count.
+			// If all six are maxed, nothing is selected.
+			_selectedPerk = null;
+			foreach (var perkType in _perks.Shuffle())
 			{
-				_selectedPerk = PerkController.GetPerk(_perks.Shuffle().First());
-				if (_selectedPerk.ActiveCount != _selectedPerk.MaxActiveCount)
+				var perk = PerkController.GetPerk(perkType);
+				if (perk.ActiveCount != perk.MaxActiveCount)
 				{
+					_selectedPerk = perk;
 					break;
 				}
+			}
+			if (_selectedPerk == null)
+			{
+				return;
 			}
 
 			// Remembers the prior count so Deactivate can return the perk to it.
@@ -66,6 +72,10 @@ namespace Assets.Scripts.System.Features.Perks.OneTime
 		public override void Deactivate()
 		{
 			base.Deactivate();
+			if (_selectedPerk == null)
+			{
+				return;
+			}
 			if (_oldCount != 0)
 			{
 				// Removes the copies added on top, stepping the count back down to the remembered
