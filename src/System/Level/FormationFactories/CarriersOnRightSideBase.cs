@@ -70,9 +70,9 @@ namespace Assets.Scripts.System.Level.FormationFactories
                 else
                 {
                     spacecraft.EnemyConfiguration.RotationDegrees = -angle;
-                    // RotationOfSpawn stays positive in both branches; only the ship rotation and
-                    // spawn direction use the signed angle.
-                    spacecraft.EnemyConfiguration.Carrier.RotationOfSpawn = angle;
+                    // RotationOfSpawn uses the signed angle, like the ship rotation and
+                    // spawn direction.
+                    spacecraft.EnemyConfiguration.Carrier.RotationOfSpawn = -angle;
                     var direction1 = QuaternionHelpers.AngleAxis2D(-angle) * Vector2.up;
                     spacecraft.EnemyConfiguration.Carrier.DirectionOfSpawn = new Vector2Wrapper
                                                                              {
