@@ -8,8 +8,10 @@ using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Level;
 using Assets.Scripts.System.Level.FormationFactories;
+using Assets.Scripts.System.Level.FormationFactories.Objects.Bosses;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
+using Assets.Scripts.System.Models.Bosses;
 using Assets.Scripts.System.Models.Levels;
 using Assets.Scripts.System.Models.Spacecraft;
 using UnityEngine;
@@ -91,6 +93,18 @@ namespace Tests.Level
 
             var bossWave = Assert.Single(boss.Waves);
             Assert.Contains(bossWave.GetSpacecrafts(), s => s.Type == SpacecraftType.Boss);
+        }
+
+        [Fact]
+        public void AnEndlessLevelsLostMirrorIsLostAndEndless()
+        {
+            Get<PlayerController>().Spacecraft = Get<SpacecraftController>().GetNewSpacecraft("Mole");
+            var options = new LevelGenerationOptions(new LevelDetails { Difficulty = 4, IsEndless = true }) { IsLostFormation = true };
+
+            var mirror = (Mirror) Get<MirrorFormation>().Create(options).GetSpacecrafts().Single();
+
+            Assert.True(mirror.IsLostSpacecraft);
+            Assert.True(mirror.Data.IsEndless);
         }
 
         [Fact]

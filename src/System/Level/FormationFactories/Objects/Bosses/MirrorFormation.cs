@@ -62,8 +62,8 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
                 CameraFlipPerk.ActiveCount++;
             }
             
-            // The lost form throws away the difficulty's settings and keeps only Health, so every
-            // lost mirror fights the same way at that difficulty's health.
+            // The lost form throws away the difficulty's settings and keeps only Health and the
+            // endless and lost flags, so every lost mirror fights the same way at that health.
             if (bossData.LostForm)
             {
                 // Stages has four entries summing to 1 (0.3 + 0.2 + 0.35 + 0.15), and RadialFactor
@@ -72,6 +72,8 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
                 {
                     DistanceToPlayerToFire = 6,
                     Health = bossData.Health,
+                    IsEndless = _isEndless,
+                    LostForm = true,
                     Stages = new[]
                     {
                         0.3f, 0.2f, 0.35f, 0.15f
