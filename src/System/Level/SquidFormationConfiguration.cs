@@ -98,6 +98,7 @@ namespace Assets.Scripts.System.Level
                     Quantity = 8,
                     ConeAngle = 20,
                     IsVertical = true,
+                    HealthMultiplier = 1,
                     EnemyFiringConfiguration = Model.FormationConfiguration.AlwaysFiringConfiguration
                 },
                 -1)
