@@ -121,9 +121,9 @@ namespace Assets.Scripts.System.Modules.Navigation
                             30;
             if (!inRange)
             {
-                // Speed holds the parked value. The ship is stopped only once, while Speed is
-                // zero, and the value is restored on return to range.
-                if (Speed == 0f)
+                // Speed holds the parked value. The ship is stopped only once, while it is still
+                // moving, and the value is restored on return to range.
+                if (this.Spacecraft.Speed != 0f)
                 {
                     Speed = this.Spacecraft.Speed;
                     this.Spacecraft.Speed = 0;
