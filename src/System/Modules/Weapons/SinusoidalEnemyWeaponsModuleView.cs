@@ -27,12 +27,14 @@ namespace Assets.Scripts.System.Modules.Weapons
 
     private IEnumerator FireWeapon()
     {
+      var delay = StartFiringDelay;
       while (_isFiring)
       {
-        // Every loop iteration waits a random time drawn from StartFiringDelay, not only the first
-        // one.
+        // The first loop iteration waits a random time drawn from StartFiringDelay; later ones
+        // draw from IntervalFiringDelay.
         yield return new WaitForSeconds(
-          RandomHelpers.Range(StartFiringDelay.x, StartFiringDelay.y));
+          RandomHelpers.Range(delay.x, delay.y));
+        delay = IntervalFiringDelay;
 
         var weapon = Loadout[0];
         if (Time.time > weapon.NextFireTime)
