@@ -26,13 +26,13 @@ namespace Assets.Scripts.System.Pathing
         protected sealed override Waypoints GenerateWaypoints()
         {
             var waypoints = new Waypoints();
-            // Points are multiples 0.5, 1, 2 and 10 of (waypoint - start). They are not added to
-            // the start, so the line passes through the origin. Example: a difference of (2, 1)
-            // gives (1, 0.5), (2, 1), (4, 2) and (20, 10).
-            waypoints.Add((_waypoint - StartingPoint) * 0.5f);
-            waypoints.Add(_waypoint - StartingPoint);
-            waypoints.Add((_waypoint - StartingPoint) * 2);
-            waypoints.Add((_waypoint - StartingPoint) * 10);
+            // Points are multiples 0.5, 1, 2 and 10 of (waypoint - start). They are added to
+            // the start, so the line passes through the waypoint. Example: a difference of (2, 1)
+            // gives offsets (1, 0.5), (2, 1), (4, 2) and (20, 10) from the start.
+            waypoints.Add(StartingPoint + (_waypoint - StartingPoint) * 0.5f);
+            waypoints.Add(StartingPoint + (_waypoint - StartingPoint));
+            waypoints.Add(StartingPoint + (_waypoint - StartingPoint) * 2);
+            waypoints.Add(StartingPoint + (_waypoint - StartingPoint) * 10);
             return waypoints;
         }
     }
