@@ -63,24 +63,39 @@ namespace Assets.Scripts.System.ViewModels
                 sceneryNames = _sceneryNames.Values.Where(v => v.Count > 0).SelectMany(v => v).ToList();
             var sceneryName = sceneryNames.Shuffle().FirstOrDefault();
             var namePart = _names.Shuffle().First();
-            var format = ResourceManager.GetString(sceneryName);
+            item.Name = BuildName(sceneryName, namePart);
 
-            item.Name = string.Format(format, ResourceManager.GetString(namePart));
-
-            // The "#x" token becomes a number from 1 to 999, seeded by the name's hash, so the
-            // same unexpanded name maps to the same number within one process.
-            if (item.Name.Contains("#x"))
-                item.Name = item.Name.Replace("#x", "#" + new global::System.Random(item.Name.GetHashCode()).Next(1, 1000));
-
-            // A clash retries with a fresh shuffle, recursing with no limit; once every
-            // combination is used, this never ends.
+            // A clash picks an unused combination instead; once every combination is used, a
+            // counter is appended to keep the name unique.
             if (_usedNames.Contains(item.Name))
             {
-                GenerateFor(item);
-                return;
+                var unused = sceneryNames.SelectMany(s => _names.Select(n => BuildName(s, n)))
+                    .Where(n => !_usedNames.Contains(n)).Distinct().ToList();
+                if (unused.Count > 0)
+                    item.Name = unused.Shuffle().First();
+                else
+                {
+                    var baseName = item.Name;
+                    var counter = 2;
+                    while (_usedNames.Contains(item.Name))
+                        item.Name = $"{baseName} ({counter++})";
+                }
             }
 
             _usedNames.Add(item.Name);
+        }
+
+        private static string BuildName(string sceneryName, string namePart)
+        {
+            var format = ResourceManager.GetString(sceneryName);
+
+            var name = string.Format(format, ResourceManager.GetString(namePart));
+
+            // The "#x" token becomes a number from 1 to 999, seeded by the name's hash, so the
+            // same unexpanded name maps to the same number within one process.
+            if (name.Contains("#x"))
+                name = name.Replace("#x", "#" + new global::System.Random(name.GetHashCode()).Next(1, 1000));
+            return name;
         }
 
         private void Initialize()
