@@ -145,8 +145,8 @@ namespace Assets.Scripts.Unity.Services
         {
             if (weapon.Muted) return;
 
-            // The count comes from the weapon type's collection even when a sub-type clip is
-            // chosen.
+            // The count comes from the weapon type's collection; sub-type clips use their own
+            // collection's count.
             var nrOfSfx = _weapons[weapon.Type.ToString()].Count;
             var sfx = GetClipNameForWeaponSubType(weapon, nrOfSfx);
 
@@ -167,9 +167,9 @@ namespace Assets.Scripts.Unity.Services
                 case WeaponSubType.Vomit:
                 case WeaponSubType.Flame:
                 case WeaponSubType.Nitro:
-                    // Picks a random clip numbered from 1 to nrOfSfx, which assumes sub-type clips
-                    // are named "1", "2" and so on.
-                    return RandomHelpers.Range(1, nrOfSfx + 1).ToString();
+                    // Picks a random clip numbered from 1 to the sub-type's clip count, which
+                    // assumes sub-type clips are named "1", "2" and so on.
+                    return RandomHelpers.Range(1, _weapons[weapon.SubType.ToString()].Count + 1).ToString();
                 default:
                     return null;
             }
