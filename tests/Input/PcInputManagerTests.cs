@@ -63,6 +63,19 @@ namespace Tests.Input
         }
 
         [Fact]
+        public void APressCyclesOnceHoweverOftenItIsPolled()
+        {
+            // In endless mode the consumables bar and the weapon pick-up both poll the cycle key each frame.
+            Hold(KeyCode.Z, true);
+            Assert.True(_input.ConsumableCycleRight);
+            Assert.False(_input.ConsumableCycleRight);
+
+            Hold(KeyCode.Z, true);
+            Assert.False(_input.ConsumableCycleRight);
+            Assert.False(_input.ConsumableCycleRight);
+        }
+
+        [Fact]
         public void ControllerDrivesTheShipThroughItsInterface()
         {
             var pad = new Xbox360InterfaceDescriptor { Factory = () => new Xbox360ControllerDefaultInterface() };

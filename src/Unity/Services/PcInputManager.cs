@@ -110,7 +110,7 @@ namespace Assets.Scripts.Unity.Services
                 {
                     // Without replication, setting WasDown makes a second query in the same frame
                     // return false.
-                    WasDown = isKeyDown;
+                    WasDown = currentWasDown || isKeyDown;
                     return isKeyDown;
                 }
 
