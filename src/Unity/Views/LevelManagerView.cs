@@ -283,7 +283,14 @@ namespace Assets.Scripts.Unity.Views
             // wakes the worker thread so generation happens off the main thread.
             if (this.WaveController.CurrentWave + 2 > this.WaveController.TotalWaves)
             {
-                GenWaves();
+                lock (_genWavesLock)
+                {
+                    // The worker may have added waves while this thread waited for the lock.
+                    if (this.WaveController.CurrentWave + 2 > this.WaveController.TotalWaves)
+                    {
+                        GenWaves();
+                    }
+                }
             }
             else
             {
@@ -308,11 +315,14 @@ namespace Assets.Scripts.Unity.Views
                         Monitor.Wait(this, 10000);
                     }
 
-                    if (this.WaveController.CurrentWave + 6 < this.WaveController.TotalWaves)
+                    lock (_genWavesLock)
                     {
-                        continue;
+                        if (this.WaveController.CurrentWave + 6 < this.WaveController.TotalWaves)
+                        {
+                            continue;
+                        }
+                        GenWaves();
                     }
-                    GenWaves();
                 }
                 catch (Exception) { }
             } while (_onGoing);
@@ -429,6 +439,7 @@ namespace Assets.Scripts.Unity.Views
         }
 
         private volatile bool _onGoing = true;
+        private readonly object _genWavesLock = new object();
 
         protected override void OnDestroy()
         {
