@@ -8,28 +8,28 @@ namespace Assets.Scripts.Unity.Services
     {
         private class DebounceKey
         {
-            private readonly KeyCode _c;
-            private readonly bool _triggerOnDown;
+            private readonly KeyCode _keyCode;
+            private readonly bool _triggerOnRelease;
             private bool _isDown;
 
-            public DebounceKey(KeyCode c, bool triggerOnDown)
+            public DebounceKey(KeyCode keyCode, bool triggerOnRelease)
             {
-                _c = c;
-                _triggerOnDown = triggerOnDown;
+                _keyCode = keyCode;
+                _triggerOnRelease = triggerOnRelease;
             }
 
             /// <summary>
-            /// With triggerOnDown it reports on release, otherwise on the press frame.
+            /// With triggerOnRelease it reports on release, otherwise on the press frame.
             /// </summary>
             public bool GetKey()
             {
                 if (_isDown)
                 {
-                    _isDown = (Input.GetKeyUp(_c) == false) || Input.GetKeyDown(_c);
-                    return _triggerOnDown && _isDown == false;
+                    _isDown = (Input.GetKeyUp(_keyCode) == false) || Input.GetKeyDown(_keyCode);
+                    return _triggerOnRelease && _isDown == false;
                 }
-                _isDown = Input.GetKeyDown(_c);
-                return _triggerOnDown == false && _isDown;
+                _isDown = Input.GetKeyDown(_keyCode);
+                return _triggerOnRelease == false && _isDown;
             }
         }
 
