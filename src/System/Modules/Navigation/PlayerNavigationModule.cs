@@ -81,7 +81,7 @@ namespace Assets.Scripts.System.Modules.Navigation
              {
                  if (_dashingTime <= _dashTime)
                  {
-                     speed *= IsDashing();
+                     speed *= DashSpeedMultiplier();
                  }
                  else if (_dashingTime <= _dashTime + PlayerController.DashRecovery)
                  {
@@ -111,7 +111,7 @@ namespace Assets.Scripts.System.Modules.Navigation
              _dashTrail.enabled = true;
          }
 
-         private float IsDashing()
+         private float DashSpeedMultiplier()
          {
              return Spacecraft.DashSpeedMultiplier;
          }
