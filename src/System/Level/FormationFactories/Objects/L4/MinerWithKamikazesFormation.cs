@@ -9,11 +9,8 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L4
             : base(4)
         {
         }
-        /// <summary>
-        /// The property is named top, but its type is the bottom miner row.
-        /// </summary>
         [Inject]
-        public MinerFromBottomFormation MinerFromTopFormation { get; set; }
+        public MinerFromBottomFormation MinerFromBottomFormation { get; set; }
         [Inject]
         public MicroOnlyKamikazesFormationFew MicroOnlyKamikazesFormationFew { get; set; }
         [Inject]
@@ -26,7 +23,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L4
         {
             return new FormationSpawnComposite(1f, new[]
             {
-                   MinerFromTopFormation.CreateFormation(options,config),
+                   MinerFromBottomFormation.CreateFormation(options,config),
                    MicroOnlyKamikazesFormationFew.CreateFormation(options,config),
                    MicroOnlyKamikazesFormationEasy.CreateFormation(options,config),
                    MicroOnlyKamikazesFormationEasy.CreateFormation(options,config)
