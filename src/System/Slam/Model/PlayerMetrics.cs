@@ -97,7 +97,7 @@ namespace Assets.Scripts.System.Slam.Model
         }
 
         [JsonIgnore]
-        public bool DamagedOnCurrentLevel { get; private set; }
+        public bool NotDamagedOnCurrentLevel { get; private set; }
 
         /// <summary>
         /// Records the starting health that Clear later compares against, so it must run before
@@ -122,7 +122,7 @@ namespace Assets.Scripts.System.Slam.Model
             PlayerDied = true;
 
             CurrentNumberOfLevelsWithoutLosingHp = 0;
-            DamagedOnCurrentLevel = false;
+            NotDamagedOnCurrentLevel = false;
         }
 
         /// <summary>
@@ -131,14 +131,12 @@ namespace Assets.Scripts.System.Slam.Model
         /// </summary>
         private void HandlePlayerHealth(Spacecraft player)
         {
-            DamagedOnCurrentLevel = false;
+            NotDamagedOnCurrentLevel = false;
             if (player.Health == _startHealth)
             {
                 CurrentNumberOfLevelsWithoutLosingHp++;
                 LevelsWithoutLosingHp++;
-                // Set to true when no HP was lost, so the value means the opposite of its name;
-                // readers must rely on this behaviour.
-                DamagedOnCurrentLevel = true;
+                NotDamagedOnCurrentLevel = true;
             }
             else
             {
