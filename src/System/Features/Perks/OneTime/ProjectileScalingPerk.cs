@@ -25,10 +25,10 @@ namespace Assets.Scripts.System.Features.Perks.OneTime
 			PerkHelpers.ApplyProjectileScaleModifiers(Config.Spacecraft, ActiveCount, -_scaleSign);
 		}
 
-		public void PrintShit(string wpn)
+		public void LogWeaponStats(string weaponName)
 		{
-			foreach (var w in Config.Spacecraft.Arsenal.Where(w => w.Weapon.Name == wpn))
-				Debug.LogFormat("[{3}] S: {0}  FR: {1}   D: {2}", w.Weapon.Projectile.Scale, w.Weapon.FireRate, w.Weapon.Projectile.Damage, wpn);
+			foreach (var w in Config.Spacecraft.Arsenal.Where(w => w.Weapon.Name == weaponName))
+				Debug.LogFormat("[{3}] S: {0}  FR: {1}   D: {2}", w.Weapon.Projectile.Scale, w.Weapon.FireRate, w.Weapon.Projectile.Damage, weaponName);
 		}
 	}
 }
