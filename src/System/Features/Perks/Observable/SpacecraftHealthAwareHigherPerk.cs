@@ -23,12 +23,12 @@ namespace Assets.Scripts.System.Features.Perks.Observable
             SourceChanged("Health");
         }
 
-        protected override bool CheckCondition(string propertyName)
+        protected override bool IsConditionUnmet(string propertyName)
         {
-            return CheckMainCondition();
+            return IsBelowThreshold();
         }
 
-        private bool CheckMainCondition()
+        private bool IsBelowThreshold()
         {
             // True means below the threshold, in other words not met.
             return Source.Health < (Source.MaxHealth * HealthPercentage);

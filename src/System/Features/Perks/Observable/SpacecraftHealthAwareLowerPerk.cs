@@ -14,7 +14,7 @@ namespace Assets.Scripts.System.Features.Perks.Observable
         {
         }
 
-        protected override bool CheckCondition(string propertyName)
+        protected override bool IsConditionUnmet(string propertyName)
         {
             // Health at or above the threshold counts as not met, whichever property changed; at 0.3
             // with max 100, health 30 is not met.

@@ -5,7 +5,7 @@ namespace Assets.Scripts.System.Features.Perks.Observable
 {
     /// <summary>
     /// Applies an effect once when a health condition holds and removes it once when it stops
-    /// holding; CheckCondition returning true means "not met".
+    /// holding, as IsConditionUnmet tells.
     /// </summary>
     public abstract class SpacecraftHealthAwarePerk<T, TargetType> : SpacecraftObservablePerk<T, TargetType>
         where T : class
@@ -22,8 +22,8 @@ namespace Assets.Scripts.System.Features.Perks.Observable
 
         protected override void SourceChanged(string propertyName)
         {
-            // CheckCondition decides from the current health, whichever property changed.
-            if (CheckCondition(propertyName))
+            // IsConditionUnmet decides from the current health, whichever property changed.
+            if (IsConditionUnmet(propertyName))
             {
                 if (IsActive)
                 {
@@ -45,7 +45,7 @@ namespace Assets.Scripts.System.Features.Perks.Observable
             IsActive = true;
         }
 
-        protected abstract bool CheckCondition(string propertyName);
+        protected abstract bool IsConditionUnmet(string propertyName);
 
         protected abstract void Apply();
 
