@@ -86,15 +86,15 @@ namespace Assets.Scripts.Unity.Views
                 _cartsGiven++;
                 var rarity = CartdridgeController.GetRandomValidRarity();
 
-                var view2 = SpawnController.SpawnCatchable(CatchableType.Cartdridge, view.transform.position);
-                (view2 as CartdridgeCatchableView).Rarity = rarity;
+                var cartridgeDrop = SpawnController.SpawnCatchable(CatchableType.Cartdridge, view.transform.position);
+                (cartridgeDrop as CartdridgeCatchableView).Rarity = rarity;
                 return;
             }
             else if (_consumablesGiven < CurrentWave / _waveToConsumables &&
                      RandomHelpers.GetRandomBool(0.01f))
             {
                 _consumablesGiven++;
-                var cons =
+                var consumable =
                     ConsumableController.Consumables.Except(ConsumableController.UnlockedConsumables)
                         .Shuffle()
                         .FirstOrDefault();
@@ -102,13 +102,13 @@ namespace Assets.Scripts.Unity.Views
                 // When every consumable is unlocked the counter has already been raised, so that
                 // drop slot is used up and neither a health pack nor a perk is given for this
                 // kill.
-                if (cons == null)
+                if (consumable == null)
                 {
                     return;
                 }
 
-                var cons2 = SpawnController.SpawnCatchable(CatchableType.Consumable, view.transform.position);
-                (cons2 as ConsumableCatchableView).Consumable = cons;
+                var consumableDrop = SpawnController.SpawnCatchable(CatchableType.Consumable, view.transform.position);
+                (consumableDrop as ConsumableCatchableView).Consumable = consumable;
                 return;
             }
             else if (_weaponsGiven < CurrentWave / _waveToWeapon && RandomHelpers.GetRandomBool(0.01f) &&
@@ -172,8 +172,8 @@ namespace Assets.Scripts.Unity.Views
 
                 var perk = PerkController.GetEndlessPerk(CurrentWave, 1, Math.Max(1,CurrentWave));
 
-                var view2 = SpawnController.SpawnCatchable(CatchableType.Perk, view.transform.position);
-                (view2 as PerkCatchableView).Perk = perk;
+                var perkDrop = SpawnController.SpawnCatchable(CatchableType.Perk, view.transform.position);
+                (perkDrop as PerkCatchableView).Perk = perk;
             }
 
             if (perksReachedShouldSpawn)
