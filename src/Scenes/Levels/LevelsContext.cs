@@ -91,12 +91,12 @@ namespace Assets.Scripts.Scenes.Levels
             CollisionAwareView.CollisionSignal.AddListener(OnViewCollided);
         }
 
-        private void OnViewCollided(strange.extensions.mediation.impl.View arg1, GameObject arg2, CollisionType type)
+        private void OnViewCollided(strange.extensions.mediation.impl.View triggerView, GameObject collider, CollisionType type)
         {
             // The dispatcher is fetched lazily on the first collision, once all bindings exist,
             // and then cached.
             var collisionHandler = _collisionHandler ?? (_collisionHandler = InjectionBinder.GetInstance<CollisionHandlerDispatcher>());
-            collisionHandler.Handle(arg1, arg2, type);
+            collisionHandler.Handle(triggerView, collider, type);
         }
 
         private void Classes()

@@ -154,19 +154,19 @@ namespace Assets.Scripts.System.Controllers
         private void SetLevelAndChildrenProbabilities(GraphPoint<LevelDetails> level, LevelType[] refreshMask = null)
         {
             var level1Children = level.Connections.Select(c => c.GetChildPoint(level)).ToList();
-            var l2Children = new List<GraphPoint<LevelDetails>>();
+            var level2Children = new List<GraphPoint<LevelDetails>>();
             foreach (var childLevel in level1Children)
             {
-                l2Children.AddRange(childLevel.Connections.Select(c => c.GetChildPoint(childLevel)));
+                level2Children.AddRange(childLevel.Connections.Select(c => c.GetChildPoint(childLevel)));
             }
 
             // Second-step neighbours exclude the direct neighbours and the level itself.
             // Duplicates reached by several paths are counted once, and only uncompleted special
             // levels are kept.
-            l2Children = l2Children.Except(level1Children).Except(new []{level}).Distinct().Where(l=>l.Item.IsSpecialLevel && !l.Item.Completed).ToList();
+            level2Children = level2Children.Except(level1Children).Except(new []{level}).Distinct().Where(l=>l.Item.IsSpecialLevel && !l.Item.Completed).ToList();
             // Only uncompleted special levels among the direct neighbours count towards the
             // estimate.
-            SetProbabilties(level, level1Children.Where(l => l.Item.IsSpecialLevel && !l.Item.Completed).ToList(), l2Children, refreshMask);
+            SetProbabilties(level, level1Children.Where(l => l.Item.IsSpecialLevel && !l.Item.Completed).ToList(), level2Children, refreshMask);
         }
 
         private void SetProbabilties(
@@ -206,7 +206,7 @@ namespace Assets.Scripts.System.Controllers
         }
 
         private float HandleEventLevels(GraphPoint<LevelDetails> level, Func<LevelDetails, bool> eventExtractor,
-            List<GraphPoint<LevelDetails>> l1, List<GraphPoint<LevelDetails>> l2)
+            List<GraphPoint<LevelDetails>> level1Children, List<GraphPoint<LevelDetails>> level2Children)
         {
          
             if (PerkContainer.GraphReconPerkActiveCount > 0)
@@ -220,8 +220,8 @@ namespace Assets.Scripts.System.Controllers
             // The estimate depends on three things: whether this level itself matches, whether any
             // direct neighbour matches, and whether any second-step neighbour matches.
             return level.Item.LevelProbabilities.GetProbability(
-                eventExtractor(level.Item), l1.Any(l=>eventExtractor(l.Item)),
-                l2.Any(l => eventExtractor(l.Item)));
+                eventExtractor(level.Item), level1Children.Any(l=>eventExtractor(l.Item)),
+                level2Children.Any(l => eventExtractor(l.Item)));
         }
 
         public void MerchantLevel(GraphPoint<LevelDetails> level)

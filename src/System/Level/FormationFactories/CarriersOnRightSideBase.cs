@@ -60,11 +60,11 @@ namespace Assets.Scripts.System.Level.FormationFactories
                     // toward the centre line.
                     spacecraft.EnemyConfiguration.RotationDegrees = angle;
                     spacecraft.EnemyConfiguration.Carrier.RotationOfSpawn = angle;
-                    var direction1 = QuaternionHelpers.AngleAxis2D(angle) * Vector2.up;
+                    var direction = QuaternionHelpers.AngleAxis2D(angle) * Vector2.up;
                     spacecraft.EnemyConfiguration.Carrier.DirectionOfSpawn = new Vector2Wrapper
                                                                              {
-                                                                                 x = direction1.x,
-                                                                                 y = direction1.y
+                                                                                 x = direction.x,
+                                                                                 y = direction.y
                                                                              };
                 }
                 else
@@ -73,11 +73,11 @@ namespace Assets.Scripts.System.Level.FormationFactories
                     // RotationOfSpawn uses the signed angle, like the ship rotation and
                     // spawn direction.
                     spacecraft.EnemyConfiguration.Carrier.RotationOfSpawn = -angle;
-                    var direction1 = QuaternionHelpers.AngleAxis2D(-angle) * Vector2.up;
+                    var direction = QuaternionHelpers.AngleAxis2D(-angle) * Vector2.up;
                     spacecraft.EnemyConfiguration.Carrier.DirectionOfSpawn = new Vector2Wrapper
                                                                              {
-                                                                                 x = direction1.x,
-                                                                                 y = direction1.y
+                                                                                 x = direction.x,
+                                                                                 y = direction.y
                                                                              };
                 }
             }

@@ -23,11 +23,11 @@ namespace Assets.Scripts.Scenes.Levels.Models.Bosses.Babushka
         {
         }
 
-        public override void Initialize(BabushkaWeaponsModuleView babushka0WeaponsModuleView)
+        public override void Initialize(BabushkaWeaponsModuleView babushkaWeaponsModuleView)
         {
-            base.Initialize(babushka0WeaponsModuleView);
+            base.Initialize(babushkaWeaponsModuleView);
             // Null when the view lacks the component; OnStart and OnEnd then skip rotation.
-            _rotatingBehaviour = babushka0WeaponsModuleView.GetComponent<NonRigidbodyRotatingBehaviour>();
+            _rotatingBehaviour = babushkaWeaponsModuleView.GetComponent<NonRigidbodyRotatingBehaviour>();
         }
         
         /// <summary>

@@ -41,12 +41,12 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
             };
             
             // The head gets 2/TotalParts of the health, twice a plain body share.
-            var worm1 = new SpaceWinnerWorm(boss);
-            worm1.Add(new SpaceWinnerPart
+            var worm = new SpaceWinnerWorm(boss);
+            worm.Add(new SpaceWinnerPart
             {
                 Name = boss.Name + SpaceWinnerPartType.Head,
                 PartType = SpaceWinnerPartType.Head,
-                Parent = worm1,
+                Parent = worm,
                 Speed = 5,
                 Health = ((float)2 / winnerConfig.TotalParts) * winnerConfig.Health,
                 Type = SpacecraftType.BossPart,
@@ -79,11 +79,11 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
                     bodyHealth /= 2;
                 }
 
-                worm1.Add(new SpaceWinnerPart
+                worm.Add(new SpaceWinnerPart
                 {
                     Name = boss.Name + SpaceWinnerPartType.Body,
                     PartType = SpaceWinnerPartType.Body,
-                    Parent = worm1,
+                    Parent = worm,
                     Health = bodyHealth,
                     Speed = 6,
                     Ram = 300,
@@ -131,18 +131,18 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.Bosses
 
             // The tail gets a plain 1/TotalParts share and, unlike the body parts, has no turret
             // or firing setup.
-            worm1.Add(new SpaceWinnerPart
+            worm.Add(new SpaceWinnerPart
             {
                 Name = boss.Name + SpaceWinnerPartType.Tail,
                 PartType = SpaceWinnerPartType.Tail,
                 Speed = 6,
                 Health = ((float)1 / winnerConfig.TotalParts) * winnerConfig.Health,
-                Parent = worm1,
+                Parent = worm,
                 Type = SpacecraftType.BossPart,
                 IsLostSpacecraft = lostForm,
             });
             
-            boss.Worms.Add(worm1);
+            boss.Worms.Add(worm);
             boss.EnemyConfiguration = new EnemyConfiguration
             {
                 Path = new BezierPath(SpawningAreas.RightSide),
