@@ -28,9 +28,9 @@ namespace Assets.Scripts.System.Behaviours
 
             // This is a cross product, and its sign tells on which side of the line through the
             // origin the object lies. The velocity points away on that same side.
-            var eoq = ((perpendicularTo.x - A.x) * (c.y - A.y) - (perpendicularTo.y - A.y) * (c.x - A.x));
+            var side = ((perpendicularTo.x - A.x) * (c.y - A.y) - (perpendicularTo.y - A.y) * (c.x - A.x));
 
-            _rigidbody2D.velocity = perpendicular.normalized * speed * Mathf.Sign(eoq);
+            _rigidbody2D.velocity = perpendicular.normalized * speed * Mathf.Sign(side);
 
         }
 

@@ -129,13 +129,13 @@ namespace Assets.Scripts.Scenes.Levels.Views.Bosses
 
         private IEnumerator StartExploding()
         {
-            var nects = _necks.ToList();
+            var necks = _necks.ToList();
             // Segments die from the newest to the oldest, 5 ms apart.
-            nects.Reverse();
+            necks.Reverse();
             Destroy(GetComponent<LookAtBehaviour>());
             Destroy(GetComponent<System.Modules.Weapons.EnemyWeaponsModuleView>());
 
-            foreach (var spriteRenderer in nects)
+            foreach (var spriteRenderer in necks)
             {
                 spriteRenderer.gameObject.GetComponent<Animator>().SetTrigger("isDead");
 

@@ -27,7 +27,7 @@ namespace Assets.Scripts.Scenes.Levels.Views.Bosses
 {
     public class MirrorView : SpacecraftView
     {
-        private ControlledEnemyWeaponsModuleView _wm;
+        private ControlledEnemyWeaponsModuleView _weaponsModule;
         private List<SpacecraftView> _healingDrones = new List<SpacecraftView>();
         // all the drones spawned by this boss
         private List<SpacecraftView> _allDrones = new List<SpacecraftView>();
@@ -119,8 +119,8 @@ namespace Assets.Scripts.Scenes.Levels.Views.Bosses
                 }
                 // RadialFactor and MultiFactor must have an entry for every stage index up to 3,
                 // or this throws.
-                _wm.RadialFactor = _mirror.Data.RadialFactor[boss.CurrentStage];
-                _wm.ProjectilesMultiplier = _mirror.Data.MultiFactor[boss.CurrentStage];
+                _weaponsModule.RadialFactor = _mirror.Data.RadialFactor[boss.CurrentStage];
+                _weaponsModule.ProjectilesMultiplier = _mirror.Data.MultiFactor[boss.CurrentStage];
 
                 // Dash recovery goes linearly from start to end across stages; with 4 health
                 // stages, stage 2 uses t = 2/3. A single health stage divides by zero and gives
@@ -252,13 +252,13 @@ namespace Assets.Scripts.Scenes.Levels.Views.Bosses
                 }
                 Spacecraft.Loadout.Add(weapon);
             }
-            _wm = GetComponent<ControlledEnemyWeaponsModuleView>();
-            _wm.Spacecraft = Spacecraft;
-            _wm.Loadout = Spacecraft.Loadout;
-            _wm.Slots = Spacecraft.Slots;
-            _wm.AiManager.IsEnabled = true;
-            _wm.Configuration = _mirror.EnemyFiringConfiguration;
-            _wm.AudioService = AudioService;
+            _weaponsModule = GetComponent<ControlledEnemyWeaponsModuleView>();
+            _weaponsModule.Spacecraft = Spacecraft;
+            _weaponsModule.Loadout = Spacecraft.Loadout;
+            _weaponsModule.Slots = Spacecraft.Slots;
+            _weaponsModule.AiManager.IsEnabled = true;
+            _weaponsModule.Configuration = _mirror.EnemyFiringConfiguration;
+            _weaponsModule.AudioService = AudioService;
         }
 
 
@@ -273,8 +273,8 @@ namespace Assets.Scripts.Scenes.Levels.Views.Bosses
             // Only vertical distance counts: the boss fires while lined up with the player within
             // 3 units, and moves at half speed while firing.
             float distance = Vector2.Distance(new Vector2(0, transform.position.y), new Vector2(0, Player.transform.position.y));
-            _wm.AiManager.IsEnabled = distance < DistanceFromPlayerToFire;
-            if (_wm.AiManager.IsEnabled)
+            _weaponsModule.AiManager.IsEnabled = distance < DistanceFromPlayerToFire;
+            if (_weaponsModule.AiManager.IsEnabled)
             {
                 _mirror.Speed = _mirror.InitialSpeed.Value * 0.5f;
             }

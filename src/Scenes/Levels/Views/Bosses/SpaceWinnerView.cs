@@ -267,9 +267,9 @@ namespace Assets.Scripts.Scenes.Levels.Views.Bosses
             var tailView = WinnerParts.FirstOrDefault(w => w.Part == tail);
             tailView.SetSpritesOrder(order);
 
-            foreach (var whp in WinnerParts.Where(p => p.Part.IsHead))
+            foreach (var headPart in WinnerParts.Where(p => p.Part.IsHead))
             {
-                whp.CanDivergeFromFollowingPlayer = whp.Part.Parent != mostOrderedInitialWorm;
+                headPart.CanDivergeFromFollowingPlayer = headPart.Part.Parent != mostOrderedInitialWorm;
             }
 
         }
