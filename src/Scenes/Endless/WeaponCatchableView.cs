@@ -142,22 +142,22 @@ namespace Assets.Scripts.Scenes.Endless
         private void ProcessWeapon(Slot slot)
         {
             this.PerkController.DeactivatePerks();
-            var ss = this.Player.Spacecraft;
+            var spacecraft = this.Player.Spacecraft;
 
-            WeaponSlot ws = ss.Arsenal.FirstOrDefault(w => w.Slot == slot);
-            if (ws == null)
+            WeaponSlot weaponSlot = spacecraft.Arsenal.FirstOrDefault(w => w.Slot == slot);
+            if (weaponSlot == null)
             {
                 // A slot with no arsenal entry gets one marked original so ResetPerks keeps it.
-                ws = new WeaponSlot { Slot = slot, IsOriginal = true };
-                ss.Arsenal.Add(ws);
+                weaponSlot = new WeaponSlot { Slot = slot, IsOriginal = true };
+                spacecraft.Arsenal.Add(weaponSlot);
             }
 
-            if (ws.Weapon != null)
+            if (weaponSlot.Weapon != null)
             {
-                this.Player.Spacecraft.Loadout.Remove(ws.Weapon);
+                this.Player.Spacecraft.Loadout.Remove(weaponSlot.Weapon);
             }
 
-            ws.Weapon = this.Weapon;
+            weaponSlot.Weapon = this.Weapon;
             this.Player.Spacecraft.Loadout.Add(this.Weapon);
 
             this.ResetPerks();

@@ -128,8 +128,8 @@ namespace Assets.Scripts.System.Storage
             if (_loadedBundles.ContainsKey(bundle))
                 return _loadedBundles[bundle];
 
-            string sa = Path.Combine(Application.streamingAssetsPath, bundle);
-            AssetBundle ab = AssetBundle.LoadFromFile(sa);
+            string bundlePath = Path.Combine(Application.streamingAssetsPath, bundle);
+            AssetBundle ab = AssetBundle.LoadFromFile(bundlePath);
             if (ab == null)
             {
                 Debug.Log("Failed to load AssetBundle! - " + bundle + " ::: " + ab);

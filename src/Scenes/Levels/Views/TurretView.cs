@@ -42,8 +42,8 @@ namespace Assets.Scripts.Scenes.Levels.Views
                 shooting.IsEnabled = false;
             }
 
-            var aux = GetComponentsInChildren<EnemyWeaponsModuleView>();
-            foreach (var s in aux)
+            var weaponsModules = GetComponentsInChildren<EnemyWeaponsModuleView>();
+            foreach (var s in weaponsModules)
             {
                 //should ignore the loopback of this events once this shooting won't be updated anymore
                 s.AiManager.IsEnabled = false; 

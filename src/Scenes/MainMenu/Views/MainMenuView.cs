@@ -264,11 +264,11 @@ namespace Assets.Scripts.Scenes.MainMenu.Views
             var pos = _pointerTransform.anchoredPosition;
             // Target sits left of the selected button: half its width plus 30 units further left,
             // level with it.
-            var tp = new Vector2(-_target.sizeDelta.x / 2 + XDelta, _target.anchoredPosition.y);
-            if (tp != pos)
+            var targetPosition = new Vector2(-_target.sizeDelta.x / 2 + XDelta, _target.anchoredPosition.y);
+            if (targetPosition != pos)
             {
-                var xDelta = tp.x - pos.x;
-                var yDelta = tp.y - pos.y;
+                var xDelta = targetPosition.x - pos.x;
+                var yDelta = targetPosition.y - pos.y;
                 // Moves 8% of the remaining gap per frame: a 100-unit gap becomes 92, then about
                 // 84.6; it eases in and never quite lands.
                 _pointerTransform.anchoredPosition += new Vector2(xDelta * .08f, yDelta * .08f);
