@@ -127,7 +127,7 @@ namespace Assets.Scripts.System.Controllers
 
             if (wanted.Count == 0)
             {
-                var slots = spacecraft.Slots == null ? 0 : (int)spacecraft.Slots.Count;
+                var slots = spacecraft.Slots == null ? 0 : spacecraft.Slots.Count;
                 wanted = Enumerable.Repeat(new KeyValuePair<WeaponType, WeaponSubType?>(WeaponType.Cannon, null), Mathf.Max(1, slots)).ToList();
             }
 

@@ -37,7 +37,7 @@ namespace Assets.Scripts.System.Level
                 for (var layer = 0; layer < LayersPerBoss; layer++)
                 {
                     depth++;
-                    var width = Mathf.Min(MaxWidth, (int)RandomHelpers.Range(MinWidth, MaxWidth + 1));
+                    var width = Mathf.Min(MaxWidth, RandomHelpers.Range(MinWidth, MaxWidth + 1));
                     var points = AddLayer(graph, depth, width, LevelType.Regular);
                     Connect(graph, previous, points);
                     stretch.Add(points);

@@ -46,7 +46,7 @@ namespace Assets.Scripts.System.Behaviours.UI
         /// The byte order is RGBA, so this is opaque orange-gold. Callers replace the alpha with
         /// the original one.
         /// </summary>
-        public static Color GoldColor = new Color32((byte)202, (byte)121, (byte)09, (byte)255);
+        public static Color GoldColor = new Color32(202, 121, 9, 255);
         protected abstract void SetNormalUi();
         protected abstract void SetGoldUi();
     }

@@ -28,7 +28,7 @@ namespace Assets.Scripts.System.Modules.Navigation
             base.FixedUpdate();
             if (_nextTimeToTakePosition > Time.time) return;
             _nextTimeToTakePosition = Time.time + Period;
-            var position = (Vector3)gameObject.transform.position;
+            var position = gameObject.transform.position;
             var distance = Vector3.Distance(_prevPosition, position);
             _prevPosition = position;
             

@@ -149,10 +149,10 @@ namespace Assets.Scripts.Scenes.Levels.Views.FX
                 // is zero at both ends, so the beam stays pinned to its endpoints.
                 Vector3 position = Vector3.Lerp(transform.position, _target, _oneOverZigs * i);
                 Vector3 offset = new Vector3(
-                    _noise.Noise(timeX + position.x, timeX + position.y, timeX + position.z) * (1f - ((float)i / (float)_particles.Length)),
-                    _noise.Noise(timeY + position.x, timeY + position.y, timeY + position.z) * (1f - ((float)i / (float)_particles.Length))
+                    _noise.Noise(timeX + position.x, timeX + position.y, timeX + position.z) * (1f - ((float)i / _particles.Length)),
+                    _noise.Noise(timeY + position.x, timeY + position.y, timeY + position.z) * (1f - ((float)i / _particles.Length))
                     );
-                position += (offset * Scale * ((float)i * _oneOverZigs));
+                position += (offset * Scale * (i * _oneOverZigs));
                 _particles[i].position = position;
                 _particles[i].color = Color.white;
                 _particles[i].energy = 1;

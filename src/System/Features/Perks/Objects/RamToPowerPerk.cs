@@ -34,7 +34,7 @@ namespace Assets.Scripts.System.Features.Perks.Objects
             // Example: ship Ram 10, RamAddition 2, loadout total 7 gives remainingRam 5. Each
             // helper then receives 0.01 and 5.
             int loadoutRam = Config.Spacecraft.Loadout.Sum(r => r.Ram);
-            int remainingRam = (int)Config.Spacecraft.Ram + this.PerkContainer.RamAddition - loadoutRam;
+            int remainingRam = Config.Spacecraft.Ram + this.PerkContainer.RamAddition - loadoutRam;
             // Zero or negative spare RAM gives no bonus.
             if (remainingRam <= 0)
             {

@@ -36,7 +36,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
             spacecraftToClone.EnemyConfiguration.Carrier.SpawnIntervalBetweenSpacecrafts = 0.25f;
             spacecraftToClone.EnemyConfiguration.Carrier.SpawningInterval = 3f;
             // A null MaxHealth stays null, and a set one is tripled. For example, 100 becomes 300.
-            spacecraftToClone.MaxHealth =spacecraftToClone.MaxHealth.HasValue? spacecraftToClone.MaxHealth * 3 : (float?)null;
+            spacecraftToClone.MaxHealth =spacecraftToClone.MaxHealth.HasValue? spacecraftToClone.MaxHealth * 3 : null;
             spacecraftToClone.Health = spacecraftToClone.Health * 3;
             spacecrafts.Add(spacecraftToClone);
 
