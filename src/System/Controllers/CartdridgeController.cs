@@ -102,8 +102,7 @@ namespace Assets.Scripts.System.Controllers
 		public Cartdridge AddCartdridgeOfType(CartridgeRarity rarity, int count = 1, bool isConsumable = false)
 		{
 			var feature = GetFeatureOfType(rarity, isConsumable);
-			var cartdridge = AddCartridge(rarity, count, feature);
-			return cartdridge;
+			return AddCartridge(rarity, count, feature);
 		}
 
 		public Cartdridge AddCartridge(CartridgeRarity rarity, int count, IFeature feature)

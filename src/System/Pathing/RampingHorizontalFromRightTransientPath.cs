@@ -79,14 +79,12 @@ namespace Assets.Scripts.System.Pathing
                 }
             };
 
-            var waypoints = new Waypoints
+            return new Waypoints
             {
                 rampingPoint,
                 rampingEndPoint,
                 endingPoint
             };
-
-            return waypoints;
         }
     }
 }

@@ -34,24 +34,21 @@ namespace Assets.Scripts.System.Storage
         {
             AssetBundle ab = GetBundle(bundle);
             var file = GetFullName(asset, ".prefab");
-            var ob = ab.LoadAsset<GameObject>(file);
-            return ob;
+            return ab.LoadAsset<GameObject>(file);
         }
 
         public Object LoadPrefabObject(string bundle, string asset)
         {
             AssetBundle ab = GetBundle(bundle);
             var file = GetFullName(asset, ".prefab");
-            var ob = ab.LoadAsset<Object>(file);
-            return ob;
+            return ab.LoadAsset<Object>(file);
         }
 
         public Object LoadObject(string bundle, string asset)
         {
             AssetBundle ab = GetBundle(bundle);
             var file = GetFullName(asset, string.Empty);
-            var ob = ab.LoadAsset<Object>(file);
-            return ob;
+            return ab.LoadAsset<Object>(file);
         }
 
         public Object LoadUiPrefab(string asset)
@@ -73,8 +70,7 @@ namespace Assets.Scripts.System.Storage
         public T[] LoadWithSubAssets<T>(string bundle, string asset, string extension) where T : Object
         {
             AssetBundle ab = GetBundle(bundle);
-            T[] on = ab.LoadAssetWithSubAssets<T>(GetFullName(asset, extension));
-            return on;
+            return ab.LoadAssetWithSubAssets<T>(GetFullName(asset, extension));
         }
 
         public GameObject[] LoadAllPrefabs(string bundle, string path)
@@ -107,8 +103,7 @@ namespace Assets.Scripts.System.Storage
         public T Load<T>(string bundle, string asset, string extension) where T : Object
         {
             AssetBundle ab = GetBundle(bundle);
-            T ob = ab.LoadAsset<T>(GetFullName(asset, extension));
-            return ob;
+            return ab.LoadAsset<T>(GetFullName(asset, extension));
         }
 
         /// <summary>

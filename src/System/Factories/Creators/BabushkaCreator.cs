@@ -19,9 +19,7 @@ namespace Assets.Scripts.System.Factories.Creators
             // error.
             var babushka = (param.Param as BabushkaViewConfigOptions).Babushka;
 
-            var gameObject = Create("Spacecrafts/Bosses/Babushka/" + babushka.Name, param, "mainassets");
-
-            return gameObject;
+            return Create("Spacecrafts/Bosses/Babushka/" + babushka.Name, param, "mainassets");
         }
     }
 }

@@ -113,8 +113,7 @@ namespace Assets.Scripts.System.Modules.Drone
             ApplyDamageMultipliers(spacecraft);
             ApplyFireRateMultipliers(spacecraft);
 
-            var view = SpawnController.SpawnDrone(spacecraft, gameObject, angle, fireConfig, projectileCount, radial, HealingMultiplier, 1f);
-            return view;
+            return SpawnController.SpawnDrone(spacecraft, gameObject, angle, fireConfig, projectileCount, radial, HealingMultiplier, 1f);
         }
 
         private void SpawnCopycatDrones()

@@ -23,8 +23,7 @@ namespace Assets.Scripts.System.Features.Perks.Objects
         /// </summary>
         public int GetRam()
         {
-            var ramToReturn = ActiveCount* MetricsController.RunMetrics.FeatureMetrics.ConsumableCounter.Action.Total;
-            return ramToReturn;
+            return ActiveCount* MetricsController.RunMetrics.FeatureMetrics.ConsumableCounter.Action.Total;
         }
         /// <summary>
         /// Does nothing on activation. The effect exists only through GetRam.

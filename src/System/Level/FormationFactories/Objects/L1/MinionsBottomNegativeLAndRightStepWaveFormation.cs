@@ -38,8 +38,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
 
             // A single shared delay of 0 passed to the composite, so neither child is held back by
             // this wave.
-            var composite = new FormationSpawnComposite(0, formationssSpawners);
-            return composite;
+            return new FormationSpawnComposite(0, formationssSpawners);
         }
     }
 }

@@ -35,8 +35,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
 
             // A delay of 0 is given, so the step wave and the positive-side swarm are both
             // released at once.
-            var composite = new FormationSpawnComposite(0, formationssSpawners);
-            return composite;
+            return new FormationSpawnComposite(0, formationssSpawners);
         }
     }
 }

@@ -35,8 +35,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
                                       };
 
             // A delay of 0: both swarms are released together.
-            var composite = new FormationSpawnComposite(0, formationssSpawners);
-            return composite;
+            return new FormationSpawnComposite(0, formationssSpawners);
         }
     }
 }

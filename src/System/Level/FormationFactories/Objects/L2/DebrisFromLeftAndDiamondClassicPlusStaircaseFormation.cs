@@ -51,8 +51,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
                          };
             // The list overload of the composite is used here, unlike the single delay of 0 used
             // by other waves.
-            var composite = new FormationSpawnComposite(delays, formationssSpawners);
-            return composite;
+            return new FormationSpawnComposite(delays, formationssSpawners);
         }
     }
 }

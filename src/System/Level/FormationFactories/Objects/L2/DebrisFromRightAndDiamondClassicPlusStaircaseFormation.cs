@@ -55,8 +55,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
                              10,
                              4,
                          };
-            var composite = new FormationSpawnComposite(delays, formationssSpawners);
-            return composite;
+            return new FormationSpawnComposite(delays, formationssSpawners);
         }
     }
 }

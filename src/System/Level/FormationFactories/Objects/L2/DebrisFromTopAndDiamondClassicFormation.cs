@@ -33,8 +33,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
 
             // Two delays for three spawners: 2 and then 10, taken in array order.
             var delays = new List<float> {2.0f, 10.0f};
-            var composite = new FormationSpawnComposite(delays, formationssSpawners);
-            return composite;
+            return new FormationSpawnComposite(delays, formationssSpawners);
         }
     }
 }
