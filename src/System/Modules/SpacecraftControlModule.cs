@@ -32,10 +32,8 @@ namespace Assets.Scripts.System.Modules
         {
             gameObject.tag = "Player";
             gameObject.name = "Player";
-            var weaponsModule = WeaponsModuleFactory.AddPlayerWeapons(gameObject, spacecraft);
-            var navigationModule = NavigationModuleFactory.AddPlayerNavigation(gameObject, spacecraft);
-
-            var playerModule = gameObject.GetComponent<SpacecraftControlModule>();
+            WeaponsModuleFactory.AddPlayerWeapons(gameObject, spacecraft);
+            NavigationModuleFactory.AddPlayerNavigation(gameObject, spacecraft);
         }
     }
 }

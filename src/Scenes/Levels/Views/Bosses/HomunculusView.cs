@@ -76,13 +76,13 @@ namespace Assets.Scripts.Scenes.Levels.Views.Bosses
                 // yield before its position is read.
                 if (!PlayerSpacecraft) break;
 
-                var part = SpawnPart(CreatePartInstance(HomunculusPartType.SmallEye, 2f, 20f), PlayerSpacecraft.transform.position);
+                SpawnPart(CreatePartInstance(HomunculusPartType.SmallEye, 2f, 20f), PlayerSpacecraft.transform.position);
 
                 yield return new WaitForSeconds(0.1f);
 
                 if (!PlayerSpacecraft) break;
 
-                part = SpawnPart(CreatePartInstance(HomunculusPartType.SmallEye, 2f, 20f), VectorHelpers.GetRandomPointInsideCircle(PlayerSpacecraft.transform.position, 2f));
+                SpawnPart(CreatePartInstance(HomunculusPartType.SmallEye, 2f, 20f), VectorHelpers.GetRandomPointInsideCircle(PlayerSpacecraft.transform.position, 2f));
             }
         }
 
@@ -204,7 +204,7 @@ namespace Assets.Scripts.Scenes.Levels.Views.Bosses
 
             // Given unlimited health so only the cleanup in Update can kill it.
             var eyePart = CreatePartInstance(HomunculusPartType.BellyEye, 0, float.MaxValue);
-            var bellyEye = SpawnPart(eyePart, bellySpawnPosition, Quaternion.identity, belly);
+            SpawnPart(eyePart, bellySpawnPosition, Quaternion.identity, belly);
             var controller = belly.AddComponent<HomunculusArmViewController>();
 
             controller.AngleInterval = new Interval(90, 90);

@@ -34,7 +34,7 @@ namespace Assets.Scripts.System.Features.Consumables.Generic
             var weapon = WeaponController.GetNewWeapon(nameof(PerkWeapons.AtomicBomb));
             weapon.Projectile.Damage = _damage;
 
-            var firedAtomicBomb = PerkHelpers.FireWeapon(SpawnControllerProxy.Proxy, weapon, Config, "Untagged", GetType().Name);
+            PerkHelpers.FireWeapon(SpawnControllerProxy.Proxy, weapon, Config, "Untagged", GetType().Name);
             
             StartDeactivateTimer();
         }

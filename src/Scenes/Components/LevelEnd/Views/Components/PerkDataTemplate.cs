@@ -44,8 +44,6 @@ namespace Assets.Scripts.Scenes.Components.LevelEnd.Views.Components
             PerkBg.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
             PerkCount.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 
-            var rectTransform = gameObject.GetComponent<RectTransform>();
-
             ChangeAlpha(0.2f);
             base.Deselected();
         }
