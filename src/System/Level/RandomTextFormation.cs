@@ -36,7 +36,7 @@ namespace Assets.Scripts.System.Level
             { 'Y', new[] { "#.#", "#.#", ".#.", ".#.", ".#." } }
         };
 
-        public RandomTextFormation() : base(-1)
+        public RandomTextFormation() : base(FormationHelpers.NoLevel)
         {
             Configuration = new FormationConfiguration
             {

@@ -101,7 +101,7 @@ namespace Assets.Scripts.System.Level
                     HealthMultiplier = 1,
                     EnemyFiringConfiguration = Model.FormationConfiguration.AlwaysFiringConfiguration
                 },
-                -1)
+                FormationHelpers.NoLevel)
         {
         }
     }
@@ -125,7 +125,7 @@ namespace Assets.Scripts.System.Level
                     TargetSpeed = 1.5f,
                     IsVertical = true
                 },
-                -1)
+                FormationHelpers.NoLevel)
         {
         }
     }
@@ -146,7 +146,7 @@ namespace Assets.Scripts.System.Level
                     TargetSpeed = 1.5f,
                     IsVertical = true
                 },
-                -1)
+                FormationHelpers.NoLevel)
         {
         }
     }
@@ -171,7 +171,7 @@ namespace Assets.Scripts.System.Level
                     TargetSpeed = 1.5f,
                     IsVertical = false
                 },
-                -1)
+                FormationHelpers.NoLevel)
         {
         }
     }
@@ -195,7 +195,7 @@ namespace Assets.Scripts.System.Level
                     TargetSpeed = 1.5f,
                     IsVertical = false
                 },
-                -1)
+                FormationHelpers.NoLevel)
         {
         }
     }

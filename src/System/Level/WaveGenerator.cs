@@ -120,7 +120,7 @@ namespace Assets.Scripts.System.Level
         {
             // Factories with MinLevel -1 are never added to any pool; the rest are grouped by
             // MinLevel as the key.
-            var validFormations = formations.Where(f => f.MinLevel != -1).GroupBy(f => f.MinLevel);
+            var validFormations = formations.Where(f => f.MinLevel != FormationHelpers.NoLevel).GroupBy(f => f.MinLevel);
             foreach (var validFormation in validFormations)
             {
                 dict.Add(validFormation.Key, validFormation);

@@ -19,7 +19,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 		/// Snapshots the configuration at construction so CreateFormation can restore it after each
 		/// build.
 		/// </summary>
-		protected AttractersInRowBase(AttractersInRowConfig configuration) : base(-1)
+		protected AttractersInRowBase(AttractersInRowConfig configuration) : base(FormationHelpers.NoLevel)
 		{
 			this.Configuration = configuration;
 			this._orig = new AttractersInRowConfig();

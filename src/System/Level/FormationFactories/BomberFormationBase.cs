@@ -29,7 +29,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 
 	public class BomberFormationBase : FormationFactoryBase<BomberConfig>
 	{
-		protected BomberFormationBase(BomberConfig config) : base(-1)
+		protected BomberFormationBase(BomberConfig config) : base(FormationHelpers.NoLevel)
 		{
 			Configuration = config;
 		}

@@ -9,7 +9,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
     /// </summary>
     public class DebrisWithRandomPathL3Formation : DebrisWithRandomLinearPathFormationBase
     {
-        public DebrisWithRandomPathL3Formation() : base(-1)
+        public DebrisWithRandomPathL3Formation() : base(FormationHelpers.NoLevel)
         {
             Configuration = new FormationConfiguration
                 {

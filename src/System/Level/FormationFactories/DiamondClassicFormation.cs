@@ -13,7 +13,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
     /// </summary>
     public class DiamondClassicFormation : SpacecraftOnCenterOfVFormationBase
     {
-        public DiamondClassicFormation() : base(-1, new SpacecraftOnCenterVFormationConfiguration {
+        public DiamondClassicFormation() : base(FormationHelpers.NoLevel, new SpacecraftOnCenterVFormationConfiguration {
             NumberOfShips = 5,
             EnemyFiringConfiguration = FormationConfiguration.LevelTwoFiringConfig,
             EnemyModel = EnemyModel.Simple,
@@ -44,7 +44,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
     /// </summary>
     public class DiamondClassicWithLookAtInCenterFormation : SpacecraftOnCenterOfVFormationBase
     {
-        public DiamondClassicWithLookAtInCenterFormation() : base(-1, new SpacecraftOnCenterVFormationConfiguration {
+        public DiamondClassicWithLookAtInCenterFormation() : base(FormationHelpers.NoLevel, new SpacecraftOnCenterVFormationConfiguration {
             NumberOfShips = 5,
             EnemyFiringConfiguration = FormationConfiguration.LevelTwoFiringConfig,
             EnemyModel = EnemyModel.Simple,

@@ -10,7 +10,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 	public class ExplodingKamikazeCarrierWithDelayEasy : KamikazeExplodingCarrierBase
 	{
 		public ExplodingKamikazeCarrierWithDelayEasy()
-			: base(-1, new KamikazeCarrierConfig
+			: base(FormationHelpers.NoLevel, new KamikazeCarrierConfig
 			{
 				NumberOfKamikazesInCarrier = 6,
 				SpawningArea = new [] {SpawningAreas.WideRightSide, SpawningAreas.WideLeftSide},

@@ -10,7 +10,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 	public class ExplodingKamikazeCarrierWithDelayMedium : KamikazeExplodingCarrierBase
 	{
 		public ExplodingKamikazeCarrierWithDelayMedium()
-			: base(-1, new KamikazeCarrierConfig
+			: base(FormationHelpers.NoLevel, new KamikazeCarrierConfig
 			{
 				NumberOfKamikazesInCarrier = 5,
 				SpawningArea = new [] {SpawningAreas.WideRightSide, SpawningAreas.WideLeftSide, SpawningAreas.WideUpperSide},

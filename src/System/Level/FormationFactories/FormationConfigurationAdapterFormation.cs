@@ -15,7 +15,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
         private readonly bool _applyLoadout;
 
         public FormationConfigurationAdapterFormation(T configuration, FormationFactoryBase<T> formation, bool applyLoadout = false)
-            : base(-1)
+            : base(FormationHelpers.NoLevel)
         {
             _configuration = configuration;
             _formation = formation;

@@ -8,7 +8,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 	public class MicroOnlyKamikazesFormationEasy : RepeatingKamikazesBase
 	{
 		public MicroOnlyKamikazesFormationEasy()
-			: base(-1,
+			: base(FormationHelpers.NoLevel,
 				new RepeatingKamikazesConfig
 				{
 					InitialDelay = 0f,

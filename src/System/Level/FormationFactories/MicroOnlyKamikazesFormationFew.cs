@@ -9,7 +9,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 		/// GroupSpawnDelay has one entry fewer than the number of groups.
 		/// </summary>
 		public MicroOnlyKamikazesFormationFew()
-			: base(-1,
+			: base(FormationHelpers.NoLevel,
 				new RepeatingKamikazesConfig
 				{
 					InitialDelay = 0f,

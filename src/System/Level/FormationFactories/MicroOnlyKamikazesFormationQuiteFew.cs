@@ -9,7 +9,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 		/// makes 6 in total.
 		/// </summary>
 		public MicroOnlyKamikazesFormationQuiteFew()
-			: base(-1,
+			: base(FormationHelpers.NoLevel,
 				new RepeatingKamikazesConfig
 				{
 					InitialDelay = 0f,

@@ -7,7 +7,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 		/// <summary>
 		/// Seven simple minions in a staircase line that fire with the level-one configuration.
 		/// </summary>
-		public MinionStaircaseFormationEasy() : base(-1, new StaircaseFormationConfiguration
+		public MinionStaircaseFormationEasy() : base(FormationHelpers.NoLevel, new StaircaseFormationConfiguration
 		{
 			NumberOfShips = 7,
 			EnemyModel = EnemyModel.Simple,

@@ -7,7 +7,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 		/// <summary>
 		/// This is the same staircase as the Easy variant, but with only 5 ships.
 		/// </summary>
-		public MinionStaircaseFormationSuperEasy() : base(-1, new StaircaseFormationConfiguration
+		public MinionStaircaseFormationSuperEasy() : base(FormationHelpers.NoLevel, new StaircaseFormationConfiguration
 		{
 			NumberOfShips = 5,
 			EnemyModel = EnemyModel.Simple,

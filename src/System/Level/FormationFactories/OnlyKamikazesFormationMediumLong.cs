@@ -9,7 +9,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
     public class OnlyKamikazesFormationMediumLong : RepeatingKamikazesBase
     {
         public OnlyKamikazesFormationMediumLong()
-            : base(-1, new RepeatingKamikazesConfig
+            : base(FormationHelpers.NoLevel, new RepeatingKamikazesConfig
             {
                 InitialDelay = 0f,
                 GroupSpawnDelay = new[] { 1.5f, 1.5f, 1.5f, 1.5f, 1.5f, 1.5f, 1.5f },

@@ -14,7 +14,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
         /// <summary>
         /// A minimum level of -1 is passed to the base, as in every fixed formation in this group.
         /// </summary>
-        public RepellerFromBehindFormation() : base(-1)
+        public RepellerFromBehindFormation() : base(FormationHelpers.NoLevel)
         {
         }
 

@@ -10,7 +10,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 {
     public class RepellerFromBottomFormation : FormationFactoryBase<FormationConfiguration>
     {
-        public RepellerFromBottomFormation() : base(-1)
+        public RepellerFromBottomFormation() : base(FormationHelpers.NoLevel)
         {
         }
 

@@ -11,7 +11,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 {
     public class RepellerFromFrontFormation : FormationFactoryBase<FormationConfiguration>
     {
-        public RepellerFromFrontFormation() : base(-1)
+        public RepellerFromFrontFormation() : base(FormationHelpers.NoLevel)
         {
         }
 

@@ -10,7 +10,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 {
     public class RepellerFromTopFormation : FormationFactoryBase<FormationConfiguration>
     {
-        public RepellerFromTopFormation() : base(-1)
+        public RepellerFromTopFormation() : base(FormationHelpers.NoLevel)
         {
         }
 

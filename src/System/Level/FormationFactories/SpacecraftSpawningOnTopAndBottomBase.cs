@@ -47,7 +47,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 
     public class TrianglePathSpacecraftSpawningOnTopAndBottom : SpacecraftSpawningOnTopAndBottomBase
     {
-        public TrianglePathSpacecraftSpawningOnTopAndBottom() : base(-1)
+        public TrianglePathSpacecraftSpawningOnTopAndBottom() : base(FormationHelpers.NoLevel)
         {
         }
 

@@ -14,7 +14,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
     /// </summary>
     class SpawnEnemyDebug : FormationFactoryBase<FormationConfiguration>
     {
-        public SpawnEnemyDebug() : base(-1) { }
+        public SpawnEnemyDebug() : base(FormationHelpers.NoLevel) { }
 
         public override IFormationSpawner CreateFormation(LevelGenerationOptions options, FormationAutoConfigOptions config)
         {

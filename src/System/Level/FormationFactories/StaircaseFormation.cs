@@ -83,7 +83,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 
     public class StaircaseFormationEasy : StaircaseFormationBase
     {
-        public StaircaseFormationEasy() : base(-1, new StaircaseFormationConfiguration
+        public StaircaseFormationEasy() : base(FormationHelpers.NoLevel, new StaircaseFormationConfiguration
             {NumberOfShips = 5, EnemyModel = EnemyModel.Simple, EnemyFiringConfiguration = FormationConfiguration.LevelTwoFiringConfig})
         {
         }
@@ -91,7 +91,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
 
     public class StaircaseInvertedFormationEasy : StaircaseFormationBase
     {
-        public StaircaseInvertedFormationEasy() : base(-1, new StaircaseFormationConfiguration {NumberOfShips = 5, Inverted = true, EnemyModel = EnemyModel.Simple, EnemyFiringConfiguration = FormationConfiguration.LevelTwoFiringConfig})
+        public StaircaseInvertedFormationEasy() : base(FormationHelpers.NoLevel, new StaircaseFormationConfiguration {NumberOfShips = 5, Inverted = true, EnemyModel = EnemyModel.Simple, EnemyFiringConfiguration = FormationConfiguration.LevelTwoFiringConfig})
         {
         }
     }

@@ -10,7 +10,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
     public class VFormation3Waves : VFormationAggregatorBase
     {
 
-        public VFormation3Waves() : base(-1, 1f, 3, FormationConfiguration.LevelThreeFiringConfig)
+        public VFormation3Waves() : base(FormationHelpers.NoLevel, 1f, 3, FormationConfiguration.LevelThreeFiringConfig)
         {
         }
     }

@@ -22,7 +22,7 @@ namespace Assets.Scripts.System.Level.FormationFactories
         /// </summary>
         private int nrOfShips = 7;
 
-        public VSpacecraftTransientFormation() : base(-1)
+        public VSpacecraftTransientFormation() : base(FormationHelpers.NoLevel)
         {
             Configuration = new FormationConfiguration()
             {

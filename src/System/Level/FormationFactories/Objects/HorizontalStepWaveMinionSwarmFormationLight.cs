@@ -6,10 +6,9 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects
     public class HorizontalStepWaveMinionSwarmFormationLight : HorizontalStepWaveMinionSwarmFormationBase
     {
         /// <summary>
-        /// Level -1 matches FormationHelpers.NoLevel. This gives 15 minions spawned at a 1.5 rate
-        /// from one wide right-side area.
+        /// This gives 15 minions spawned at a 1.5 rate from one wide right-side area.
         /// </summary>
-        public HorizontalStepWaveMinionSwarmFormationLight() : base(-1, new MinionSwarmFormationConfiguration
+        public HorizontalStepWaveMinionSwarmFormationLight() : base(FormationHelpers.NoLevel, new MinionSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 15,
             SpawningRate = 1.5f,

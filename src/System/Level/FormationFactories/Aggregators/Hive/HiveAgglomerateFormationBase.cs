@@ -37,7 +37,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Aggregators.Hive
         {
         }
 
-        protected HiveAgglomerateFormationBase(HiveAgglomerateFormationConfiguration configuration) : base(-1)
+        protected HiveAgglomerateFormationBase(HiveAgglomerateFormationConfiguration configuration) : base(FormationHelpers.NoLevel)
         {
             Configuration = configuration;
         }

@@ -11,7 +11,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
     /// </summary>
     public class HorizontalDebrisSwarmFromRightFormation : HorizontalDebrisSwarmFormationBase
     {
-        public HorizontalDebrisSwarmFromRightFormation() : base(-1, new DebrisSwarmFormationConfiguration
+        public HorizontalDebrisSwarmFromRightFormation() : base(FormationHelpers.NoLevel, new DebrisSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 91,
             SpawningRate = 0.22f,
@@ -31,7 +31,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
     /// </summary>
     public class HorizontalDebrisSwarmFromLeftFormation : HorizontalDebrisSwarmFormationBase
     {
-        public HorizontalDebrisSwarmFromLeftFormation() : base(-1, new DebrisSwarmFormationConfiguration
+        public HorizontalDebrisSwarmFromLeftFormation() : base(FormationHelpers.NoLevel, new DebrisSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 80,
             SpawningRate = 0.25f,

@@ -11,7 +11,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
     public class HorizontalDebrisSwarmFormationLightShort : HorizontalDebrisSwarmFormationBase
     {
         public HorizontalDebrisSwarmFormationLightShort() : 
-            base(-1, new DebrisSwarmFormationConfiguration
+            base(FormationHelpers.NoLevel, new DebrisSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 14,
             SpawningRate = 0.375f,

@@ -11,7 +11,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
     public class HorizontalMinerSwarmLeftFormation : HorizontalDebrisSwarmFormationBase
     {
         public HorizontalMinerSwarmLeftFormation() : 
-            base(-1, new DebrisSwarmFormationConfiguration
+            base(FormationHelpers.NoLevel, new DebrisSwarmFormationConfiguration
             {
                 NumberOfMinionsPerArea = 50,
                 SpawningRate = 0.5f,

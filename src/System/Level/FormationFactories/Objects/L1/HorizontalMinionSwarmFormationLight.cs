@@ -9,7 +9,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
     /// </summary>
     public class HorizontalMinionSwarmFormationLight : HorizontalMinionSwarmFormationBase
     {
-        public HorizontalMinionSwarmFormationLight() : base(-1, new MinionSwarmFormationConfiguration
+        public HorizontalMinionSwarmFormationLight() : base(FormationHelpers.NoLevel, new MinionSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 34,
             SpawningRate = 0.6f,

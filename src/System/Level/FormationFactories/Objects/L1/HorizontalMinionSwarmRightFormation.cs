@@ -8,7 +8,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
     /// </summary>
     public class HorizontalMinionSwarmRightFormation: HorizontalMinionSwarmFormationBase
     {
-        public HorizontalMinionSwarmRightFormation() : base(-1, new MinionSwarmFormationConfiguration
+        public HorizontalMinionSwarmRightFormation() : base(FormationHelpers.NoLevel, new MinionSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 50,
             SpawningRate = 0.4f,

@@ -11,7 +11,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
     /// </summary>
     public class HorizontalRightDebrisSwarmFormation : HorizontalDebrisSwarmFormationBase
     {
-        public HorizontalRightDebrisSwarmFormation() : base(-1, new DebrisSwarmFormationConfiguration
+        public HorizontalRightDebrisSwarmFormation() : base(FormationHelpers.NoLevel, new DebrisSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 67,
             SpawningRate = 0.3f,

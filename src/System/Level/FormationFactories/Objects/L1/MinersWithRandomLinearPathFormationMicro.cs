@@ -16,7 +16,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
     public class MinersWithRandomLinearPathFormationMicro : SpacecraftsWithRandomLinearPathFormationBase
     {
         public MinersWithRandomLinearPathFormationMicro()
-            : base(-1, false) 
+            : base(FormationHelpers.NoLevel, false) 
         {
 
             // Keeps level-four firing and speed 4 from the full miner wave.

@@ -8,7 +8,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
 		/// Seven minions in a staircase with Inverted set to true. Otherwise it matches
 		/// MinionStaircaseFormationEasy.
 		/// </summary>
-		public MinionStaircaseInvertedFormationEasy() : base(-1, new StaircaseFormationConfiguration
+		public MinionStaircaseInvertedFormationEasy() : base(FormationHelpers.NoLevel, new StaircaseFormationConfiguration
 		{
 			NumberOfShips = 7,
 			EnemyModel = EnemyModel.Simple,

@@ -7,7 +7,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
 		/// <summary>
 		/// This is the inverted staircase with only 5 ships.
 		/// </summary>
-		public MinionStaircaseInvertedFormationSuperEasy() : base(-1, new StaircaseFormationConfiguration
+		public MinionStaircaseInvertedFormationSuperEasy() : base(FormationHelpers.NoLevel, new StaircaseFormationConfiguration
 		{
 			NumberOfShips = 5,
 			EnemyModel = EnemyModel.Simple,

@@ -16,7 +16,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
     public class MinionsWithRandomLinearPathFormationMicro : SpacecraftsWithRandomLinearPathFormationBase
     {
         public MinionsWithRandomLinearPathFormationMicro()
-            : base(-1, false) 
+            : base(FormationHelpers.NoLevel, false) 
         {
 
             // Level-one firing, the same as the 15-minion version.

@@ -16,7 +16,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
     public class SquidWithRandomLinearPathFormationMicro : SpacecraftsWithRandomLinearPathFormationBase
     {
         public SquidWithRandomLinearPathFormationMicro()
-            : base(-1, false) 
+            : base(FormationHelpers.NoLevel, false) 
         {
 
             // Speed, spawn interval and firing level match the 20-squid wave. Only the count

@@ -11,7 +11,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
         /// <summary>
         /// 15 minions at rate 1.5, a slower rate than the two-sided L wave.
         /// </summary>
-        public VerticalLowerLMinionSwarmFormationLight() : base(-1, new MinionSwarmFormationConfiguration
+        public VerticalLowerLMinionSwarmFormationLight() : base(FormationHelpers.NoLevel, new MinionSwarmFormationConfiguration
                                                 
                                                                     {
                                                                         NumberOfMinionsPerArea = 15,

@@ -13,7 +13,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
         /// 15 minions at rate 1.5, from WideLowerNegativeSide. Keep the numbers in step with the
         /// positive variant so the two composite waves stay matched.
         /// </summary>
-        public VerticalLowerNegativeLMinionSwarmFormationLight() : base(-1, new MinionSwarmFormationConfiguration
+        public VerticalLowerNegativeLMinionSwarmFormationLight() : base(FormationHelpers.NoLevel, new MinionSwarmFormationConfiguration
                                                 
                                                                             {
                                                                                 NumberOfMinionsPerArea = 15,

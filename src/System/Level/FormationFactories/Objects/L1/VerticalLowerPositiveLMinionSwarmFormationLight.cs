@@ -13,7 +13,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L1
         /// 15 minions at rate 1.5. The only difference from the negative variant is the spawning
         /// area.
         /// </summary>
-        public VerticalLowerPositiveLMinionSwarmFormationLight() : base(-1, new MinionSwarmFormationConfiguration
+        public VerticalLowerPositiveLMinionSwarmFormationLight() : base(FormationHelpers.NoLevel, new MinionSwarmFormationConfiguration
                                                 
                                                                             {
                                                                                 NumberOfMinionsPerArea = 15,

@@ -15,7 +15,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
         /// <summary>
         /// 5 per area across two areas gives 10 miners.
         /// </summary>
-        public HorizontalMinerSwarmFormationVeryLight() : base(-1, new MinionSwarmFormationConfiguration()
+        public HorizontalMinerSwarmFormationVeryLight() : base(FormationHelpers.NoLevel, new MinionSwarmFormationConfiguration()
                                                                    {
                                                                        NumberOfMinionsPerArea = 5
                                                                        ,

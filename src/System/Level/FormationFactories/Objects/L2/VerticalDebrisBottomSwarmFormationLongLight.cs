@@ -11,7 +11,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
     /// </summary>
     public class VerticalDebrisBottomSwarmFormationLongLight : HorizontalDebrisSwarmFormationBase
     {
-        public VerticalDebrisBottomSwarmFormationLongLight() : base(-1, new DebrisSwarmFormationConfiguration
+        public VerticalDebrisBottomSwarmFormationLongLight() : base(FormationHelpers.NoLevel, new DebrisSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 125,
             SpawningRate = 0.16f,

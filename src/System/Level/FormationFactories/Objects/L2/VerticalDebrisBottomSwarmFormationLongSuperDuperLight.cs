@@ -14,7 +14,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
         /// <summary>
         /// 53 debris at a 0.38 rate fill roughly 20 units.
         /// </summary>
-        public VerticalDebrisBottomSwarmFormationLongSuperDuperLight() : base(-1, new DebrisSwarmFormationConfiguration
+        public VerticalDebrisBottomSwarmFormationLongSuperDuperLight() : base(FormationHelpers.NoLevel, new DebrisSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 53,
             SpawningRate = 0.38f,

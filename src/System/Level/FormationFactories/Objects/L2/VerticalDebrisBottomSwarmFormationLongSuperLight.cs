@@ -13,7 +13,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
         /// <summary>
         /// This variant uses the lower area, while the other Bottom variants use WideUpperSide.
         /// </summary>
-        public VerticalDebrisBottomSwarmFormationLongSuperLight() : base(-1, new DebrisSwarmFormationConfiguration
+        public VerticalDebrisBottomSwarmFormationLongSuperLight() : base(FormationHelpers.NoLevel, new DebrisSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 91,
             SpawningRate = 0.22f,

@@ -10,7 +10,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
     /// </summary>
     public class VerticalDebrisSwarmFormationLightShort : HorizontalDebrisSwarmFormationBase
     {
-        public VerticalDebrisSwarmFormationLightShort() : base(-1, new DebrisSwarmFormationConfiguration
+        public VerticalDebrisSwarmFormationLightShort() : base(FormationHelpers.NoLevel, new DebrisSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 12,
             SpawningRate = 0.45f,

@@ -15,7 +15,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
         /// 40 per area across two areas gives 80 miners at rate 0.5. It also passes -1 as the first
         /// base argument.
         /// </summary>
-        public VerticalMinerSwarmFormationNormal() : base(-1, new MinionSwarmFormationConfiguration()
+        public VerticalMinerSwarmFormationNormal() : base(FormationHelpers.NoLevel, new MinionSwarmFormationConfiguration()
                                                               {
                                                                   NumberOfMinionsPerArea = 40
                                                                   ,

@@ -16,7 +16,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
         /// Unlike the horizontal very light class, this one keeps level-two firing, since it does
         /// not override GetRotation.
         /// </summary>
-        public VerticalMinerSwarmFormationVeryLight() : base(-1, new MinionSwarmFormationConfiguration()
+        public VerticalMinerSwarmFormationVeryLight() : base(FormationHelpers.NoLevel, new MinionSwarmFormationConfiguration()
                                                                   {
                                                                       NumberOfMinionsPerArea = 5
                                                                       ,

@@ -10,7 +10,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L2
     /// </summary>
     public class VerticalMinionSwarmFormationLight : VerticalMinionSwarmFormationBase
     {
-        public VerticalMinionSwarmFormationLight() : base(-1, new MinionSwarmFormationConfiguration
+        public VerticalMinionSwarmFormationLight() : base(FormationHelpers.NoLevel, new MinionSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 34,
             SpawningRate = 0.6f,

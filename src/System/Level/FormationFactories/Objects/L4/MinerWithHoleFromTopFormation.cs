@@ -86,7 +86,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L4
                 StartPoint = ScreenHelpers.TopLeftUpSpawnPoint,
                 SpawnInterval = 0f,
                 IsVertical = true
-            }, -1)
+            }, FormationHelpers.NoLevel)
         {
         }
     }
@@ -107,7 +107,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L4
                 StartPoint = ScreenHelpers.BottomRightDownSpawnPoint,
                 SpawnInterval = 0f,
                 IsVertical = true
-            }, -1)
+            }, FormationHelpers.NoLevel)
         {
         }
     }
@@ -130,7 +130,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L4
                 StartPoint = ScreenHelpers.BottomLeftUpSpawnPoint,
                 SpawnInterval = 0f,
                 IsVertical = false,
-            }, -1)
+            }, FormationHelpers.NoLevel)
         {
         }
     }

@@ -10,7 +10,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L5_Debris
     /// </summary>
     public class VerticalDebrisTopSwarmFormation : VerticalDebrisSwarmFormationBase
     {
-        public VerticalDebrisTopSwarmFormation() : base(-1, new DebrisSwarmFormationConfiguration
+        public VerticalDebrisTopSwarmFormation() : base(FormationHelpers.NoLevel, new DebrisSwarmFormationConfiguration
         {
             NumberOfMinionsPerArea = 30,
             SpawningRate = 0.3f,

@@ -11,7 +11,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L6
     /// </summary>
     public class FollowBallBomberStrafing1BomberFormation : FollowBallBomberStrafingBomberFormationBase
     {
-        public FollowBallBomberStrafing1BomberFormation() : base(-1, new FormationConfiguration()
+        public FollowBallBomberStrafing1BomberFormation() : base(FormationHelpers.NoLevel, new FormationConfiguration()
         {
             Count = 1,
             EnemyFiringConfiguration = new EnemyFiringConfiguration()

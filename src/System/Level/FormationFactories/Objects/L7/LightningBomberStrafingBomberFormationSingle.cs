@@ -11,7 +11,7 @@ namespace Assets.Scripts.System.Level.FormationFactories.Objects.L7
     /// </summary>
     public class LightningBomberStrafingBomberFormationSingle : LightningBomberStrafingBomberFormationBase
     {
-        public LightningBomberStrafingBomberFormationSingle() : base(-1, new FormationConfiguration()
+        public LightningBomberStrafingBomberFormationSingle() : base(FormationHelpers.NoLevel, new FormationConfiguration()
         {
             EnemyFiringConfiguration = new EnemyFiringConfiguration()
             {
