@@ -25,9 +25,9 @@ namespace Unity.IO.Compression
                 // data fit in the output.
                 len = Math.Min(input.Count, output.FreeBytes - PaddingSize - output.BitsInBuffer);
                 //do not allow 65535 bytes blocks because we cannot distinguish them from normal blocks
-                if (len > MaxUncompressedBlockSize - 5)
+                if (len > MaxUncompressedBlockSize - PaddingSize)
                 {
-                    len = MaxUncompressedBlockSize - 5;
+                    len = MaxUncompressedBlockSize - PaddingSize;
                 }
             }
 
