@@ -1,7 +1,6 @@
 using Assets.Scripts.System.Features.Configs;
 using Assets.Scripts.System.Features.Perks.OneTime;
 using Assets.Scripts.System.Models.Spacecraft;
-using UnityEngine;
 
 namespace Assets.Scripts.System.Features.Perks.Objects
 {
@@ -48,7 +47,7 @@ namespace Assets.Scripts.System.Features.Perks.Objects
             // The count and the bonus both stop at the cap.
             if (_killingCount < MaxKillingCount)
             {
-                _killingCount = Mathf.Min(_killingCount + 1, MaxKillingCount);
+                _killingCount++;
                 Buff(1);
             }
         }
