@@ -148,7 +148,7 @@ namespace Assets.Scripts.Unity.Services
             // The count comes from the weapon type's collection; sub-type clips use their own
             // collection's count.
             var nrOfSfx = _weapons[weapon.Type.ToString()].Count;
-            var sfx = GetClipNameForWeaponSubType(weapon, nrOfSfx);
+            var sfx = GetClipNameForWeaponSubType(weapon);
 
             if (sfx != null)
                 PlaySfx(_weapons.GetWithName(weapon.SubType.ToString(), sfx));
@@ -160,7 +160,7 @@ namespace Assets.Scripts.Unity.Services
             }
         }
 
-        private string GetClipNameForWeaponSubType(Weapon weapon, int nrOfSfx)
+        private string GetClipNameForWeaponSubType(Weapon weapon)
         {
             switch (weapon.SubType)
             {
