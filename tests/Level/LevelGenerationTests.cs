@@ -9,6 +9,7 @@ using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Level;
 using Assets.Scripts.System.Level.FormationFactories;
 using Assets.Scripts.System.Level.FormationFactories.Objects.Bosses;
+using Assets.Scripts.System.Level.FormationFactories.Objects.L3;
 using Assets.Scripts.System.Level.Model;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Bosses;
@@ -105,6 +106,28 @@ namespace Tests.Level
 
             Assert.True(mirror.IsLostSpacecraft);
             Assert.True(mirror.Data.IsEndless);
+        }
+
+        [Fact]
+        public void EachShipOfAFormationBuiltTwiceOnHardFiresThirtyPercentMoreOftenThanTheFormationSays()
+        {
+            Get<PlayerController>().Spacecraft = Get<SpacecraftController>().GetNewSpacecraft("Mole");
+            var formation = Get<WaveGenerator>().Formations.OfType<SquidWithRandomLinearPathFormationL4>().Single();
+            var period = formation.FormationConfiguration.EnemyFiringConfiguration.FirePeriod.Value;
+            var options = new LevelGenerationOptions(new LevelDetails { Difficulty = 4 })
+            {
+                PlayerSpacecraft = Get<SpacecraftController>().GetNewSpacecraft("Mole"),
+                Difficulty = GameDifficulty.Hard
+            };
+
+            foreach (var attempt in new[] { 1, 2 })
+            {
+                foreach (var squid in formation.Create(options).GetSpacecrafts())
+                {
+                    Assert.Equal(period * 0.7f, squid.EnemyFiringConfiguration.FirePeriod.Value, 3);
+                }
+            }
+            Assert.Equal(period, formation.FormationConfiguration.EnemyFiringConfiguration.FirePeriod.Value);
         }
 
         [Fact]

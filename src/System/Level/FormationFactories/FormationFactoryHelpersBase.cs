@@ -257,15 +257,15 @@ namespace Assets.Scripts.System.Level.FormationFactories
             }
             if (spacecraft.EnemyFiringConfiguration == null)
                 return;
-            // The copy is shallow, so the Interval objects are still shared. SetIntervalValue
-            // changes them in place, and those edits reach the source configuration too.
+            // SetIntervalValue changes intervals in place, so the two it changes are copied too;
+            // IdleTime stays shared with the source configuration.
             var newFiringConfig = new EnemyFiringConfiguration
             {
                 DistanceOffset = spacecraft.EnemyFiringConfiguration.DistanceOffset,
-                FirePeriod = spacecraft.EnemyFiringConfiguration.FirePeriod,
+                FirePeriod = Cloner.Clone(spacecraft.EnemyFiringConfiguration.FirePeriod),
                 FireSingle = spacecraft.EnemyFiringConfiguration.FireSingle,
                 IdleTime = spacecraft.EnemyFiringConfiguration.IdleTime,
-                InitialFireDelay = spacecraft.EnemyFiringConfiguration.InitialFireDelay
+                InitialFireDelay = Cloner.Clone(spacecraft.EnemyFiringConfiguration.InitialFireDelay)
             };
             spacecraft.EnemyFiringConfiguration = newFiringConfig;
             var configuration = newFiringConfig;
