@@ -8,6 +8,7 @@ using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Configs;
 using Assets.Scripts.System.Features.Perks;
 using Assets.Scripts.System.Features.Perks.Objects;
+using Assets.Scripts.System.Features.Perks.Observable;
 using Assets.Scripts.System.Features.Perks.OneTime;
 using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
@@ -61,6 +62,30 @@ namespace Tests.Features
             Assert.Equal(5f, spacecraft.Speed, 3);
             Assert.Equal(10f, weapon.Projectile.Damage, 3);
             Assert.Equal(2f, weapon.FireRate, 3);
+        }
+
+        [Fact]
+        public void FullHealthPerkGivesItsBonusOnceInEachLevelThatTheShipStartsAtFullHealth()
+        {
+            Player.Reset();
+            var spacecraft = Ship(10, 2);
+            var weapon = spacecraft.Arsenal[0].Weapon;
+            var perk = new SpacecraftFullHealthTo15Damage15Speed05FireRatePerk();
+            var controller = Controller(perk);
+            controller.ActivatePerk(perk);
+
+            // Each level configures the spawned ship, activates the perks, and deactivates them at its end.
+            foreach (var level in new[] { 1, 2 })
+            {
+                controller.Configure(new SpacecraftObservableFeatureConfig(spacecraft));
+                controller.ActivatePerks();
+                Assert.Equal(11.5f, weapon.Projectile.Damage, 3);
+                Assert.Equal(5.75f, spacecraft.Speed, 3);
+                controller.DeactivatePerks();
+            }
+
+            Assert.Equal(10f, weapon.Projectile.Damage, 3);
+            Assert.Equal(5f, spacecraft.Speed, 3);
         }
 
         [Fact]

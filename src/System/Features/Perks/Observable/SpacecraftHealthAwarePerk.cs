@@ -5,7 +5,7 @@ namespace Assets.Scripts.System.Features.Perks.Observable
 {
     /// <summary>
     /// Applies an effect once when a health condition holds and removes it once when it stops
-    /// holding, as IsConditionUnmet tells.
+    /// holding, as IsConditionUnmet tells, or when the perk is deactivated.
     /// </summary>
     public abstract class SpacecraftHealthAwarePerk<T, TargetType> : SpacecraftObservablePerk<T, TargetType>
         where T : class
@@ -43,6 +43,17 @@ namespace Assets.Scripts.System.Features.Perks.Observable
             Apply();
 
             IsActive = true;
+        }
+
+        public override void Deactivate()
+        {
+            // An effect still applied is removed, so the next Activate does not apply it twice.
+            if (IsActive)
+            {
+                UnApply();
+            }
+
+            base.Deactivate();
         }
 
         protected abstract bool IsConditionUnmet(string propertyName);
