@@ -166,6 +166,22 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void TheAttractPerksFireRateCostIsPaidOnceInEachLevel()
+        {
+            var level = StartLevel(0, FinalBoss, typeof(AttractProjectilesPerk));
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var weapon = mapper[mapper.Player].Loadout.First();
+            var fireRate = weapon.FireRate;
+            var perks = level.GetInstance<PerkController>();
+
+            // As the level's end and the next level's spawn do.
+            perks.DeactivatePerks();
+            perks.ActivatePerks();
+
+            Assert.Equal(fireRate, weapon.FireRate, 4);
+        }
+
+        [Fact]
         public void AHitThatTakesHomunculusPastSeveralStagesBringsInTheHeadOfEachStage()
         {
             var level = StartLevel(4, FinalBoss);

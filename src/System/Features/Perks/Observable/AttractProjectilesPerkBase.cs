@@ -3,6 +3,7 @@ using Assets.Scripts.Scenes.Levels.Views;
 using Assets.Scripts.System.Common;
 using Assets.Scripts.System.Controllers;
 using Assets.Scripts.System.Features.Configs;
+using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Modules.Weapons;
 using UnityEngine;
 using static Assets.Scripts.Scenes.Components.Elements.PointEffectorView;
@@ -25,6 +26,9 @@ namespace Assets.Scripts.System.Features.Perks.Observable
         private int _counter;
         private PointEffectorView _attracter;
         private float _attractionRadius = 4.0f;
+        private Spacecraft _penalisedSpacecraft;
+        private float _appliedFireRatePenalty;
+        private int _appliedCount;
 
         protected AttractProjectilesPerkBase(
             float forceMagnitude,
@@ -56,14 +60,18 @@ namespace Assets.Scripts.System.Features.Perks.Observable
             var weaponsModule = Target.GetComponent<WeaponsModuleView>();
             if (spacecraft && spacecraft.Spacecraft != null)
             {
+                _penalisedSpacecraft = spacecraft.Spacecraft;
+                _appliedCount = ActiveCount;
                 // Builds whose radial factor plus projectile multiplier exceed 5 pay an extra 0.04
                 // fire-rate penalty per point; a total of 7 adds 0.28.
                 if (weaponsModule != null && (weaponsModule.RadialFactor + weaponsModule.ProjectilesMultiplier) > 5)
                 {
-                    PerkHelpers.DecreaseFirerate(spacecraft.Spacecraft, _fireRatePenalty + (0.04f * (weaponsModule.RadialFactor + weaponsModule.ProjectilesMultiplier)), ActiveCount);
+                    _appliedFireRatePenalty = _fireRatePenalty + (0.04f * (weaponsModule.RadialFactor + weaponsModule.ProjectilesMultiplier));
+                    PerkHelpers.DecreaseFirerate(spacecraft.Spacecraft, _appliedFireRatePenalty, ActiveCount);
                 }
                 else
                 {
+                    _appliedFireRatePenalty = _fireRatePenalty;
                     PerkHelpers.DecreaseFirerate(spacecraft.Spacecraft, _fireRatePenalty, ActiveCount);
                 }
 
@@ -84,6 +92,17 @@ namespace Assets.Scripts.System.Features.Perks.Observable
 
             _attracter = SpawnControllerProxy.Proxy.SpawnPointEffector(new[] { "PlayerProjectiles" }, _forceMagnitude, EffectorForceMode2D.Constant, _attractionRadius, Target).GetComponent<PointEffectorView>();
             _attracter.Initialize(PointEffectorView.EffectorState.Neutral);
+        }
+
+        /// <summary>
+        /// Takes back the fire-rate cost that Activate paid, so the next Activate pays it once.
+        /// </summary>
+        public override void Deactivate()
+        {
+            base.Deactivate();
+            if (_penalisedSpacecraft == null) return;
+            PerkHelpers.IncreaseFirerate(_penalisedSpacecraft, _appliedFireRatePenalty, _appliedCount);
+            _penalisedSpacecraft = null;
         }
 
         protected override void SourceChanged(string propertyName)
