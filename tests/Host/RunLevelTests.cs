@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.IOToolkit.Views;
 using Assets.Scripts.Scenes.Levels.Models;
+using Assets.Scripts.Scenes.Levels.Models.Bosses.Babushka;
 using Assets.Scripts.Scenes.Levels.Models.Bosses.Babushkas;
 using Assets.Scripts.Scenes.Components.Ui.Model.Graphs;
 using Assets.Scripts.Scenes.Levels.Ui;
@@ -15,7 +16,9 @@ using Assets.Scripts.System.Features.Perks.Objects;
 using Assets.Scripts.System.Models;
 using Assets.Scripts.System.Models.Bosses;
 using Assets.Scripts.System.Models.Levels;
+using Assets.Scripts.System.Models.Spacecraft;
 using Assets.Scripts.System.Models.Weapons;
+using Assets.Scripts.System.Modules.Weapons;
 using Assets.Scripts.System.Pathing;
 using Assets.Scripts.System.ViewModels;
 using Assets.Scripts.Unity.Helpers;
@@ -163,6 +166,25 @@ namespace Tests.Host
             Assert.True(first.MainBabushka.Health <= 0f);
             Assert.Equal(LevelState.End, state.CurrentState);
             Assert.Empty(_exceptions);
+        }
+
+        [Fact]
+        public void ASideLaserThatFindsNoPlayerLeavesTheBabushkasSpeedAsItWas()
+        {
+            var level = StartLevel(5, FinalBoss);
+            var mapper = level.GetInstance<SpacecraftMapper>();
+            var doll = mapper.Views.Single(v => v.Key.Type == SpacecraftType.BossPart);
+            var module = doll.Value.GetComponent<BabushkaWeaponsModuleView>();
+            var speed = doll.Key.Speed;
+            var laser = new BabushkaLaserStage3WeaponsModuleState(new Loadout(), new Slots(), 1f);
+            laser.Initialize(module);
+            module.PlayerView = null;
+
+            laser.OnStartup();
+            laser.OnEnd();
+
+            Assert.NotEqual(0f, speed);
+            Assert.Equal(speed, doll.Key.Speed);
         }
 
         [Fact]

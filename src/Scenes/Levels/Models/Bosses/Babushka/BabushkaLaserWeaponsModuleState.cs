@@ -188,14 +188,15 @@ namespace Assets.Scripts.Scenes.Levels.Models.Bosses.Babushka
 
         public override void OnStartup()
         {
-            // Without a player, nothing here runs: speed is untouched, the view keeps its previous
-            // loadout and slots, and no trigger fires.
+            // The speed is saved first, for OnEnd to restore. Without a player, nothing else here
+            // runs: speed is untouched, the view keeps its previous loadout and slots, and no
+            // trigger fires.
+            _speed = BabushkaWeaponsModuleView.Babushka.Speed;
             if (BabushkaWeaponsModuleView.PlayerView == null)
             {
                 return;
             }
 
-            _speed = BabushkaWeaponsModuleView.Babushka.Speed;
             BabushkaWeaponsModuleView.Babushka.Speed = 0;
             
             var playerPosition = BabushkaWeaponsModuleView.PlayerView.transform.position;
