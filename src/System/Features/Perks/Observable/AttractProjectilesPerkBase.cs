@@ -72,7 +72,7 @@ namespace Assets.Scripts.System.Features.Perks.Observable
                 else
                 {
                     _appliedFireRatePenalty = _fireRatePenalty;
-                    PerkHelpers.DecreaseFirerate(spacecraft.Spacecraft, _fireRatePenalty, ActiveCount);
+                    PerkHelpers.DecreaseFirerate(spacecraft.Spacecraft, _appliedFireRatePenalty, ActiveCount);
                 }
 
                 // Projectiles held near the ship on the player's layer would otherwise collide
